@@ -1,0 +1,62 @@
+using System;
+using System.Windows.Input;
+
+using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
+using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;
+using BRIRALIX.Drayage.TallaVio.Mobile.Services;
+
+namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
+{
+    public class SummaryRouteViewModel : CustomViewModelBase
+    {
+        public readonly INavigator _navigator;
+        private BERoute _beRouteItem;
+        
+        public SummaryRouteViewModel(INavigator navigator)
+        {
+            this._navigator = navigator;
+        }
+
+        /// <summary>
+        /// Accepting runs the accept callback and then drops this page, and leaving the page also
+        /// fires OnDisappearing, so both callbacks run on accept.
+        /// </summary>
+        public ICommand SetRouteItem => CreateCommand(() =>
+        {
+            RouteAcceptedAction.Invoke();
+	        _navigator.RemoveLastPageFromStack();
+        });
+
+        public override void OnPushed()
+        {
+            //Bloque Geofence
+            GeofenceTallaVio.isValidScreen = false;
+            base.OnPushed();
+        }
+        
+        public override void OnAppearing()
+        {
+            base.OnAppearing();
+        }
+
+        /// <summary>
+        /// Leaving the page by any route counts as a rejection. RouteDeniedAction must be set
+        /// before the page closes or Invoke throws.
+        /// </summary>
+        public override void OnDisappearing()
+        {
+            RouteDeniedAction.Invoke();
+            base.OnDisappearing();
+        }
+
+        public Action RouteAcceptedAction { get; set; }
+        public Action RouteDeniedAction { get; set; }
+        
+        public BERoute BERouteItem
+        {
+            get { return _beRouteItem; }
+            set { SetProperty(ref _beRouteItem, value); }
+        }
+    }
+} 

@@ -1,0 +1,16 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Common
+{
+    public sealed class LoggedInMessage
+    {
+        public const string Name = "LoggedIn";
+
+        public static LoggedInMessage Empty
+        {
+            get { return new LoggedInMessage();  }
+        }
+    }
+
+    public class StopTaskManagerMessage {
+        public const string Name = "StopTaskManager";
+    }
+	}

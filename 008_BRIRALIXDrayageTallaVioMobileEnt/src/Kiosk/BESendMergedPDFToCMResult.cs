@@ -1,0 +1,23 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Kiosk
+{
+    /// <summary>
+    /// Business entity returned to send merged pdf to cm.
+    /// </summary>
+    public class BESendMergedPDFToCMResult : BEResult
+    {
+        /// <summary>
+        /// Gets or sets Result
+        /// </summary>
+        public int Result { get; set; }
+
+        /// <summary>
+        /// Gets or sets ResultMessage
+        /// </summary>
+        public string ResultMessage { get; set; }
+
+        /// <summary>
+        /// Gets or sets ResultMessageSpanish
+        /// </summary>
+        public string ResultMessageSpanish { get; set; }
+    }
+}

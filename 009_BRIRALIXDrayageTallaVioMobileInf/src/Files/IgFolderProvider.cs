@@ -1,0 +1,3 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Files
+{
+}
