@@ -9,8 +9,4 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common
             get { return new LoggedInMessage();  }
         }
     }
-
-    public class StopTaskManagerMessage {
-        public const string Name = "StopTaskManager";
-    }
 	}

@@ -1,4 +1,3 @@
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Entity.Service;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 
 

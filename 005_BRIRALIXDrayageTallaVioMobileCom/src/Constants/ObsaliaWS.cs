@@ -7,6 +7,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants
             SetRoute = 1,
             GetListDetails = 2,
             ReceiveDeviationDriver = 3,
+            GetListDetailsRoutes = GetListDetails,
+            ReceiveDeviation = ReceiveDeviationDriver,
+            LST_ROUTE_EXT = GetListRoutes,
+            SEL_ROUTE_EXT = SetRoute,
+            DEA_ROUTE_EXT = GetListDetails,
+            SendDeviationNotification = ReceiveDeviationDriver,
         };
     }
 }

@@ -3,7 +3,6 @@ using System.Threading;
 using PCLStorage;
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Files;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
 {

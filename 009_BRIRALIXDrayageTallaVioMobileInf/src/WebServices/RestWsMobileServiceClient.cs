@@ -7,12 +7,11 @@ using Newtonsoft.Json;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure.Network;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 {
-    public class RestWsMobileServiceClient : IWSMobileServiceClient
+    public class RestWsMobileServiceClient
     {
 
         /// <summary>
@@ -77,7 +76,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
                             // Saves the new Last-Modified, or removes the stored one when the
                             // reply carries none, so the next request does not send a stale date.
                             PersistLastModified(url,response);
-                            return await response.Content.ReadAsAsync<T>(cancellationToken);
+                            return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync(cancellationToken));
                         } 
                         if ((int)response.StatusCode == 304)
                         {
@@ -192,7 +191,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         {
             if (response.IsSuccessStatusCode)
             {
-                return await response.Content.ReadAsAsync<T>();
+                return JsonConvert.DeserializeObject<T>(await response.Content.ReadAsStringAsync());
             }
             switch (response.StatusCode)
             {

@@ -56,7 +56,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             , string vProvider
             )
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -87,7 +87,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             , string vProvider
             )
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEPlan>
                     (
                         (tcs, client) =>
                         {
@@ -112,7 +112,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             , string vProvider
             , string externalMoveId)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEMoveDetail>
                     (
                         (tcs, client) =>
                         {
@@ -129,7 +129,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendTheArrivalDepartureAsync(string username, string password, BEArrivalDeparture beArrivalDeparture, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -149,7 +149,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEResult> SaveTheCurrentLatitudeLongitudeAsync(string username, string password, double latitude, double longitude, string dateTime, string gmt, string vAccuracy, string vProvider, string proNumber)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -166,7 +166,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendTheUpdatedStatusForAnOrderAsync(string username, string password, BEOrder beOrder, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -182,7 +182,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendRailBillingAsync(string username, string password, BEAdditionalInformation beAdditionalInformation, double latitude, double longitude, string pDate, string timezone, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -198,7 +198,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendAdditionalInformationForAnOrderAsync(string username, string password, BEAdditionalInformation beAdditionalInformation, double latitude, double longitude, string pDate, string timezone, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -214,7 +214,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEPayoutResult> GetPayoutAsync(string username, string password, string externalMoveId, double latitude, double longitude, string pDate, string timezone, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEPayoutResult>
                     (
                         (tcs, client) =>
                         {
@@ -234,7 +234,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEResult> StartMoveAsync(string pExternalMoveId, string pFecha, string Timezone, string username, string password, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -250,7 +250,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> StopMoveAsync(string pExternalMoveId, int pMoveId, string pFecha, string Timezone, string username, string password, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -266,7 +266,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> FinishMoveAsync(string pExternalMoveId, int pMoveId, string pFecha, string Timezone, string username, string password, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -286,7 +286,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEResult> FacilityDataMigrationProcessAsync(DateTime pFecha, int pCodigoInicio)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -302,7 +302,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> GetFacilitiesAsync(DateTime pFecha)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEResult>
                     (
                         (tcs, client) =>
                         {
@@ -318,7 +318,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEPieceTypeCommodities> GetPieceTypeAndCommoditiesAsync()
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEPieceTypeCommodities>
                     (
                         (tcs, client) =>
                         {
@@ -337,7 +337,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<string> GetLocationDriverAsync(string driver)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<string>
                     (
                         (tcs, client) =>
                         {
@@ -353,7 +353,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<string> GetAddressLocationAsync(double pLatitude, double pLongitude)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<string>
                     (
                         (tcs, client) =>
                         {
@@ -369,7 +369,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<string> GetDistanceLocationAsync(string driver, double pLatitude, double pLongitude)
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<string>
                     (
                         (tcs, client) =>
                         {
@@ -395,7 +395,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             , string vProvider
             )
         {
-            return TaskBasedExecution
+            return TaskBasedExecution<BEObsalia>
                     (
                         (tcs, client) =>
                         {
@@ -411,7 +411,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEObsalia> GetListDetailsRoutesAsync(string username, string password, double latitude, double longitude, string routeId)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEObsalia>(
                     (tcs, client) =>
                     {
                         client.GetListDetailsRoutesCompleted += (sender, e) =>
@@ -426,7 +426,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEObsalia> SetRouteAsync(string username, string password, double latitude, double longitude, string proNumber, string routeId, string pDate, string Timezone, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEObsalia>(
                     (tcs, client) =>
                     {
                         client.SetRouteCompleted += (sender, e) =>
@@ -447,7 +447,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEObsalia> ReceiveDeviationDriverAsync(string username, string password, double latitude, double longitude, string proNumber, string routeId, string pFechaActual, string timeZone, string vAccuracy, string vProvider, int vSendEmail)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEObsalia>(
                     (tcs, client) =>
                     {
                         client.ReceiveDeviationDriverCompleted += (sender, e) =>
@@ -464,7 +464,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendDeviationAlertEmailAsync(string username, string password, double latitude, double longitude, string proNumber, string routeId, string pFechaActual, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.SendDeviationAlertEmailCompleted += (sender, e) =>
@@ -483,7 +483,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEResult> VerifyDriverTimeOutAsync(int pDifferenceTime, string pTypeTime)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.VerifyDriverTimeOutCompleted += (sender, e) =>
@@ -511,7 +511,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             , string vProvider
             , string externalMoveId)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.RetrieveIndividualMoveAndLogItCompleted += (sender, e) =>
@@ -527,7 +527,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEResult> SendMergedPDFToCMAsync(string username, string docType, string moveId, string source, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.SendMergedPDFToCMCompleted += (sender, e) =>
@@ -548,7 +548,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
                 string docType, string contentString,string pageNumber, 
                 string fileFormat, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.SendDigitalizedDocumentCompleted += (sender, e) =>
@@ -571,7 +571,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
                 string docType, Byte[] content, string pageNumber,
                 string fileFormat, double latitude, double longitude, string vAccuracy, string vProvider)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.SendDigitalizedDocumentForIosCompleted += (sender, e) =>
@@ -591,7 +591,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEDocumentTypeList> GetRequiredDocumentsAsync(string moveId) 
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEDocumentTypeList>(
                     (tcs, client) =>
                     {
                         client.GetRequiredDocumentsCompleted += (sender, e) =>
@@ -606,7 +606,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         
         public Task<LoadData> GetLoadDataAsync(string loadId)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<LoadData>(
                     (tcs, client) =>
                     {
                         client.GetLoadDataCompleted += (sender, e) =>
@@ -621,7 +621,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEBillOfLading> GetBillOfLadingAsync(string driver, string shipment)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEBillOfLading>(
                     (tcs, client) =>
                     {
                         client.GetBillOfLadingCompleted += (sender, e) =>
@@ -636,7 +636,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEBillOfLading> GetBillOfLadingFromUIHS004Async(string shipment)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEBillOfLading>(
                     (tcs, client) =>
                     {
                         // The generated proxy names this operation with underscores, while the
@@ -659,7 +659,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEResult> IndexDocumentAsync(string contract, string documentType, string documentKey)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEResult>(
                     (tcs, client) =>
                     {
                         client.IndexDocumentCompleted += (sender, e) =>
@@ -674,7 +674,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public Task<BEDocumentTypeList> GetDocumentTypesAsync()
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEDocumentTypeList>(
                     (tcs, client) =>
                     {
                         client.GetDocumentTypesCompleted += (sender, e) =>
@@ -692,7 +692,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         /// </summary>
         public Task<BEDocument> GetDocumentFromCMAsync(string contentKey)
         {
-            return TaskBasedExecution(
+            return TaskBasedExecution<BEDocument>(
                     (tcs, client) =>
                     {
                         client.GetDocumentFromCMCompleted += (sender, e) =>

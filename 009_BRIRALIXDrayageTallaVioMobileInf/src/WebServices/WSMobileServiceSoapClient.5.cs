@@ -2,8 +2,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices {
     using System;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WSMobileServiceSoapClient : System.ServiceModel.ClientBase<WSMobileServiceSoap>, WSMobileServiceSoap {
         
         public void VerifyDriverTimeOutAsync(int pDifferenceTime, string pTypeTime) {

@@ -125,18 +125,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices {
         public WSMobileServiceSoapClient() {
         }
 
-        public WSMobileServiceSoapClient(string endpointConfigurationName) :
-                base(endpointConfigurationName) {
-        }
-
-        public WSMobileServiceSoapClient(string endpointConfigurationName, string remoteAddress) :
-                base(endpointConfigurationName, remoteAddress) {
-        }
-
-        public WSMobileServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) :
-                base(endpointConfigurationName, remoteAddress) {
-        }
-
         public WSMobileServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }

@@ -223,6 +223,51 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract
         /// <summary>
         /// Equipment Validation
         /// </summary>
-        EquipmentValidation = 43
+        EquipmentValidation = 43,
+
+        /// <summary>
+        /// Records the driver's GPS ping
+        /// </summary>
+        GeoPingRecord = 44,
+
+        /// <summary>
+        /// Restarts a paused move
+        /// </summary>
+        RestartMove = 45,
+
+        /// <summary>
+        /// Pauses a move
+        /// </summary>
+        PauseMove = 46,
+
+        /// <summary>
+        /// Track command
+        /// </summary>
+        TrackCommand = 47,
+
+        // Older names of the tasks above
+        AcceptRejectTask = AcceptReject,
+        AssignChasisAndContainerTask = AssignChasisAndContainer,
+        CombinedDateBOLESignature = CombinedDateBillOfLadingESignature,
+        DocumentTypeList = GetDocumentTypeList,
+        EmptyContainerTask = EmptyContainer,
+        GetEmailAddress = GetEmailAddressList,
+        GetMoveDetails = GetMoveDetail,
+        MasterDataDownload = MasterDataDownloader,
+        ObsaliaTask = Obsalia,
+        OrderMove = OderMovesQuery,
+        OrderPayout = GetPayoutRates,
+        PeelPileTask = GetPeelPile,
+        RequiredDocument = GetRequiredDocumentsTask,
+        SaveDriverLocation = SendDriverGeoLocation,
+        SaveFileToCM = SendDetentionSignature,
+        SendAdDateTimeOrderTask = SendADDateTimeOrder,
+        SendArrivalDepartureTask = SendArrivalDeparture,
+        SendRailBillingTask = SendRailBilling,
+        SendToKeyStonePrint = KeyStone,
+        StopMoveTask = StopMove,
+        UpdatePortDetentionArrivalAutoTask = UpdatePortDetentionAuto,
+        UpdatePortDetentionArrivalManualTask = UpdatePortDetentionManual,
+        UpdateStateOrderTask = SendUpdateStatusOrder
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Net.Http.Formatting;
 using Newtonsoft.Json;
 using System.ServiceModel;
 

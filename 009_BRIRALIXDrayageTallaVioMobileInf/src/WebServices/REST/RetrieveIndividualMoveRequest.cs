@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using System.Net.Http.Formatting;
 using Newtonsoft.Json;
 using System.ServiceModel;
 

@@ -1,4 +1,3 @@
-using System = global::System;
 using Newtonsoft.Json;
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST {
     /// <summary>

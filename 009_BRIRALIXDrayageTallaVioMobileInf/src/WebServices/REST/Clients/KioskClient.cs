@@ -7,7 +7,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json.Converters;
 using System.Threading;
-using Plugin.Connectivity.Abstractions;
 using ModernHttpClient;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clients.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Kiosk;

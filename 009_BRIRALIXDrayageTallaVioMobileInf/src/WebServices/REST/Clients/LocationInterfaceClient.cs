@@ -256,9 +256,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clien
         {
             var driverId = _storageManager.ReadSensitiveValue<string>("CurrentDriverID");
             if (driverId == null || driverId == string.Empty) return;
-            if ((Xamarin.Forms.Device.RuntimePlatform).Equals("iOS") && String.Equals(driverId, Constant.ViewConstants.APPSTORE_USER, StringComparison.OrdinalIgnoreCase))
+            if ((Xamarin.Forms.Device.RuntimePlatform).Equals("iOS") && String.Equals(driverId, Entity.Constant.ViewConstants.APPSTORE_USER, StringComparison.OrdinalIgnoreCase))
             {
-                BaseUrl = Constant.ViewConstants.APPSTORE_USER_SERVICE_URL;
+                BaseUrl = Entity.Constant.ViewConstants.APPSTORE_USER_SERVICE_URL;
             }
         }
 

@@ -14,7 +14,6 @@ using System.Threading;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security.Common;
-using TELDEVIA.Xamarin.Forms.Logging;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;

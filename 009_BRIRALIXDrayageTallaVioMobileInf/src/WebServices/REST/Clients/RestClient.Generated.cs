@@ -20,7 +20,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clien
     /// Shared request setup and token refresh for the REST clients, reading tokens and the driver
     /// ID from persistent storage.
     /// </summary>
-    public class RestClient
+    public partial class RestClient
     {        
         private readonly IConfigurationManager _configurationManager;
         private readonly ISecurityService _securityService;
@@ -98,7 +98,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clien
             }
         }
 
-        public void PersisNewToken(Infrastructure.Security.Common.AuthenticationResponse resp)
+        public void PersisNewToken(global::BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security.Common.AuthenticationResponse resp)
         {
             #region Persist authentication token.
 
@@ -106,7 +106,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clien
             // the next call tries to refresh again.
             if (!resp.Success)
             {
-                Infrastructure.Infrastructure.Logger.Current.LogWarning(resp.Message);
+                global::BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure.Logger.Current.LogWarning(resp.Message);
                 this._storageManager.AddValue<bool>("SESSION_EXPIRATION_KEY", true);
                 return;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Enum;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Messages;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;

@@ -483,7 +483,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant
         {
             StatusNotAvailable,
             StatusNotMet,
-            StatusMet
+            StatusMet,
+            None = StatusNotAvailable,
+            Pending = StatusNotMet,
+            NonMet = StatusNotMet,
+            Incomplete = StatusNotMet,
+            Completed = StatusMet,
+            Met = StatusMet,
+            Complete = StatusMet
         }
 
         /// <summary>

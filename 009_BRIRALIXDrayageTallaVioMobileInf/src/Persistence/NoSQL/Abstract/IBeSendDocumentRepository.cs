@@ -1,0 +1,9 @@
+using TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract;
+using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
+
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract
+{
+    public interface IBeSendDocumentRepository : IRepository<BeSendDocument, string>
+    {
+    }
+}

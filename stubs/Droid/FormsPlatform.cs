@@ -1,0 +1,159 @@
+// Stand-in for the Xamarin.Forms Android platform (what Forms.Init sets up on a device): the
+// platform services that Device, DependencyService and MessagingCenter need, with one main thread
+// of its own, and the device services the shared code asks DependencyService for.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net.Http;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Helpers;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
+{
+    public class FormsPlatform : IPlatformServices, ISystemResourcesProvider
+    {
+        private static readonly object InitLock = new object();
+        private static FormsPlatform _current;
+        private readonly BlockingCollection<Action> _mainQueue = new BlockingCollection<Action>();
+        private readonly Thread _mainThread;
+
+        private FormsPlatform()
+        {
+            _mainThread = new Thread(RunMainLoop) { IsBackground = true, Name = "Main" };
+            _mainThread.Start();
+        }
+
+        /// <summary>
+        /// Sets the platform up once, as Forms.Init does on the device.
+        /// </summary>
+        public static void Init()
+        {
+            lock (InitLock)
+            {
+                if (_current != null)
+                {
+                    return;
+                }
+                _current = new FormsPlatform();
+                Device.PlatformServices = _current;
+                DependencyService.RegisterSingleton<ISystemResourcesProvider>(_current);
+                DependencyService.RegisterSingleton<IDeviceSettingsService>(new DeviceSettingsService());
+            }
+        }
+
+        /// <summary>
+        /// Runs the function on the main thread and waits for its result.
+        /// </summary>
+        public static T InvokeOnMainThread<T>(Func<T> function)
+        {
+            var done = new TaskCompletionSource<T>();
+            _current.BeginInvokeOnMainThread(() =>
+            {
+                try
+                {
+                    done.SetResult(function());
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task.GetAwaiter().GetResult();
+        }
+
+        private void RunMainLoop()
+        {
+            SynchronizationContext.SetSynchronizationContext(new MainThreadContext(this));
+            foreach (var action in _mainQueue.GetConsumingEnumerable())
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine(e);
+                }
+            }
+        }
+
+        private class MainThreadContext : SynchronizationContext
+        {
+            private readonly FormsPlatform _platform;
+
+            public MainThreadContext(FormsPlatform platform)
+            {
+                _platform = platform;
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => _platform.BeginInvokeOnMainThread(() => d(state));
+        }
+
+        public bool IsInvokeRequired => Thread.CurrentThread != _mainThread;
+
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+
+        public string RuntimePlatform => Device.Android;
+
+        public void BeginInvokeOnMainThread(Action action)
+        {
+            if (IsInvokeRequired)
+            {
+                _mainQueue.Add(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        public void StartTimer(TimeSpan interval, Func<bool> callback)
+        {
+            Timer timer = null;
+            timer = new Timer(_ => BeginInvokeOnMainThread(() =>
+            {
+                if (!callback())
+                {
+                    timer.Dispose();
+                }
+            }), null, interval, interval);
+        }
+
+        public Ticker CreateTicker() => throw new NotSupportedException("No animations without a screen");
+
+        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+
+        public string GetHash(string input) => GetMD5Hash(input);
+
+        public string GetMD5Hash(string input) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(input)));
+
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => 14;
+
+        public Color GetNamedColor(string name) => Color.Default;
+
+        public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
+        {
+            using (var client = new HttpClient())
+            {
+                return new MemoryStream(await client.GetByteArrayAsync(uri, cancellationToken));
+            }
+        }
+
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+
+        public void OpenUriAction(Uri uri) => Console.WriteLine($"Open: {uri}");
+
+        public void QuitApplication() => Environment.Exit(0);
+
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(100, 40));
+
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+    }
+}
