@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;

@@ -1,6 +1,6 @@
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.ObsaliaWS;
+using static BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.ObsaliaWS;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Obsalia
 {

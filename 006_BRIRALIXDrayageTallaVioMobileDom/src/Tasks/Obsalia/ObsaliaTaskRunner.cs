@@ -2,7 +2,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clients.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.ObsaliaWS;
+using static BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.ObsaliaWS;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Obsalia

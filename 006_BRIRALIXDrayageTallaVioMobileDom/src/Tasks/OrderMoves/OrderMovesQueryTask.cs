@@ -15,7 +15,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PubSubEvents;

@@ -1,5 +1,4 @@
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
-using TELDEVIA.Xamarin.Forms.Persistence.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
