@@ -104,9 +104,13 @@ namespace TallaVio.Server
             moves.MapGet("/GetEquipmentSizeTypes", () => Json(store.Seed.EquipmentSizeTypes));
             moves.MapGet("/GetPeelPile", (string terminalId, string salesCustomerId) => Json(store.PeelPile(terminalId, salesCustomerId)));
             moves.MapPost("/GetMoveStatus", async (HttpContext context) =>
-                Json(store.MoveStatus(DriverOf(context), await Body<List<string>>(context.Request) ?? new List<string>())));
+            {
+                // A block body: an expression-bodied async (HttpContext) lambda would bind as a
+                // RequestDelegate and its result would be dropped.
+                return Json(store.MoveStatus(DriverOf(context), await Body<List<string>>(context.Request) ?? new List<string>()));
+            });
             moves.MapGet("/GetMoveDetail", (HttpContext context, string externalMoveId) =>
-                Json((object)store.MoveOf(DriverOf(context), externalMoveId) ?? new BEMoveDetail { Result = 1, ResultMessage = "Move " + externalMoveId + " not found." }));
+                Json((object)store.MoveOf(DriverOf(context), externalMoveId) ?? new BEResult { Result = 1, ResultMessage = "Move " + externalMoveId + " not found." }));
 
             return app;
         }

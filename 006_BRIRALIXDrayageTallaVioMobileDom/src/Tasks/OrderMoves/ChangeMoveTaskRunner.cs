@@ -36,7 +36,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
             _peelPileRepository = peelPileRepository;
         }
 
-        public override TaskType Type => TaskType.StopMove;
+        public override TaskType Type => TaskType.ChangeMoveTask;
 
         public override async Task<BEResult> Execute(ChangeMoveTask data)
         {

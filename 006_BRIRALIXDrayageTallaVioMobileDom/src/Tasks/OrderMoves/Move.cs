@@ -8,12 +8,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
     #endregion using sentences
 
     /// <summary>
-    /// Task definition that carries one arrival or departure record, reported with the Arrival task
+    /// Task definition that carries one arrival or departure record, reported with the A/D date time task
     /// type.
     /// </summary>
     public class Move : TaskDefinition
     {
-        public override TaskType TaskType => TaskType.Arrival;
+        public override TaskType TaskType => TaskType.SendAdDateTimeOrderTask;
 
         public Move()
         {

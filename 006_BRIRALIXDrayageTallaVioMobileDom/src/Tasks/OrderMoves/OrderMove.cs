@@ -7,10 +7,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
     #endregion using sentences
 
     /// <summary>
-    /// Task definition for an order payout; it carries only the base fields.
+    /// Task definition for the moves download; it carries only the base fields.
     /// </summary>
     public class OrderMove : TaskDefinition
     {
-        public override TaskType TaskType => TaskType.OrderPayout;
+        public override TaskType TaskType => TaskType.OrderMove;
     }
 }

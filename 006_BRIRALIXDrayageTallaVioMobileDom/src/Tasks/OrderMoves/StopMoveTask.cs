@@ -13,6 +13,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
     /// </summary>
     public class StopMoveTask : TaskDefinition
     {
+        public override TaskType TaskType { get; protected set; } = TaskType.StopMoveTask;
         public int? MoveId { get; set; }
     }
 

@@ -245,6 +245,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract
         /// </summary>
         TrackCommand = 47,
 
+        /// <summary>
+        /// Starts, stops or finishes a move
+        /// </summary>
+        ChangeMoveTask = 48,
+
         // Older names of the tasks above
         AcceptRejectTask = AcceptReject,
         AssignChasisAndContainerTask = AssignChasisAndContainer,
