@@ -60,6 +60,7 @@ namespace TallaVio.Tests
             var runners = new OperationTask[]
             {
                 new LoginTaskRunner(security, _storage, moves),
+                // No message bus: the moves download never publishes on it.
                 new OrderMovesQueryTask(moves, _storage, null, new UserRepository(_platform), _readMove,
                     new BePieceTypeCommoditiesRepository(_platform), _logger, new BeEquipmentSizeTypesRepository(_platform),
                     new SendRailBillingRepository(_platform), new PeelPileRepository(_platform))
