@@ -1,12 +1,11 @@
 using System;
-using System.Linq;
 using TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL
 {
-    public class BeEquipmentSizeTypesRepository : Repository<BEEquipmentSizeTypesList, int>, IBeEquipmentSizeTypesRepository
+    public class BeEquipmentSizeTypesRepository : SingleRecordRepository<BEEquipmentSizeTypesList, int>, IBeEquipmentSizeTypesRepository
     {
         public BeEquipmentSizeTypesRepository(IPlatformFactory platformFactory) : base(platformFactory)
         {
@@ -16,18 +15,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL
 
         public override string Name => "EquipmentSizeTypes";
 
-        /// <summary>
-        /// The one stored record, created empty when there is none yet.
-        /// </summary>
-        public BEEquipmentSizeTypesList GetEquipmentSizeTypesList()
-        {
-            var stored = GetAll().FirstOrDefault();
-            if (stored != null)
-            {
-                return stored;
-            }
-            Add(new BEEquipmentSizeTypesList(), true);
-            return GetAll().First();
-        }
+        public BEEquipmentSizeTypesList GetEquipmentSizeTypesList() => GetOrCreate();
     }
 }
