@@ -565,6 +565,25 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 			}
 		}
         
+		/// <summary>
+		/// Rail billing details of read-only users, sent with the container update; not part of
+		/// the service contract.
+		/// </summary>
+		[XmlIgnore]
+		public string Length { get; set; }
+
+		[XmlIgnore]
+		public string WeightUnit { get; set; }
+
+		[XmlIgnore]
+		public string CargoDescription { get; set; }
+
+		[XmlIgnore]
+		public string AdditionalReferenceIdentifier { get; set; }
+
+		[XmlIgnore]
+		public string VesselId { get; set; }
+
 				public event PropertyChangedEventHandler PropertyChanged;
 				
 		protected void RaisePropertyChanged(string propertyName) {

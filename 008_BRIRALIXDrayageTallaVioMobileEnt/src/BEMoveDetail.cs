@@ -2448,6 +2448,22 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 
         public bool IsSealNumberSubmitted { get; set; }
 
+        // Read by the move detail; nothing fills them yet. Marks and MarksBitMask are the
+        // container markings (ViewConstants.NO_MARKS_INDICATOR, mask codes separated by
+        // ViewConstants.MARKINGS_SEPARATOR_CHARACTER), WorkDate is "MM/dd/yyyy HH:mm", and
+        // BestLatitude/BestLongitude the best known position of the move.
+        public string Marks { get; set; }
+
+        public string MarksBitMask { get; set; }
+
+        public string MoveStatusMessage { get; set; }
+
+        public string WorkDate { get; set; }
+
+        public double BestLatitude { get; set; }
+
+        public double BestLongitude { get; set; }
+
         public string OriginNameCityStateInfo
         {
             get

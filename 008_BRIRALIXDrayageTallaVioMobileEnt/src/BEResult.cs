@@ -45,6 +45,29 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 		
 		public string activityCode { get; set; }
 
+		/// <summary>
+		/// What a call hands back beside the result code; not part of the service answer.
+		/// </summary>
+		public object ResultObject { get; set; }
+
+		/// <summary>
+		/// Result codes to compare with Result. Success is the code IsCorrect checks for.
+		/// </summary>
+		public static class ResultType {
+			public const int Success = 0;
+		}
+
+		/// <summary>
+		/// Result codes of the route-deviation (Obsalia) call; every code but Ok is an error.
+		/// </summary>
+		public enum ObsaliaResults {
+			Ok = 0,
+			Error_Email = 1,
+			Error_DoExpor = 2,
+			Error_ObsaliaSystem = 3,
+			Error_ObsaliaCall = 4
+		}
+
 		/// <remarks/>
 		[System.Xml.Serialization.XmlElementAttribute(Order=0)]
 		public int Result {

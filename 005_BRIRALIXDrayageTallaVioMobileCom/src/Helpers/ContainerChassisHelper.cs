@@ -7,6 +7,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
     {
         public static readonly int CONTAINER_MAX_LENGTH = 11;
         public static readonly int CHASSIS_MAX_LENGTH = 10;
+        /// <summary>
+        /// Stands for "no check digit known"; it is sent as an empty check digit.
+        /// </summary>
+        public static readonly string DEFAULT_CHECKDIGIT_VALUE = "X";
 
         public static bool ValidFormatContainer(String Container) {
             if (Container.Length > CONTAINER_MAX_LENGTH)

@@ -15,7 +15,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
 
         private static TemperatureResult temperatureResult;
 
-        public static double ValidFormatCelsius(String temperature, ref TemperatureResult resultMethod) {
+        public static double ValidFormatCelsius(String temperature, out TemperatureResult resultMethod) {
             double dTemp = 0;
 
             try {
@@ -33,7 +33,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
             return limitTemp;
         }
 
-        public static double ValidFormatFahrenheit(String temperature, ref TemperatureResult resultMethod) {
+        public static double ValidFormatFahrenheit(String temperature, out TemperatureResult resultMethod) {
             double dTemp = 0;
 
             try

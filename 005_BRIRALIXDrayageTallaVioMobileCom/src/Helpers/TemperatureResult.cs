@@ -5,6 +5,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
         BadFormat,
         Ok,
         FailMinValue,
-        FailMaxValue
+        FailMaxValue,
+        // The names the view models compare, one for each result TemperatureHelper gives.
+        OK = Ok,
+        ValidTemperature = Ok,
+        NOT_ALLOWED = BadFormat,
+        EmptyTemperature = BadFormat,
+        OUT_OF_RANGE = FailMinValue,
+        OutOfRange1 = FailMinValue,
+        OUT_OF_RANGE_DECIMAL = FailMaxValue,
+        OutOfRange2 = FailMaxValue
     }
 }

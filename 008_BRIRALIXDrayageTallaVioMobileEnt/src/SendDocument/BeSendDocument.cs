@@ -14,6 +14,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument
 
         public string Id { get; set; }
 
+        /// <summary>
+        /// The move the document belongs to: Id holds its external move id.
+        /// </summary>
+        public string MoveExternalId => Id;
+
        
         /// <summary>
         /// SetProperty is given the field by ref so it can assign it and notify bindings.

@@ -13,6 +13,30 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument
         /// <summary>
         /// First Time add Document
         /// </summary>
-        AddDocument
+        AddDocument,
+
+        /// <summary>
+        /// Required document of the work order (only these take scanned pages)
+        /// </summary>
+        Required,
+
+        /// <summary>
+        /// Required document of the work order, as the move detail stores it
+        /// </summary>
+        WorkOrder = Required,
+
+        /// <summary>
+        /// Signature capture stored as a document of the move
+        /// </summary>
+        MoveDocument,
+
+        /// <summary>
+        /// Signature capture of the move, as each signature screen names it
+        /// </summary>
+        Move = MoveDocument,
+
+        MoveDetail = MoveDocument,
+
+        JobRecord = MoveDocument
     }
 }

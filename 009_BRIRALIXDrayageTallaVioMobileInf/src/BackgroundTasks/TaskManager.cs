@@ -152,6 +152,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
             MessagingCenter.Send<DataBaseErrorMessage>(databaseErrorMessage, "DatabaseError");
         }
 		
+        public Task<BEResult> ExecuteTaskAsync(TaskDefinition task) => ExecuteTaskAsync<BEResult>(task);
+
         /// <summary>
         /// Callers wait in a 300 ms polling loop on the busy flag. The check and the set are not
         /// atomic, so two callers can get through together.
@@ -297,6 +299,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
             }
         }
 
+        public Task<BEResult> TryExecuteOnline(TaskDefinition task) => TryExecuteOnline<BEResult>(task);
+
         /// <summary>
         /// The event is queued without trying the server whenever earlier events for the same move
         /// or trip are still pending. This keeps the server receiving them in order.
@@ -350,6 +354,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
         {
             return await ExecuteStoreTaskAsync<TR>(task);
         }
+
+        public Task<BEResult> ExecuteStoreTaskAsync(TaskDefinition task) => ExecuteStoreTaskAsync<BEResult>(task);
 
         /// <summary>
         /// Sends at once when the network is reachable, and otherwise queues the task. Any
@@ -748,6 +754,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
             }
             return false;
         }
+
+        /// <summary>
+        /// Queues the task for the store-and-forward loop without trying to send it.
+        /// </summary>
+        public void AddTaskDefinition(TaskDefinition task) => RegisterStoreAndForward(task);
 
         /// <summary>
         /// Stamps the task, appends it to both the in-memory queue and the repository, and notifies

@@ -85,5 +85,19 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         private static readonly Lazy<int> LazyTestTimeout =
             new Lazy<int>(() => int.Parse(InstanceConfigurationManager.Current.GetString("Service.TestTimeout")));
         #endregion Testing
+
+        /// <summary>
+        /// Result codes of the REST document and signature calls; OK is the code BEResult.IsCorrect
+        /// checks for, and Unknown marks a result not yet received.
+        /// </summary>
+        public enum Errors
+        {
+            Unknown = -1,
+            OK = 0,
+            OperationException = 1,
+            DetentionSignConsOrCurrentMoveNull = 2,
+            DetentionSignConsOrCurrentMoveNotNull = 3,
+            DetentionSignConsFacilityResolveError = 4
+        }
     }
 }

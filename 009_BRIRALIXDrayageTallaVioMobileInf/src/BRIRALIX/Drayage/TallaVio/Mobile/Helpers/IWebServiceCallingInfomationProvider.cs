@@ -9,5 +9,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
         /// well as fill it.
         /// </summary>
         void FillTaskDefinition<T>(ref T task) where T : TaskDefinition;
+
+        /// <summary>
+        /// Fills the given instance, without replacing it.
+        /// </summary>
+        void FillTaskDefinition<T>(T task) where T : TaskDefinition;
     }
 }

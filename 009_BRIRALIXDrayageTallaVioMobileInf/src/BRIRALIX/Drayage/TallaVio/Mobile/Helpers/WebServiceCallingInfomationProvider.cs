@@ -27,6 +27,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
         }
 
 
+        public void FillTaskDefinition<T>(T task) where T : TaskDefinition => FillTaskDefinition(ref task);
+
         /// <summary>
         /// Overwrites identity, location, time and version fields on every call.
         /// </summary>

@@ -351,6 +351,20 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant
         //end
 
         public const string RO_CONTAINER_TYPE_110 = "110";
+
+        /// <summary>
+        /// The sizes and type for which a check digit is added to a 10-character container number;
+        /// the same codes as BEMoveDetail.CONTAINER_SIZE_* and the RO constants above.
+        /// </summary>
+        public const string ContainerSize20 = "20";
+        public const string ContainerSize40 = "40";
+        public const string ContainerSize45 = "45";
+        public const string ContainerSizeLogansport53 = CONTAINER_SIZE_53;
+        public const string ContainerType110 = RO_CONTAINER_TYPE_110;
+        /// <summary>
+        /// Sent for the rail billing fields the equipment popup does not ask for; must parse as an int.
+        /// </summary>
+        public const string Zero = "0";
         public static string RO_CONTAINER_TYPE_REEFER_RFR = "RFR";
         public static string RO_CONTAINER_TYPE_REEFER_R96 = "R96";
 
@@ -477,6 +491,38 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant
         public const string DELETEHISTORYDAYS = "1|2|3|4|5|6|7";
 
         /// <summary>
+        /// Empty-container and container updates sent to the REST service by the move detail.
+        /// WS_EVENT_VALUE is formatted with the move id ({0}) and the event code ({1}).
+        /// </summary>
+        public const string WS_EVENT_VALUE = "{0}-{1}";
+        public const string USERNAME_KEY = USER_NAME;
+        /// <summary>
+        /// Country of a stop location that takes a computed check digit (ISO 3166 numeric code of
+        /// Mexico).
+        /// </summary>
+        public const int MX_COUNTRY_VALUE = 484;
+        /// <summary>
+        /// Markings: the bit-mask text lists mask codes separated by this character; a move whose
+        /// Marks equal NO_MARKS_INDICATOR has none.
+        /// </summary>
+        public const char MARKINGS_SEPARATOR_CHARACTER = '|';
+        public const string NO_MARKS_INDICATOR = "NONE";
+        public const string BOL_DOCUMENTATION_MARKING_MASK = "BOL";
+        public const string CAN_DOCUMENTATION_MARKING_MASK = "CAN";
+        public const string SKID1_DOCUMENTATION_MARKING_MASK = "SKID1";
+        public const string SKID2_DOCUMENTATION_MARKING_MASK = "SKID2";
+        public const string SKID3_DOCUMENTATION_MARKING_MASK = "SKID3";
+        public const string SKID4_DOCUMENTATION_MARKING_MASK = "SKID4";
+        public const string SKID5_DOCUMENTATION_MARKING_MASK = "SKID5";
+        /// <summary>
+        /// Names the repositories are resolved by; a name with no named registration falls back to
+        /// the unnamed one.
+        /// </summary>
+        public const string LOCATION_REPOSITORY = "LocationRepository";
+        public const string CODE_VALUE_REPOSITORY = "CodeValueRepository";
+        public const string SEND_RAILBILLING_REPOSITORY = "SendRailBillingRepository";
+
+        /// <summary>
         /// Implicit values 0, 1 and 2 in this order.
         /// </summary>
         public enum DocRequirementStatus
@@ -513,6 +559,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant
         {
             EmptyPoolContainer =0,
             ContainerChassis = 1,           
+            // The names the callers use. Each stands for the form the popup shows: the empty
+            // container number (pool events: every caller reaching it through its
+            // goToEmptyContainer branch) or the container and chassis.
+            EmptyContainer = EmptyPoolContainer,
+            Empty = EmptyPoolContainer,
+            Update = EmptyPoolContainer,
+            SettingsPool = EmptyPoolContainer,
+            Add = ContainerChassis,
+            Equipment = ContainerChassis,
+            SettingsConfirmation = ContainerChassis,
             
         }
         /// <summary>
