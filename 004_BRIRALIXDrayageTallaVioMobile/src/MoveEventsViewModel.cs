@@ -1,6 +1,4 @@
 using System;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.BaseResult;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Ports;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;

@@ -1,4 +1,3 @@
-using TELDEVIA.Xamarin.Forms.Messaging;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Message
 {

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Model
@@ -19,5 +21,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Model
 
         }
         public string ExternalMoveId { get; set; }
+
+        // The store-and-forward list row: the move and the activities still to send.
+        public string Tag => ExternalMoveId ?? string.Empty;
+
+        public string Desc => string.Join(Environment.NewLine, this.Select(t => t.ActivityName));
     }
 }

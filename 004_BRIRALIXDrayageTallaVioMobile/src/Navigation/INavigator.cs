@@ -1,15 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using TELDEVIA.Xamarin.Forms.Mvvm.Behaviors;
-using TELDEVIA.Xamarin.Forms.Mvvm.Pages.Abstract;
 using TELDEVIA.Xamarin.Forms.Mvvm.ViewModels;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.ViewModels.Moves.Steps;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Moves;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Moves.Details;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Moves.Preview;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Moves.Rejections;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Moves.Rejections.RejectionSubPages;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Moves.Steps;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Navigation
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
-using Splat;
 using TELDEVIA.Xamarin.Forms.Mvvm.ViewModels;
 using TELDEVIA.Xamarin.Forms.Mvvm.Views.Abstract;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Geofence.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.MainService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ObsaliaTrucking;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.TaskManager;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WayBill;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Services

@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
+using Constants = BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Util;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.TaskManager;
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Services

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Util;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.DependencyServices;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;

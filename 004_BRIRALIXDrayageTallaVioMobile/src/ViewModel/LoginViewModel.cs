@@ -428,7 +428,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                             // The menu is pushed before the stack is cleared, so it is already on
                             // top when the pages below it, including this one, are dropped and
                             // Back cannot return here.
-                            await _navigator.PushAsync<MainMenuViewModel>(null);
+                            await _navigator.PushAsync<MainMenuViewModel>();
                             _navigator.ClearNavigationStack();
                         }
                     },

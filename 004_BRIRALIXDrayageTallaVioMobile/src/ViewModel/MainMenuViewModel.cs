@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using Xamarin.Forms;
 using System.Windows.Input;
-using BRIRALIX.Drayage.TallaVio.Mobile.BackgroundTask;
 using System.Linq;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;
@@ -20,18 +19,14 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Services.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure.Configuration;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using Xamarin.Essentials;
 using PermissionsHelper = BRIRALIX.Drayage.TallaVio.Mobile.Helpers.PermissionsHelper;
-using static BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.EventTasksManager;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.MainService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Notification;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PubSubEvents;
-using Splat;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;
-using BRIRALIX.Drayage.TallaVio.Infrastructure.Location;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
 {
@@ -195,12 +190,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
         {
             if (message.Status == GeofencingMessage.AutoFinishMove.Status)
             {
-                Infrastructure.Logger.Current.LogInfo("AutoFinishMove from MainMenuViewModel::Current_ScreenRefresh");
+                Infrastructure.Infrastructure.Logger.Current.LogInfo("AutoFinishMove from MainMenuViewModel::Current_ScreenRefresh");
                 // Navigation is marshalled to the main thread because this event may be raised off
                 // the UI thread.
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await _navigator.PushAsync<MoveDetailViewModel>(null);
+                    await _navigator.PushAsync<MoveDetailViewModel>();
                 });
             }
             else if ((message.Status == GeofencingMessage.AutoStartNextMove.Status) || (message.Status == GeofencingMessage.UpdateUI.Status))
@@ -236,7 +231,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             {
                 if (o.Status == GeofencingMessage.StartFailedUpdateUI.Status)
                 {
-                    Infrastructure.Logger.Current.LogInfo("###### UIUpdate after start failed from MainMenuViewModel::HandlerReceivedStartFailedUIUpdateMessage()");
+                    Infrastructure.Infrastructure.Logger.Current.LogInfo("###### UIUpdate after start failed from MainMenuViewModel::HandlerReceivedStartFailedUIUpdateMessage()");
                     Device.BeginInvokeOnMainThread(() => 
                     {
                         ShowItems();
@@ -255,15 +250,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             {
                 if (o.Status == GeofencingMessage.AutoFinishMove.Status)
                 {
-                    Infrastructure.Logger.Current.LogInfo("###### FinishMoveProcess from MainMenuViewModel::HandlerReceivedGeofencingMessage()");
+                    Infrastructure.Infrastructure.Logger.Current.LogInfo("###### FinishMoveProcess from MainMenuViewModel::HandlerReceivedGeofencingMessage()");
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        await _navigator.PushAsync<MoveDetailViewModel>(null);
+                        await _navigator.PushAsync<MoveDetailViewModel>();
                     });
                 }
                 else if (o.Status == GeofencingMessage.AutoStartNextMove.Status)
                 {
-                    Infrastructure.Logger.Current.LogInfo("###### UIUpdate from MainMenuViewModel::HandlerReceivedGeofencingMessage()");
+                    Infrastructure.Infrastructure.Logger.Current.LogInfo("###### UIUpdate from MainMenuViewModel::HandlerReceivedGeofencingMessage()");
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         ShowItems();
@@ -526,7 +521,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             var totalMoves = _readMove.GetMoveListQuantity("P");
             if (totalMoves > 0)
             {
-                await _navigator.PushAsync<PlannedMoveViewModel>(null);
+                await _navigator.PushAsync<PlannedMoveViewModel>();
                 _appseeService.RecordScreenAction("GOTO_PLANNEDMOVES_ACTION");
             }
             else
@@ -550,7 +545,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             var totalMoves = _readMove.GetMoveListQuantity("A");
             if (totalMoves > 0)
             {
-                await _navigator.PushAsync<AssignedMovesViewModel>(null);
+                await _navigator.PushAsync<AssignedMovesViewModel>();
                 _appseeService.RecordScreenAction("GOTO_ASSIGNEDMOVES_ACTION");
             }
             else
@@ -573,7 +568,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             _logger.LogInfo(this.TAG_MAIN_MENU + " + : + GoToHistoryMoves");
             _readMove.GetMoveListQuantity("C");
 
-            await _navigator.PushAsync<HistoryMovesViewModel>(null);
+            await _navigator.PushAsync<HistoryMovesViewModel>();
             _appseeService.RecordScreenAction("GOTO_HISTORYMOVES_ACTION");
         }
 
@@ -591,7 +586,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             _logger.LogInfo(this.TAG_MAIN_MENU + " + : + GoToStoreAndForward");
             if (TotalStoreForward != 0)
             {
-                await _navigator.PushAsync<StoreForwardViewModel>(null);
+                await _navigator.PushAsync<StoreForwardViewModel>();
                 _appseeService.RecordScreenAction("GOTO_STOREANDFORWARD_ACTION");
             }
             else
@@ -615,7 +610,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             _logger.LogInfo(this.TAG_MAIN_MENU + " + : + GoToErrorMoves");
             if (TotalErrorMoves != 0)
             {
-                await _navigator.PushAsync<ErrorMovesViewModel>(null);
+                await _navigator.PushAsync<ErrorMovesViewModel>();
             }
         }
 
@@ -656,7 +651,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 return;
             }
 
-            await _navigator.PushAsync<ConfigurationViewModel>(null);
+            await _navigator.PushAsync<ConfigurationViewModel>();
         }
 
         /// <summary>
@@ -671,14 +666,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             task.Token = firebaseToken;
             task.MobileOs = Device.RuntimePlatform;
             task.ActivityCode = "SubscribePushNotification";
-            Infrastructure.Logger.Current.LogInfo("Subscribing device firebase token to firebase server");
+            Infrastructure.Infrastructure.Logger.Current.LogInfo("Subscribing device firebase token to firebase server");
             // "Store" task execution suggests the request may be queued, which would add to the
             // pending count shown as TotalStoreForward.
             var result = await TaskManager.Current.ExecuteStoreTaskAsync(task);
 
             if (result.Result == BEResult.ResultType.Success)
             {
-                Infrastructure.Logger.Current.LogInfo("###### Add registered token to middle tier");
+                Infrastructure.Infrastructure.Logger.Current.LogInfo("###### Add registered token to middle tier");
             }
 
             MessagingCenter.Unsubscribe<NotificationMessage>(this, MessengerKeyString.SUBSCRIBE_TOKEN);
@@ -695,12 +690,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             _webServiceCallingInfomationProvider.FillTaskDefinition(task);
             task.DeviceToken = firebaseToken;
             task.ActivityCode = "UnSubscribePushNotification";
-            Infrastructure.Logger.Current.LogInfo("Unsubscribing device firebase token to firebase server");
+            Infrastructure.Infrastructure.Logger.Current.LogInfo("Unsubscribing device firebase token to firebase server");
             var result = await TaskManager.Current.ExecuteStoreTaskAsync(task);
 
             if (result.Result == BEResult.ResultType.Success)
             {
-                Infrastructure.Logger.Current.LogInfo("Unsubscribe the firebase token::SendPDFDocumentTask");
+                Infrastructure.Infrastructure.Logger.Current.LogInfo("Unsubscribe the firebase token::SendPDFDocumentTask");
             }
 
             MessagingCenter.Unsubscribe<NotificationMessage>(this, MessengerKeyString.UN_SUBSCRIBE_TOKEN);

@@ -8,7 +8,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
     using Helpers;
     using Infrastructure;
     using Infrastructure.AppseeService;
-    using Infrastructure.Dialog;
     using Infrastructure.Helpers;
     using Infrastructure.Infrastructure;
     using Infrastructure.Move;
@@ -33,7 +32,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
     using Infrastructure.BackgroundTasks;
     using Common.Util;
     using Services;
-    using Views;
 
     #region Partial
 
@@ -1299,7 +1297,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             }
             if (GpsHelper.IsTruckMovingWithSpeed(gps.SpeedGps, gps.TimeStamp))
             {
-                this._logger.LogInfo($@"Tractor movement detected. Exiting from {this} ");
+                _logger.LogInfo($@"Tractor movement detected. Exiting from {this} ");
                 this.ShowTractorMovementToast();
                 // The 5-second wait leaves the movement toast visible before the page is removed
                 // on the main thread.
@@ -1522,7 +1520,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                         this.Container = string.Empty;
                         this.EquipmentValidationMessage = !string.IsNullOrEmpty(result.ResultMessage) ? result.ResultMessage : string.Empty;
                         IsEquipmentValidationSuccess = false;
-                        this._persistentStorageManager.AddValue("PreviousEnteredConatinerNumber", string.Empty);
+                        _persistentStorageManager.AddValue("PreviousEnteredConatinerNumber", string.Empty);
                     }
                 });
             }

@@ -11,7 +11,6 @@ using TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.CustomControls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Documents;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;

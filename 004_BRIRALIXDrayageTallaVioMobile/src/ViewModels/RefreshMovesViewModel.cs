@@ -12,7 +12,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Enums;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModels
 {

@@ -21,8 +21,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Services;
 using TinyIoC;
 
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
-using TELDEVIA.Xamarin.Forms.Logging.Presenter.Abstract;
-using TELDEVIA.Xamarin.Forms.Logging.Presenter.Service;
 using TELDEVIA.Xamarin.Forms.Logging.Share;
 using TELDEVIA.Xamarin.Forms.Logging.Zip;
 using TELDEVIA.Xamarin.Forms.Logging.Zip.Abstract;
@@ -49,7 +47,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ObsaliaTrucking;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PubSubEvents;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Geofence;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.TaskManager;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WayBill;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clients;
@@ -114,7 +111,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid.DependencyInjection
             _container.Register<SendAdditionalInformation>().AsMultiInstance();
             _container.Register<ManualAdConfirmation>().AsSingleton();
             _container.Register<ConfirmPermission>().AsSingleton();
-            _container.Register<SendDocument>().AsSingleton();
+            _container.Register<Pages.SendDocument>().AsSingleton();
             _container.Register<AssignChasisAndCointainer>();
             _container.Register<EmptyContainerView>();
             _container.Register<StoreAndForwardView>().AsSingleton();

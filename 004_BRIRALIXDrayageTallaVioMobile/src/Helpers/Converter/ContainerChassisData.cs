@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Extensions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter

@@ -1063,7 +1063,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels
         {
             if (RetriveActiveUser() == null || string.IsNullOrEmpty(userData.driverId) || string.IsNullOrEmpty(userData.Password))
             {
-                _navigator.PushAsync<LoginViewModel>(null);
+                _navigator.PushAsync<LoginViewModel>();
                 return false;
             }
             if (userData == null)
@@ -1208,7 +1208,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await ShowSessionExpiredAlert();
-                        await _navigator.PushAsync<LoginViewModel>(null);
+                        await _navigator.PushAsync<LoginViewModel>();
                     });
                 }
                 else

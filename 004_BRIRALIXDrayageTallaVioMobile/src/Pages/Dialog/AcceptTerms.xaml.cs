@@ -10,7 +10,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog
         public AcceptTerms ()
         {
             InitializeComponent();
-            Title = Resources.Strings.AppResources.dialog_confirm_1;
+            Title = Mobile.Resources.Strings.AppResources.dialog_confirm_1;
             NavigationPage.SetHasBackButton(this, true);
         }
 

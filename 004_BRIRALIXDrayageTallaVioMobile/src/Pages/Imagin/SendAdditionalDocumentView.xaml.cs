@@ -22,7 +22,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
             InitializeComponent();
             // Runs after InitializeComponent, so this localized title replaces the Title set in
             // the XAML. Setting it first would let the XAML value overwrite it.
-            this.Title = Resources.Strings.AppResources.documentType;
+            this.Title = Mobile.Resources.Strings.AppResources.documentType;
         }
     }
 }

@@ -4534,5 +4534,71 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings {
                 return ResourceManager.GetString("eqpPricingValidationErrorMessage", resourceCulture);
             }
         }
+
+        public static string EVENT_NAME_STATUS_ONHOLD {
+            get {
+                return ResourceManager.GetString("EVENT_NAME_STATUS_ONHOLD", resourceCulture);
+            }
+        }
+
+        public static string EVENT_NAME_STATUS_PLANNED {
+            get {
+                return ResourceManager.GetString("EVENT_NAME_STATUS_PLANNED", resourceCulture);
+            }
+        }
+
+        public static string EVENT_NAME_STATUS_READY_TO_START {
+            get {
+                return ResourceManager.GetString("EVENT_NAME_STATUS_READY_TO_START", resourceCulture);
+            }
+        }
+
+        public static string error_internet {
+            get {
+                return ResourceManager.GetString("error_internet", resourceCulture);
+            }
+        }
+
+        public static string error_internet_general {
+            get {
+                return ResourceManager.GetString("error_internet_general", resourceCulture);
+            }
+        }
+
+        public static string error_service_unavailable {
+            get {
+                return ResourceManager.GetString("error_service_unavailable", resourceCulture);
+            }
+        }
+
+        public static string temperature {
+            get {
+                return ResourceManager.GetString("temperature", resourceCulture);
+            }
+        }
+
+        public static string temperature_out_of_range {
+            get {
+                return ResourceManager.GetString("temperature_out_of_range", resourceCulture);
+            }
+        }
+
+        public static string time_to_run_notify_message {
+            get {
+                return ResourceManager.GetString("time_to_run_notify_message", resourceCulture);
+            }
+        }
+
+        public static string time_to_run_notify_title {
+            get {
+                return ResourceManager.GetString("time_to_run_notify_title", resourceCulture);
+            }
+        }
+
+        public static string title_stop_move {
+            get {
+                return ResourceManager.GetString("title_stop_move", resourceCulture);
+            }
+        }
     }
 }

@@ -5,15 +5,12 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Exceptions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Logging;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Settings;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog
 {

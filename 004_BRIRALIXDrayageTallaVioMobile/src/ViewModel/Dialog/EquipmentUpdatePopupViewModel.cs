@@ -13,7 +13,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks.Timing;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
@@ -531,6 +530,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog
                 Logger.Current.LogInfo("AutoLogin from SendContainerChassisDetails");
                 HandleSessionExpiry(true);
             }
+            bool existContainer = !string.IsNullOrEmpty(DetailGeneral.GetContainerNumber());
             HandleResult(response, () =>
             {
                 // The container fields are only rewritten when no container was already on the

@@ -7,7 +7,6 @@ using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Util;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Services.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Exceptions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;

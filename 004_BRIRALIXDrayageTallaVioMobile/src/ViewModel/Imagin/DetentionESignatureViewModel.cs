@@ -7,34 +7,26 @@ using PCLStorage;
 using Plugin.Permissions.Abstractions;
 using Acr.UserDialogs;
 using Newtonsoft.Json;
-using TELDEVIA.Xamarin.Forms.Mvvm.RelayCommands;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Documents;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
+using BRIRALIX.Drayage.TallaVio.Mobile.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.LatLong;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Persistence.NoSQL.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks.Timing;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Files;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ImageProcessing;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Location;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
-using BRIRALIX.Drayage.TallaVio.Mobile.View.LoginSetting;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Requests;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Language;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Enum;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 {

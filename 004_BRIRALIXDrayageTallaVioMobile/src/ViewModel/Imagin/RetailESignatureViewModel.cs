@@ -25,13 +25,10 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Settings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Utilities;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Requests;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.View;
-using BRIRALIX.Drayage.TallaVio.Mobile.View.Imagin;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin

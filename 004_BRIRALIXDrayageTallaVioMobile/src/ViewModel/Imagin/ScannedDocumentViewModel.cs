@@ -14,8 +14,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Implementations;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Settings;
 using TELDEVIA.Xamarin.Forms.Mvvm;
 using System.Windows.Input;
 using Xamarin.Forms;

@@ -6,19 +6,13 @@ using System.Linq;
 using System.Windows.Input;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Infrastructure.Extensions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Exceptions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Requests.SendDocument;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Responses;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.WebApi.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Enums;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 {

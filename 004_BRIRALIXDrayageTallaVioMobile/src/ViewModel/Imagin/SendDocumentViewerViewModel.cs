@@ -12,7 +12,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Files;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Requests.SendDocument;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 {

@@ -15,9 +15,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Settings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using System.Text.RegularExpressions;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Imaging;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Mobility;
 using System.Text;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks.Timing;

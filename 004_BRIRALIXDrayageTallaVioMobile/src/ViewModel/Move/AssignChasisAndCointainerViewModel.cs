@@ -20,8 +20,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move.Abstract;
-using static BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Realm.BeMoveDetailRepository;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 {
@@ -188,6 +186,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 						Logger.Current.LogInfo("AutoLogin from AssignChassisCommand");
 						HandleSessionExpiry(true);
 					}
+					bool existContainer = !string.IsNullOrEmpty(DetailGeneral.GetContainerNumber());
 					HandleResult(resp, () =>
                     {
 						if (!existContainer || AddedCheckDigit())

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using TELDEVIA.Xamarin.Forms.Persistence.Storage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
+using Constants = BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks.Timing;

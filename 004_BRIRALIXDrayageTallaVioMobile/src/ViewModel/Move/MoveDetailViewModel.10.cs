@@ -4,14 +4,9 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using TELDEVIA.Xamarin.Forms.Mvvm.Commands;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Utility;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Documents;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.ContainerPickUpDetail;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.PushPull;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
@@ -21,8 +16,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Requests;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Popup;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Profile;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 {
@@ -358,6 +351,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
         #region CONTAINER NUMBER
         public ICommand ContainerNumberUnFocusCommand => CreateCommand(OnContainerNumberUnFocus);
+
+        async Task OnContainerNumberUnFocus()
+        {
+            await ValidatePeelPile();
+        }
 
         async Task PrefixValidation()
         {

@@ -3,18 +3,10 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using TELDEVIA.Xamarin.Forms.Mvvm.Abstract.Command;
-using TELDEVIA.Xamarin.Forms.Mvvm.Command;
-using TELDEVIA.Xamarin.Forms.Mvvm.Extension;
-using TELDEVIA.Xamarin.Forms.Mvvm.Validation;
-using TELDEVIA.Xamarin.Forms.Mvvm.Validation.Rules;
-using TELDEVIA.Xamarin.Forms.Mvvm.ViewModel.Properties;
-using TELDEVIA.Xamarin.Forms.Mvvm.Validation.Interface;
 using System.Globalization;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
@@ -24,7 +16,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Catalogs;
 
 #endregion
 

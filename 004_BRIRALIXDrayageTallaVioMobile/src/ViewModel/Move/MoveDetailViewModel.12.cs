@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Confirmations;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.RailBilling;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
@@ -18,18 +17,12 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain;
 using System.Windows;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Settings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.AppLogs;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using Plugin.Geolocator;
 using Plugin.Permissions.Abstractions;
 using Plugin.Permissions;
 using Xamarin.Essentials;
-using BRIRALIX.Drayage.TallaVio.Mobile.DataAccess.DocumentsDa;
 using System.Globalization;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Queue.Events;
-using BRIRALIX.Drayage.TallaVio.Mobile.DataAccess.EventsDa;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Moves;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 {
@@ -123,7 +116,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         /// Sends STARTBM for the move on screen, then continues the finish or stop flow that hit
         /// the tracking-code error.
         /// </summary>
-        public async Task ResolveTRKCodeErrorAsync(bool isFinishEvent)
+        public async Task ResolveTRKCodeError(bool isFinishEvent = true)
         {
             using (var x = StartLoading(AppResources.LoadingMessage))
             {

@@ -12,15 +12,10 @@ using System.Globalization;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.OrderDetail;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Global;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Events;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.JobSite;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Response;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 

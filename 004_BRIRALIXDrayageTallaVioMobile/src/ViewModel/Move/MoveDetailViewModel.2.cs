@@ -623,188 +623,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             return resp;
         }
 
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Performance", "UseAsyncSuffix:Use Async suffix", Justification = "<Pending>")]
-        private async Task<BEResult> SendRailBilling()
-        {
-            BEResult resp = null;
-
-            if (!_networkInfoManager.IsNetworkAndGenericEvents())
-            {
-                resp = new BEResult() { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet_general };
-                _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_RAILBILLING_ACTION_CONNECTIVITY_FAILED);
-            }
-            else
-            {
-                IRepository<BELocation, int> _locationRepository = Container.Resolve<IRepository<BELocation, int>>(ViewConstants.LOCATION_REPOSITORY);
-                // Same country lookup as the empty-container send: stop index 1, with 0 when the
-                // location is unknown.
-                var stopCountry = _locationRepository.FindByKey(DetailGeneral.MoveStops.ElementAt(1).LocationOut) == null ? 0 : _locationRepository.FindByKey(DetailGeneral.MoveStops.ElementAt(1).LocationOut).Country;
-
-                Entity.WebSerApi.BERequestManager reqManager = new Entity.WebSerApi.BERequestManager();
-                reqManager.moveEvent = string.Format(ViewConstants.WS_EVENT_VALUE, DetailGeneral.MoveId.ToString(), (int)Events.ET_CNTR_UPDATE);
-                reqManager.date = DateTime.UtcNow.ToLocalTime().ToString("yyyy-MM-dd HH:mm");
-
-                Entity.WebSerApi.RequestMoveContainer req = new Entity.WebSerApi.RequestMoveContainer();
-                userData = _userRepository.FindByKey(ViewConstants.USERNAME_KEY);
-                // Temperature is sent only for non-read-only users. Read-only users always send
-                // empty strings.
-                if (userData.IsROUser == false) {
-                    req.temp = DetailGeneral.Container_Temp;
-                    req.tempUnit = DetailGeneral.Container_Temp_Unit;
-                }
-                else {
-                    req.temp = string.Empty;
-                    req.tempUnit = string.Empty;
-                }
-
-                if (DetailGeneral.CheckPoolEvent())
-                {
-                    // Pool events fill the empty-drop part of the request, and all other moves
-                    // fill the container stop. The argument selects which request object is built.
-                    req.EmptyDropStop = (Entity.WebSerApi.RequestMoveEmptyContainers)GetRequestContainerNumbers(2);
-                }
-                else
-                {
-                    req.ContainerStop = (Entity.WebSerApi.RequestMoveContainer)GetRequestContainerNumbers(1);
-                }
-
-                req.ContainerLoadStop = (Entity.WebSerApi.RequestContainerLoadStop)GetRequestContainerLoadStop();
-
-                if (stopCountry == ViewConstants.MX_COUNTRY_VALUE)
-                {
-                    var containerDigit = CodeUtils.CalculateCheckDigit(DetailGeneral.UnitPrefix + DetailGeneral.UnitNumber);
-                    req.containerCheckDigit = (DetailGeneral.UnitPrefix != null && DetailGeneral.UnitNumber != null) ? containerDigit.ToString() : null;
-
-                    containerDigit = CodeUtils.CalculateCheckDigit(DetailGeneral.ChassisPrefix + DetailGeneral.ChassisNumber);
-                    req.chassisCheckDigit = (DetailGeneral.ChassisPrefix != null && DetailGeneral.ChassisNumber != null) ? containerDigit.ToString() : null;
-                }
-                else
-                {
-                    // Outside MX, the stored check digits are sent as they are, except that the
-                    // default placeholder becomes "".
-                    req.containerCheckDigit = DetailGeneral.GetCheckNumberChassisContainer().CheckDigit == ContainerChassisHelper.DEFAULT_CHECKDIGIT_VALUE ? "" : DetailGeneral.GetCheckNumberChassisContainer().CheckDigit;
-                    req.chassisCheckDigit = DetailGeneral.GetCheckNumberChassisContainer().CheckDigitChassis == ContainerChassisHelper.DEFAULT_CHECKDIGIT_VALUE ? "" : DetailGeneral.GetCheckNumberChassisContainer().CheckDigitChassis;
-                }
-
-                userData = _userRepository.FindByKey(ViewConstants.USERNAME_KEY);
-                // Only read-only users send markings. The no-marks indicator is sent as an empty
-                // string.
-                if (userData.IsROUser == true) {
-                    IRepository<BECodeValue, string> _codeRepository = Container.Resolve<IRepository<BECodeValue, string>>(ViewConstants.CODE_VALUE_REPOSITORY);
-                    if (!string.IsNullOrEmpty(DetailGeneral.Marks)) {
-                        req.markings = (DetailGeneral.Marks.Equals(ViewConstants.NO_MARKS_INDICATOR)?
-                            string.Empty : DetailGeneral.Marks);
-                    }
-
-                    if (!string.IsNullOrEmpty(DetailGeneral.MarksBitMask)) {
-
-                        // Only the documentation and skid masks are kept. Each is translated to
-                        // its code value and followed by the separator. For example, two kept
-                        // items give "v1<sep>v2<sep>".
-                        string[] _marksBitMaskArray = DetailGeneral.MarksBitMask.Split(new char[] { ViewConstants.MARKINGS_SEPARATOR_CHARACTER });
-                        req.markingsBitMask = string.Empty;
-
-                        foreach(string item in _marksBitMaskArray) {
-                            var _codeRepositoryObj = _codeRepository.FindByKey(item);
-                            if (item.Equals(ViewConstants.BOL_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.CAN_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.SKID1_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.SKID2_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.SKID3_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.SKID4_DOCUMENTATION_MARKING_MASK)
-                                || item.Equals(ViewConstants.SKID5_DOCUMENTATION_MARKING_MASK)) {
-
-                                req.markingsBitMask = string.Concat(req.markingsBitMask, _codeRepositoryObj.Value,
-                                    ViewConstants.MARKINGS_SEPARATOR_CHARACTER);
-                            }
-                        }
-
-                        int lenghtMarkingsBitMask = req.markingsBitMask.Length;
-                        // Drops the trailing separator, turning "v1<sep>v2<sep>" into "v1<sep>v2".
-                        req.markingsBitMask = req.markingsBitMask.Substring(0, lenghtMarkingsBitMask - 1);
-                    }
-                }
-
-                reqManager.data = req;
-
-                try {
-                    HttpResponseMessage respHTTP = await _adapter.SendAsync(reqManager);
-
-                    if (respHTTP.StatusCode == System.Net.HttpStatusCode.OK)
-                    {
-                        var respStr = JsonConvert.DeserializeObject<Entity.WebSerApi.ResponseManager>(respHTTP.Content.ReadAsStringAsync().Result);
-                        resp = new BEResult { Result = respStr.rc == "0" ? 1 : -1, ResultMessage = respStr.emsg, ResultObject = null };
-
-                        if (resp.Result.Equals((int)StatusCode.Success))
-                        {
-                            _appseeService.RecordEvent(ActionResults.SUCCESS_SEND_RAILBILLING_ACTION);
-                        }
-                        else
-                        {
-                            _appseeService.RecordEvent(ActionResults.BUSINESS_FAIL_SEND_RAILBILLING_ACTION);
-                        }
-                    }
-                    else
-                    {
-                        resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet, ResultObject = null };
-                        _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_RAILBILLING_ACTION_INVALID_STATUSCODE);
-                    }
-                }
-                catch (HttpRequestException ex)
-                {
-                    resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = ex.Message, ResultObject = null };
-                    _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_RAILBILLING_ACTION_INVALID_REQUEST); 
-                }
-            }
-            return resp;
-        }
-
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Performance", "UseAsyncSuffix:Use Async suffix", Justification = "<Pending>")]
-        private async Task SendUpdateStatusDriver()
-        {
-            if (!_networkInfoManager.IsNetworkAndGenericEvents())
-            {
-                _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_UPDATESTATUSDRIVER_ACTION_CONNECTIVITY_FAILED);
-            }
-            else
-            {
-                Entity.WebSerApi.BERequestManager reqManager = new Entity.WebSerApi.BERequestManager();
-                // The status update is sent under the rail-billing event with the move's current
-                // state as its payload. It returns nothing, and failures are only recorded as
-                // events.
-                reqManager.moveEvent = string.Format(ViewConstants.WS_EVENT_VALUE, DetailGeneral.MoveId.ToString(), (int)Events.ET_RAILBILLING);
-                reqManager.date = DateTime.UtcNow.ToLocalTime().ToString("yyyy-MM-dd HH:mm");
-                reqManager.data = new Entity.WebSerApi.RequestManager() { status = DetailGeneral.CurrentState().ToString() };
-
-                try {
-                    HttpResponseMessage respHTTP = await _adapter.SendAsync(reqManager);
-
-                    if (respHTTP.StatusCode == System.Net.HttpStatusCode.OK)
-                    {
-                        var respStr = JsonConvert.DeserializeObject<Entity.WebSerApi.ResponseManager>(respHTTP.Content.ReadAsStringAsync().Result);
-                        BEResult resp = new BEResult { Result = respStr.rc == "0" ? 1 : -1, ResultMessage = respStr.emsg, ResultObject = null };
-
-                        if (resp.Result.Equals((int)StatusCode.Success))
-                        {
-                            _appseeService.RecordEvent(ActionResults.SUCCESS_SEND_UPDATESTATUSDRIVER_ACTION);
-                        }
-                        else
-                        {
-                            _appseeService.RecordEvent(ActionResults.BUSINESS_FAIL_SEND_UPDATESTATUSDRIVER_ACTION);
-                        }
-                    }
-                    else
-                    {
-                        _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_UPDATESTATUSDRIVER_ACTION_INVALID_STATUSCODE);
-                    }
-                }
-                catch (HttpRequestException)
-                {
-                    _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_UPDATESTATUSDRIVER_ACTION_INVALID_REQUEST);
-                }
-            }
-        }
-
         /// <summary>
         /// Enforces at least one minute between confirmations. `changeTime` is set to true only
         /// when the action is blocked.
@@ -913,7 +731,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         private async Task<BEResult> SendRORailBilling()
         {
             BEResult resp = null;
-            ISendRailBillingRepository _sendRailBillingRepository = Container.Resolve<ISendRailBillingRepository>(ViewConstants.SEND_RAILBILLING_REPOSITORY);
+            ISendRailBillingRepository _sendRailBillingRepository = this._sendRailBillingRepository;
             if (!_networkInfoManager.IsNetworkAndGenericEvents())
             {
                 resp = new BEResult() { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet_general };
@@ -921,7 +739,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             else
             {
-                _sendRailBillingRepository = Container.Resolve<ISendRailBillingRepository>(ViewConstants.SEND_RAILBILLING_REPOSITORY);
+                _sendRailBillingRepository = this._sendRailBillingRepository;
                 // The stored rail billing entry is looked up by external move id, not by move id.
                 var rBillObj = _sendRailBillingRepository.FindByKey(DetailGeneral.ExternalMoveId);
 

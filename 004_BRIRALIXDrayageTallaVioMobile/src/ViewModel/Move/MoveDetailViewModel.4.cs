@@ -11,29 +11,17 @@ using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.CustomExceptions;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Error;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.EventsHistory;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail.DocumentImage;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveSuggestion.AI;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.OrderDocumentation;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.GoogleMaps;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Services;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Settings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Utils;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Model;
-using SmoothController = BRIRALIX.Drayage.TallaVio.Mobile.Overlay.Helpers.ControllerHelper;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.PairedMove;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 
 #endregion
@@ -1176,6 +1164,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 			// list stays the same instance; it must not be null when this runs.
 			LstRequiredDocumentStatusView.Clear();
 			IsRefreshButtonVisible = false;
+		}
+
+		/// <summary>
+		/// The move the stop is sent for is the one on screen.
+		/// </summary>
+		private void SetOptMove()
+		{
+			NewMoveDetail = DetailGeneral;
 		}
 
 		/// <summary>

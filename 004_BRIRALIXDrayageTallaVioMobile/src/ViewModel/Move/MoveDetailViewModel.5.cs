@@ -9,7 +9,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 using Xamarin.Forms;
@@ -124,7 +123,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             else
             {
-                await GetConfirmRailBilling();
+                await GetConfirmRailbilling();
             }
         }
 
@@ -270,6 +269,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 HandleSessionExpiry(true);
             }
             await HandleResultBTT(result,async () => { await UpdateAfterTransaction(); }, async () => { await ShowErrorTRKCodeAlert(); });
+        }
+
+        private async Task ShowErrorTRKCodeAlert()
+        {
+            await ShowOkAlert(AppResources.error, AppResources.trk_error_2_description);
         }
 
         private async Task FinishMoveDetail()

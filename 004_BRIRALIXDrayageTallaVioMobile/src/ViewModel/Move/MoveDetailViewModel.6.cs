@@ -9,29 +9,21 @@ using Newtonsoft.Json;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Domain.Repository;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Service;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Util;
 using Plugin.Geolocator;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel;
 using System.Globalization;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Util;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.General;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.Move;
-using static TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Implementation.RepositoryAsync;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 {

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
-using BRIRALIX.Drayage.TallaVio.Mobile.Behaviors;
-using BRIRALIX.Drayage.TallaVio.Mobile.DataSources;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail;
@@ -15,15 +13,11 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
-using BRIRALIX.Drayage.TallaVio.Mobile.ResourcesLayout;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.SettingsEquipment;
-using TELDEVIA.Xamarin.Forms.Mvvm.Xaml;
 using Resx = BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Documents;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Moves;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 {
@@ -380,57 +374,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 }
 
                 return isProcessSuccessful;
-            }
-        }
-
-        /// <summary>
-        /// Send Finish Move event.
-        /// </summary>
-        /// <param name="onGoingDetailGeneral">onGoingDetailGeneral parameter.</param>
-        public async Task SendFinishMoveEvent(BEMoveDetail onGoingDetailGeneral)
-        {
-            var task = new UpdateBaseEventTask
-            {
-                Action = (ushort)DETAIL_BUTTON_STATE.MOVE_COMPLETED,
-                ExternalMoveId = onGoingDetailGeneral.ExternalMoveId,
-                IsUpdatedFromGPS = onGoingDetailGeneral.CheckSelfGeneratedEvent()
-            };
-
-            var result = await TaskManager.Current.ExecuteTaskAsync<UpdateBaseEventTask, UpdateBaseEventTaskResponse>(task);
-
-            if (result != null)
-            {
-                _writeMove.UpdateStatusMove(onGoingDetailGeneral.ExternalMoveId, MoveStatusConstants.COMPLETED);
-
-                var totalmovesForDay = _readMove.TotalMovesGeneralList();
-
-                // When no moves remain for the day, pending moves are fetched once. The widget
-                // count is refreshed only if the list is still empty after that fetch.
-                if (totalmovesForDay.Count == 0)
-                {
-                    var pendingTask = new GetPendingTask()
-                    {
-                        UtcDateTime = DateTime.Now.ToUniversalTime()
-                    };
-                    await TaskManager.Current.ExecuteTaskAsync(pendingTask);
-                    totalmovesForDay = _readMove.TotalMovesGeneralList();
-                    if (totalmovesForDay.Count == 0)
-                    {
-                        await ExecutionHelper.UpdateMovesWidgetCount();
-                    }
-                }
-            }
-            else
-            {
-                _logger.LogWarn($"{task} => No response from server, doing Offline Transaction.");
-                if (ExecutionHelper.IsMobileConnected())
-                {
-                    await ShowOkAlert(Resx.AppResources.error, result?.ErrorMessage ??
-                                                               Resx.AppResources.error_service_unavailable);
-                }
-                // With no response, the completion is stored locally against the move's UTC time.
-                // Local status is not set to completed on this path.
-                _writeMove.UpdateWhenEventFinish(onGoingDetailGeneral.ExternalMoveId, onGoingDetailGeneral.MoveUtcDateTime);
             }
         }
 

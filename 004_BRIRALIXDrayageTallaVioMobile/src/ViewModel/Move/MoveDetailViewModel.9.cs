@@ -11,7 +11,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure.Loaders;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
@@ -355,9 +354,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                             {
                                 DetailGeneral.LocalTemperatureUnit = tempModel.UnitCode;
                                 _readMove.UpdateMove(DetailGeneral);
-                                SelectedIndex = GetTempUnitStatus(tempModel);
-                                this.selectedTempUnit = getSelectedStatus(tempModel);
-                                this.selPckrTemperature = getSelectedUnit(tempModel);                               
+                                SelectedIndex = GetTempUnitStatus(tempModel.UnitCode);
+                                this.selectedTempUnit = getSelectedStatus(tempModel.UnitCode);
+                                this.selPckrTemperature = getSelectedUnit(tempModel.UnitCode);                               
                             }                        
 
                         }else
@@ -464,6 +463,32 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             return result;
         }
+        private bool isDigits(string temperature)
+        {
+            // A sign and decimals are allowed; an empty value is left to the caller's empty check.
+            return string.IsNullOrEmpty(temperature) || double.TryParse(temperature, out _);
+        }
+
+        /// <summary>
+        /// TemperatureUnits and ListPickerTemperature are in the picker's order, so one index
+        /// reads from both.
+        /// </summary>
+        private int GetTempUnitStatus(string unitCode)
+        {
+            var index = TemperatureUnits.ToList().FindIndex(x => x.Code == unitCode);
+            return index != -1 ? index : 0;
+        }
+
+        private string getSelectedStatus(string unitCode)
+        {
+            return ListPickerTemperature[GetTempUnitStatus(unitCode)];
+        }
+
+        private string getSelectedUnit(string unitCode)
+        {
+            return TemperatureUnits[GetTempUnitStatus(unitCode)].Code;
+        }
+
         /// <summary>
         /// Accepts only the ASCII digits '0' to '9', so a sign, spaces or non-ASCII digits fail.
         /// Returns true for an empty string.

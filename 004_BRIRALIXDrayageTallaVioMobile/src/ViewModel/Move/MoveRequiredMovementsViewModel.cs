@@ -1,7 +1,6 @@
 using Acr.UserDialogs;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.Documents;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Exceptions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks;

@@ -214,20 +214,20 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                         isSessionExpired = true;
 
                         Logger.Current.LogInfo("AutoLogin from PlannedMoveViewModel");
-                        HandleSessionExpiry(isAutoLogin: true);
+                        HandleSessionExpiry(true);
                     }
 
                     // The closure reads isSessionExpired after the expiry check. When the session
                     // expired, the auto-login has already been started, so the saved result is
                     // kept but this page is left on the stack.
                     HandleResult(result,
-                        onSucess: () =>
+                        action: () =>
                         {
                             _plannedMovesActionLocal.SaveList(operation);
                             if (!isSessionExpired)
                                 _navigator.RemoveLastPageFromStack();
                         },
-                        onFailure: () =>
+                        errorData: () =>
                         {
                         });
                 }

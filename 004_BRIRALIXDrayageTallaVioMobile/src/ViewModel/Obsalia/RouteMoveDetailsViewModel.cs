@@ -6,19 +6,13 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
-using BRIRALIX.Drayage.TallaVio.Mobile.Finders;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Locations;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Navigation;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Geolocator;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Obsalia;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.TaskManager;
 using Plugin.Geolocator;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.DependencyServices;
 using Xamarin.Forms.Maps;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
@@ -160,19 +154,19 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
             }
             // Every bound starts at the first point, so with a single shared start the min and max
             // logic needs no sentinel values.
-            double latitudeTemp = routeDetailTemp.BeRouteDetailsList[0].Latitude;
-            double latitudeWhile = routeDetailTemp.BeRouteDetailsList[0].Latitude;
-            double latitudeWhile2 = routeDetailTemp.BeRouteDetailsList[0].Latitude;
-            double longitudeTemp = routeDetailTemp.BeRouteDetailsList[0].Longitude;
-            double longitudeWhile = routeDetailTemp.BeRouteDetailsList[0].Longitude;
-            double longitudeWhile2 = routeDetailTemp.BeRouteDetailsList[0].Longitude;
+            double latitudeTemp = (double)routeDetailTemp.BeRouteDetailsList[0].Latitude;
+            double latitudeWhile = (double)routeDetailTemp.BeRouteDetailsList[0].Latitude;
+            double latitudeWhile2 = (double)routeDetailTemp.BeRouteDetailsList[0].Latitude;
+            double longitudeTemp = (double)routeDetailTemp.BeRouteDetailsList[0].Longitude;
+            double longitudeWhile = (double)routeDetailTemp.BeRouteDetailsList[0].Longitude;
+            double longitudeWhile2 = (double)routeDetailTemp.BeRouteDetailsList[0].Longitude;
 
             Polyline RoadMap = new Polyline { StrokeWidth = 2f, StrokeColor = Color.Black };
             int i = 0;
             foreach (var item in routeDetailTemp.BeRouteDetailsList)
             {
-                latitudeTemp = item.Latitude;
-                longitudeTemp = item.Longitude;
+                latitudeTemp = (double)item.Latitude;
+                longitudeTemp = (double)item.Longitude;
 
                 // The "While" variables track the minimum and the "While2" variables the maximum
                 // of each axis, giving the route's bounding box.
@@ -234,8 +228,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
                 // if the route changed.
                 if (PinLocation.Any() == false)
                 {
-                    PinLocation.Add(new Pin { Type = PinType.Place, Label = "CANNOT_LEAVE_BLANK", Position = new Position(routeDetailTemp.BeRouteDetailsList.First().Latitude, routeDetailTemp.BeRouteDetailsList.First().Longitude) });
-                    PinLocation.Add(new Pin { Type = PinType.Place, Label = "CANNOT_LEAVE_BLANK", Position = new Position(routeDetailTemp.BeRouteDetailsList.Last().Latitude, routeDetailTemp.BeRouteDetailsList.Last().Longitude) });
+                    PinLocation.Add(new Pin { Type = PinType.Place, Label = "CANNOT_LEAVE_BLANK", Position = new Position((double)routeDetailTemp.BeRouteDetailsList.First().Latitude, (double)routeDetailTemp.BeRouteDetailsList.First().Longitude) });
+                    PinLocation.Add(new Pin { Type = PinType.Place, Label = "CANNOT_LEAVE_BLANK", Position = new Position((double)routeDetailTemp.BeRouteDetailsList.Last().Latitude, (double)routeDetailTemp.BeRouteDetailsList.Last().Longitude) });
                 }
                 // The region is set after the line and pins, so MapInit handlers see the finished
                 // route.

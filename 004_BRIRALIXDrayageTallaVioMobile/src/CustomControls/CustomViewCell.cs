@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace BRIRALIX.Drayage.TallaVio.Mobile.CustomControls
+{
+    /// <summary>
+    /// A ViewCell that the platform renderer draws with separator lines.
+    /// </summary>
+    public class CustomViewCell : ViewCell
+    {
+    }
+}

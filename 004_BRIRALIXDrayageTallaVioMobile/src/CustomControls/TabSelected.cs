@@ -1,0 +1,8 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.CustomControls
+{
+    public enum TabSelected
+    {
+        LeftTab,
+        RightTab
+    }
+}

@@ -1,0 +1,12 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter
+{
+    public enum EventStatus
+    {
+        Planned,
+        Ongoing,
+        Completed,
+        Failed,
+        ReadyToStart,
+        OnHold
+    }
+}

@@ -1,0 +1,7 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
+{
+    public interface IFeedback
+    {
+        void ShowFeedback();
+    }
+}

@@ -1,0 +1,8 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Geofence.Abstract
+{
+    public interface IGeolocationPin
+    {
+        void Start();
+        void Stop();
+    }
+}

@@ -1,0 +1,8 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Message
+{
+    public enum Connection
+    {
+        OnLine,
+        OffLine
+    }
+}

@@ -1,0 +1,9 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Message
+{
+    public enum HeaderStatus
+    {
+        Process,
+        OnRoute,
+        OffRoute
+    }
+}

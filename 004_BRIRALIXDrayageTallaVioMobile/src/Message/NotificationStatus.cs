@@ -1,0 +1,7 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Message
+{
+    public enum NotificationStatus
+    {
+        RefreshMoveAction
+    }
+}

@@ -1,0 +1,8 @@
+namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
+{
+    public interface ITaskManagerService
+    {
+        void Start();
+        void Stop();
+    }
+}
