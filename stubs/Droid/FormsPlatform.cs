@@ -11,6 +11,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -45,6 +46,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 Device.PlatformServices = _current;
                 DependencyService.RegisterSingleton<ISystemResourcesProvider>(_current);
                 DependencyService.RegisterSingleton<IDeviceSettingsService>(new DeviceSettingsService());
+                DependencyService.RegisterSingleton<IAppseeService>(new AppseeService());
             }
         }
 
