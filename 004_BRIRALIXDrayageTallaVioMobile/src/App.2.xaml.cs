@@ -11,7 +11,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
         /// </summary>
         private static string extMoveIdTemp = string.Empty;
         public static bool IsELDEnabled = false;
-        public static bool IsNotificationReceived = false;
         public static bool IsDeviceRegistered = false;
         public static bool IsFirebaseSubscribed = false;
         public static string FirebaseRegisteredDeviceToken = string.Empty;

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -48,6 +49,61 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 DependencyService.RegisterSingleton<IDeviceSettingsService>(new DeviceSettingsService());
                 DependencyService.RegisterSingleton<IAppseeService>(new AppseeService());
             }
+        }
+
+        /// <summary>
+        /// The texts of the alerts and action sheets shown, latest last.
+        /// </summary>
+        public static ConcurrentQueue<string> Shown { get; } = new ConcurrentQueue<string>();
+
+        /// <summary>
+        /// Answers a tester has given ahead: "accept", "cancel", or an action sheet's button.
+        /// Without one the alert is accepted and the action sheet's first button is taken.
+        /// </summary>
+        public static ConcurrentQueue<string> Answers { get; } = new ConcurrentQueue<string>();
+
+        /// <summary>
+        /// Shows the application as the device's screen would: each page that comes up is enabled
+        /// on the platform and named, and its alerts and action sheets are answered.
+        /// </summary>
+        public static void Show(Application application)
+        {
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    ShowPage(application.MainPage);
+                }
+            };
+            application.DescendantAdded += (sender, e) => ShowPage(e.Element as Page);
+            application.ModalPushed += (sender, e) => ShowPage(e.Modal);
+            MessagingCenter.Subscribe<Page, AlertArguments>(application, Page.AlertSignalName, (page, alert) =>
+            {
+                Shown.Enqueue($"{alert.Title}: {alert.Message}");
+                Console.WriteLine($"Alert: {alert.Title}: {alert.Message} [{alert.Accept}/{alert.Cancel}]");
+                alert.SetResult(!Answers.TryDequeue(out var answer) || answer != "cancel");
+            });
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(application, Page.ActionSheetSignalName, (page, sheet) =>
+            {
+                Shown.Enqueue(sheet.Title);
+                Console.WriteLine($"Choose: {sheet.Title} [{string.Join(", ", sheet.Buttons)}]");
+                sheet.SetResult(Answers.TryDequeue(out var answer) ? answer : sheet.Buttons.FirstOrDefault() ?? sheet.Cancel);
+            });
+            ShowPage(application.MainPage);
+        }
+
+        private static void ShowPage(Page page)
+        {
+            if (page == null || page.IsPlatformEnabled)
+            {
+                return;
+            }
+            page.IsPlatformEnabled = true;
+            foreach (var child in page.LogicalChildren.OfType<Page>())
+            {
+                ShowPage(child);
+            }
+            Console.WriteLine($"Page: {page.GetType().Name}");
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.DependencyInjection
             {
                 // A PersistLogMessage is sent before the warning is logged, then login is shown as
                 // the fallback page.
-                MessagingCenter.Send(new Infrastructure.Logging.Abstract.PersistLogMessage(false), "PersistLogMessage");
+                MessagingCenter.Send(new TELDEVIA.Xamarin.Forms.Logging.Abstract.PersistLogMessage(false), "PersistLogMessage");
                 Infrastructure.Infrastructure.Logger.Current.LogWarning($"Error trying to autologin - {exc}");
                 return viewFactory.Resolve<LoginViewModel>();
             }

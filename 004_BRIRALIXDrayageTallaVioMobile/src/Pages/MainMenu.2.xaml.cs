@@ -2,23 +2,13 @@ using System.Diagnostics.CodeAnalysis;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using DM = BRIRALIX.Drayage.TallaVio.Mobile.Domain;
-using P = BRIRALIX.Drayage.TallaVio.Mobile.Presenter;
-using V = BRIRALIX.Drayage.TallaVio.Mobile.ViewInterface;
 using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
-using BRIRALIX.Drayage.TallaVio.Mobile.Services.Item;
 using TELDEVIA.Xamarin.Forms.Mvvm;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Base;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Enum;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Context;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Util;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Factory;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Object.Request;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Object.Response;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter;
 using BRIRALIX.ShuttleTracking.Mobile.CustomControls;
 
@@ -26,6 +16,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
 {
 	public partial class MainMenu : NavigatingPage, IPersistentView
     {
+        private Label redBox;
+
         /// <summary>
         /// Builds the page resources and layout
         /// </summary>

@@ -1,10 +1,5 @@
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
-using TELDEVIA.Xamarin.Forms.Logging.Loggers;
-using TELDEVIA.Xamarin.Forms.Mvvm.Pcl.Navigation;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Session;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Move;
 using System;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using Xamarin.Forms;

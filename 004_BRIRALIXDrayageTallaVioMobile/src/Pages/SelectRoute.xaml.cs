@@ -1,9 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using BRIRALIX.Drayage.TallaVio.Mobile.Interface;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Styles;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter;
 using BRIRALIX.Drayage.TallaVio.Mobile.Services;

@@ -3,23 +3,12 @@ using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Themes;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
-using apptheme = BRIRALIX.Drayage.TallaVio.Mobile.Themes.Theme;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
 {
     public partial class SendAdditionalInformation : NavigatingPage, IPersistentView
     {
-       
-        public SendAdditionalInformation()
-        {
-            InitializeComponent();
-            // Set after InitializeComponent because commodityListView only exists once the XAML
-            // has been loaded.
-            commodityListView.ItemTemplate = CreateCommodityItemTemplate();
-        }
-
         private DataTemplate CreateCommodityItemTemplate()
         {
             return new DataTemplate(() =>

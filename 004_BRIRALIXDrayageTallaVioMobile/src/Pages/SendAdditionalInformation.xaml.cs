@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Plugin.Permissions.Abstractions;
-using Rg.Plugins.Popup.Contracts;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.CustomControls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Extensions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
@@ -14,7 +12,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
 {
-    [XamlFilePath("Pages/SendAdditionalInformation.xaml")]
     public partial class SendAdditionalInformation : NavigatingPage, IPersistentView
     {
         private readonly IDictionary<string, System.Action<SendAdditionalInformationViewModel>> _actionMenu =
@@ -24,6 +21,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
         public SendAdditionalInformation()
         {
             InitializeComponent();
+            // Set after InitializeComponent because commodityListView only exists once the XAML
+            // has been loaded.
+            commodityListView.ItemTemplate = CreateCommodityItemTemplate();
             ScreenName = "SEND_ADDITIONAL_INFORMATION_PAGE";
             Title = AppResources.title_activity_send_railbilling;
             _lstTools = new List<ToolItems>();

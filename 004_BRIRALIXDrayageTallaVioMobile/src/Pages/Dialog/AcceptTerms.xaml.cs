@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using ViewModel= BRIRALIX.Drayage.TallaVio.Mobile.ViewModelBase.Dialog.AcceptTermsViewModel;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 

@@ -11,6 +11,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog {
     public partial class EquipmentUpdatePopup : PopupPage, IPersistentView {
+        private BindablePicker ChassisSTPicker;
 
         /// <summary>
         /// Builds the popup in code; bindings name view-model properties by string, so renaming one

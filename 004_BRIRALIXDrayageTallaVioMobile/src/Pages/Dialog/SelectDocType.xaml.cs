@@ -1,17 +1,10 @@
 using Acr.UserDialogs;
 using TELDEVIA.Xamarin.Forms.Logging;
-using TELDEVIA.Xamarin.Forms.Mvvm.Bindings;
-using BRIRALIX.Drayage.TallaVio.Mobile.InputFormatter;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Support;
-using BRIRALIX.Drayage.TallaVio.Mobile.Transport;
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Model;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.APIService;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Extensions;
 using Plugin.Permissions.Abstractions;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
 {
-    [XamlFilePath("Pages/Imagin/AddEmailPopup.xaml")]
     public partial class AddEmailPopup : Rg.Plugins.Popup.Pages.PopupPage, IPersistentView
     {
         public AddEmailPopup()

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Interfaces.Imagin.FreeForm;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
 {

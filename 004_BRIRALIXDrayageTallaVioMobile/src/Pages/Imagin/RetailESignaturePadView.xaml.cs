@@ -7,12 +7,9 @@ using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Log;
-using ResolutionServiceLocator;
 using PCLStorage;
 using Xamarin.Forms;
 using System;
-using BRIRALIX.Drayage.TallaVio.Mobile.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain;
 using System.IO;
 

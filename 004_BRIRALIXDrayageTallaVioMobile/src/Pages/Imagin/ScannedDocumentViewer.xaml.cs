@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Utilities;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 

@@ -1,22 +1,18 @@
 using Acr.UserDialogs;
 using Xamarin.Forms.Xaml;
-using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Abstract;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Xamarin.Forms;
 using SignaturePad.Forms;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using FFImageLoading;
 
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
 {
-    [XamlFilePath("Pages/Imagin/SignatureCapture.xaml")]
     public partial class SignatureCapture : NavigatingPage,  IPersistentView
     {
         /// <summary>

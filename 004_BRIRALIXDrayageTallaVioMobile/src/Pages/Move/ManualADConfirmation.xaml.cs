@@ -4,8 +4,6 @@ using TELDEVIA.Xamarin.Forms.Logging;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Framework.Log;
-using BRIRALIX.Drayage.TallaVio.Mobile.Listener;
 using BRIRALIX.Drayage.TallaVio.Mobile.Message;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;

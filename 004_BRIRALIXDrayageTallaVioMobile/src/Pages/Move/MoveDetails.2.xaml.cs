@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.CustomControls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move.CustomControls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move;
 

@@ -10,6 +10,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
     {
         private sealed partial class ty
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var cell = new CustomViewCell();

@@ -13,7 +13,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
 {
-    [XamlFilePath("Pages/Move/MoveDetails.xaml")]
     public partial class MoveDetails : NavigatingPage, IPersistentView
     {
         private readonly IDictionary<string, Action<MoveDetailViewModel>> _actionMenu;
@@ -58,6 +57,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
                                };
 
             InitializeComponent();
+            DocumentStatusList.ItemTemplate = new DataTemplate(new ty { parentValues = new object[] { this } }.LoadDataTemplate);
 
             ScreenName = "MOVEDETAILS_PAGE";
 

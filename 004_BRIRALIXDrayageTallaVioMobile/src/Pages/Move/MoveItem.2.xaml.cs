@@ -1,34 +1,18 @@
 using Xamarin.Forms;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using Plugin.Settings;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.ApplicationConfiguration;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter;
-using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.SQLiteDB;
-using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Images;
-using BRIRALIX.Drayage.TallaVio.Mobile.BusinessLogic;
-using BRIRALIX.Drayage.TallaVio.Mobile.BusinessLogic.Domain.User;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.RestServices.Helpers;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
 {
 	public partial class MoveItem : ContentView, BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract.IPersistentView
 	{
 		private bool IsLoaded;
-		DocumentConverter converter = new DocumentConverter ();
-		DocumentModel doc;
 		int count;
 		bool isMove = false;
 		bool hasNotComplete;
-
-		/// <summary>
-		/// All of the layout is built in code by the InitializeComponent method below.
-		/// </summary>
-		public MoveItem()
-		{
-			InitializeComponent();
-		}
 
 		private void InitializeComponent ()
 		{

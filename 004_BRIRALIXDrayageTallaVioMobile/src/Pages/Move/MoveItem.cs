@@ -1,7 +1,7 @@
 using TELDEVIA.Xamarin.Forms.Persistence;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Abstract;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
 {
@@ -9,15 +9,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
     public partial class MoveItem : ContentView, IPersistentView
     {
         /// <summary>
-        /// Holds the surrounding screen's data context, so actions in this list item can reach data
-        /// beyond the single job it shows.
-        /// </summary>
-        public object ParentBindingContext { get; set; }
-
-        /// <summary>
         /// The registered name must stay exactly "ParentBindingContext" for bindings to find this
         /// property.
         /// </summary>
-        public static BindableProperty ParentBindingContextProperty = BindableProperty.Create(PropertyName: "ParentBindingContext", ReturnType: typeof(object), DeclaringType: typeof(Page));
+        public static BindableProperty ParentBindingContextProperty = BindableProperty.Create(propertyName: "ParentBindingContext", returnType: typeof(object), declaringType: typeof(Page));
     }
 }

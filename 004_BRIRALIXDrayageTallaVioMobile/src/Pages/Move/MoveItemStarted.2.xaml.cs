@@ -1,7 +1,5 @@
 using Xamarin.Forms.Maps;
-using BRIRALIX.Drayage.TallaVio.Mobile.Controls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Data.Response.Move;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
@@ -9,9 +7,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using Xamarin.Forms;
 using Plugin.Geolocator;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging;
-using BRIRALIX.Drayage.TallaVio.Mobile.UtilityClasses;
-using BRIRALIX.Drayage.TallaVio.Mobile.Common.Services.Geolocalization;
-using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels.Move;
 using Xamarin.Forms.Xaml;
 using System.Linq.Expressions;
 
@@ -20,14 +15,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MoveItemStarted : ContentView, IPersistentView
     {
-        /// <summary>
-        /// Item view for one started move; the layout is built in code by the private
-        /// InitializeComponent below rather than from compiled XAML output.
-        /// </summary>
-        public MoveItemStarted()
-        {
-            InitializeComponent();
-        }
+        private MoveItemStarted MoveItemStartedPage;
 
         /// <summary>
         /// MoveItemStartedPage is assigned first because the start button's command binding uses it

@@ -1,11 +1,8 @@
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;
-using BRIRALIX.Drayage.TallaVio.Mobile.Models;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
 
 using Xamarin.Forms;
 using Acr.UserDialogs;
-using static BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppHelpers;
-using Rg.Plugins.Popup.Extensions;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
 {

@@ -1,9 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Contract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Services;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Abstract;
-using TELDEVIA.Xamarin.Forms.Mvvm.Commands;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure;

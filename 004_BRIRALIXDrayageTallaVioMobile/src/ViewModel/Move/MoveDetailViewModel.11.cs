@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Globalization;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
+using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.MoveDetail;
@@ -88,7 +89,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 task.Order.CustomerSignerName = string.Empty;
                 task.Order.Signature = 0;
                 task.Order.LateReasonCode = string.Empty;
-                task.ActivityCode = Constants.ActivityCode.GetActivityName(CodeUtils.ADType.AD, DetailGeneral.GetActivityCode());
+                task.ActivityCode = ActivityCode.GetActivityName(CodeUtils.ADType.AD, DetailGeneral.GetActivityCode());
                 task.ExternalMoveId = DetailGeneral.ExternalMoveId;
 
                 var result = await TaskManager.Current.TryExecuteOnline<BEResult>(task);

@@ -208,7 +208,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             sendUpdateStatusOrderTask.Order.LateReasonCode = string.Empty;
             // The activity name is always built with the Arrival type, whatever indicator is set
             // on the order above.
-            sendUpdateStatusOrderTask.ActivityCode = Constants.ActivityCode.GetActivityName(CodeUtils.ADType.Arrival, detail.GetActivityCode());
+            sendUpdateStatusOrderTask.ActivityCode = ActivityCode.GetActivityName(CodeUtils.ADType.Arrival, detail.GetActivityCode());
             sendUpdateStatusOrderTask.ExternalMoveId = detail.ExternalMoveId;
             //Send to WS
             BEResult result = await TaskManager.Current.TryExecuteOnline<BEResult>(sendUpdateStatusOrderTask);

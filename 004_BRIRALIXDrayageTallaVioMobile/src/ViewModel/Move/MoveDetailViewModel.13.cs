@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using TELDEVIA.Xamarin.Forms.Mvvm;
 using TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
+using static BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants.Constants.ActivityProcess;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using Xamarin.Forms;
 using TELDEVIA.Xamarin.Forms.Mvvm;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common;
@@ -15,8 +14,6 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Common.Constants;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
 using BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
-using Xamarin.Essentials;
-using Newtonsoft.Json;
 using BRIRALIX.Drayage.TallaVio.Mobile.ViewModels;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
@@ -462,7 +459,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
          
             _appseeService.RecordScreenAction($"Empty Container Update : {DetailGeneral.MoveId.ToString()}: SEND_EMPTYCONTAINER_ACTION");
 
-            BEResult respEmptyContainer = await SendEmptyContainer();
+            BEResult respEmptyContainer = await EquipmentValidation();
             var resp = respEmptyContainer;
             if (SessionHelper.SessionExpiryValidator(resp))
             {
@@ -514,113 +511,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             {
                 return;
             });
-        }
-
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Performance", "UseAsyncSuffix:Use Async suffix", Justification = "<Pending>")]
-        private async Task<BEResult> SendEmptyContainer()
-        {
-            // Every path assigns `resp`. Network exceptions other than `HttpRequestException` are
-            // not caught here.
-            BEResult resp = null;
-
-            if (!_networkInfoManager.IsNetworkAndGenericEvents())
-            {
-                resp = new BEResult() { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet_general };
-                _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_EMPTYCONTAINER_ACTION_CONNECTIVITY_FAILED);
-            }
-            else
-            {
-                IRepository<BELocation, int> _locationRepository = Container.Resolve<IRepository<BELocation, int>>(ViewConstants.LOCATION_REPOSITORY);
-                // The second stop (index 1) is the drop location. When that location is not in the
-                // repository, the country is 0, so the non-MX check-digit branch is used.
-                var stopCountry = _locationRepository.FindByKey(DetailGeneral.MoveStops.ElementAt(1).LocationOut) == null ? 0 : _locationRepository.FindByKey(DetailGeneral.MoveStops.ElementAt(1).LocationOut).Country;
-
-                Entity.WebSerApi.BERequestManager reqManager = new Entity.WebSerApi.BERequestManager();
-                reqManager.moveEvent = string.Format(ViewConstants.WS_EVENT_VALUE, DetailGeneral.MoveId.ToString(), (int)Events.ET_EMPTY_DROP_AT_POOL);
-                // The device's local time is sent, formatted to the minute.
-                reqManager.date = DateTime.UtcNow.ToLocalTime().ToString("yyyy-MM-dd HH:mm");
-
-                Entity.WebSerApi.RequestMoveEmptyContainers req = new Entity.WebSerApi.RequestMoveEmptyContainers();
-                req.containerXPrefix = DetailGeneral.EmptyContainerPrefix;
-                req.empty_CntrNbr = DetailGeneral.EmptyContainerNumber;
-                // For MX stops, the check digit is recomputed from prefix + number instead of
-                // using the stored digit.
-                if (stopCountry == ViewConstants.MX_COUNTRY_VALUE)
-                {
-                    var containerDigit = CodeUtils.CalculateCheckDigit(DetailGeneral.EmptyContainerPrefix + DetailGeneral.EmptyContainerNumber);
-                    req.containerCheckDigit = (DetailGeneral.EmptyContainerPrefix != null && DetailGeneral.EmptyContainerNumber != null) ? containerDigit.ToString() : null;
-                }
-                else
-                {
-                    // The default placeholder check digit is sent as an empty string.
-                    req.containerCheckDigit = DetailGeneral.EmptyContainerCheckDigit == ContainerChassisHelper.DEFAULT_CHECKDIGIT_VALUE ? "" : DetailGeneral.EmptyContainerCheckDigit;
-                }
-
-                //Parking Location
-                var EmptyDropStop = new Entity.WebSerApi.MoveStop
-                {
-                    LocationOut = DetailGeneral.MoveStops.ElementAt(1).LocationOut,
-                    LocationCode = _locationRepository.FindByKey(DetailGeneral.MoveStops.ElementAt(1).LocationOut).InternalCode
-                };
-
-                //Vessel ID
-                EmptyDropStop.VisitId = DetailGeneral.MoveStops.ElementAt(1).VisitId;
-
-                req.EmptyDropStop = EmptyDropStop;
-
-                var position = new Location(DetailGeneral.BestLatitude, DetailGeneral.BestLongitude);
-                // City, state and zip come from reverse geocoding the best known position. When no
-                // placemark is found, they are sent as empty strings.
-                var placemarks = await Geocoding.GetPlacemarksAsync(position);
-                var currentLocation = placemarks.FirstOrDefault();
-                if(currentLocation != null){
-                   req.City = currentLocation.Locality;
-                   req.State = currentLocation.AdminArea;
-                   req.Zip = currentLocation.PostalCode;
-                }else{
-                    req.City = string.Empty;
-                    req.State = string.Empty;
-                    req.Zip = string.Empty;
-                }
-
-                req.Latitude = (decimal)DetailGeneral.BestLatitude;
-                req.Longitude = (decimal)DetailGeneral.BestLongitude;
-
-                reqManager.data = req;
-
-                try {
-                    HttpResponseMessage respHTTP = await _adapter.SendAsync(reqManager);
-
-                    if (respHTTP.StatusCode == System.Net.HttpStatusCode.OK)
-                    {
-                        var respStr = JsonConvert.DeserializeObject<Entity.WebSerApi.ResponseManager>(respHTTP.Content.ReadAsStringAsync().Result);
-
-                        // The service's `rc` of "0" maps to 1 (success). Any other code maps to
-                        // -1, and its `emsg` is passed on.
-                        resp = new BEResult { Result = respStr.rc == "0" ? 1 : -1, ResultMessage = respStr.emsg, ResultObject = null };
-
-                        if (resp.Result.Equals((int)StatusCode.Success))
-                        {
-                            _appseeService.RecordEvent(ActionResults.SUCCESS_SEND_EMPTYCONTAINER_ACTION);
-                        }
-                        else
-                        {
-                            _appseeService.RecordEvent(ActionResults.BUSINESS_FAIL_SEND_EMPTYCONTAINER_ACTION);
-                        }
-                    }
-                    else
-                    {
-                        resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet, ResultObject = null };
-                        _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_EMPTYCONTAINER_ACTION_INVALID_STATUSCODE);
-                    }
-                }
-                catch (HttpRequestException ex)
-                {
-                    resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = ex.Message, ResultObject = null };
-                    _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_EMPTYCONTAINER_ACTION_INVALID_REQUEST);
-                }
-            }
-            return resp;
         }
 
         /// <summary>
@@ -723,75 +613,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         #endregion
 
         #region Private Methods
-        /// <summary>
-        /// Sends the rail billing details stored for this move (seal numbers, length, weight,
-        /// cargo, reference, vessel) as a container update.
-        /// </summary>
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Performance", "UseAsyncSuffix:Use Async suffix", Justification = "<Pending>")]
-        private async Task<BEResult> SendRORailBilling()
-        {
-            BEResult resp = null;
-            ISendRailBillingRepository _sendRailBillingRepository = this._sendRailBillingRepository;
-            if (!_networkInfoManager.IsNetworkAndGenericEvents())
-            {
-                resp = new BEResult() { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet_general };
-                _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_ADDITIONAL_INFO_ACTION_CONNECTIVITY_FAILED);
-            }
-            else
-            {
-                _sendRailBillingRepository = this._sendRailBillingRepository;
-                // The stored rail billing entry is looked up by external move id, not by move id.
-                var rBillObj = _sendRailBillingRepository.FindByKey(DetailGeneral.ExternalMoveId);
-
-                Entity.WebSerApi.BERequestManager reqManager = new Entity.WebSerApi.BERequestManager();
-                reqManager.moveEvent = string.Format(ViewConstants.WS_EVENT_VALUE, DetailGeneral.MoveId.ToString(), (int)Events.ET_CNTR_UPDATE);
-                reqManager.date = DateTime.UtcNow.ToLocalTime().ToString("yyyy-MM-dd HH:mm");
-                                
-                Entity.WebSerApi.RequestMoveContainer roReq = new Entity.WebSerApi.RequestMoveContainer(rBillObj.SealNumbers);
-                roReq.Length = rBillObj.Length;
-                roReq.WeightUnit = rBillObj.WeightUnit;
-                roReq.Weight = rBillObj.Weight;
-                roReq.CargoDescription = rBillObj.CargoDescription;
-                roReq.AdditionalReferenceIdentifier = rBillObj.AdditionalReferenceIdentifier;
-                roReq.VesselId = rBillObj.VesselId;
-                roReq.ContainerStop = (Entity.WebSerApi.RequestMoveContainer)GetRequestContainerNumbers(1);                
-
-                reqManager.data = roReq;
-
-                try {
-                    HttpResponseMessage respHTTP = await _adapter.SendAsync(reqManager);
-
-                    if (respHTTP.StatusCode == System.Net.HttpStatusCode.OK)
-                    {
-                        var respStr = JsonConvert.DeserializeObject<Entity.WebSerApi.ResponseManager>(respHTTP.Content.ReadAsStringAsync().Result);
-
-                        resp = new BEResult { Result = respStr.rc == "0" ? 1 : -1, ResultMessage = respStr.emsg, ResultObject = null };
-                        if (resp.Result.Equals((int)StatusCode.Success))
-                        {
-                            _appseeService.RecordEvent(ActionResults.SUCCESS_SEND_ADDITIONAL_INFO_ACTION);
-                        }
-                        else
-                        {
-                            _appseeService.RecordEvent(ActionResults.BUSINESS_FAIL_SEND_ADDITIONAL_INFO_ACTION);
-                        }
-                    }
-                    else
-                    {
-                        resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = AppResources.error_internet, ResultObject = null };
-                        _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_ADDITIONAL_INFO_ACTION_INVALID_STATUSCODE);
-                    }
-                } catch (HttpRequestException ex) {
-                    resp = new BEResult { Result = (int)StatusCode.Failure, ResultMessage = ex.Message, ResultObject = null };
-                    _appseeService.RecordEvent(ActionResults.GENERAL_FAIL_SEND_ADDITIONAL_INFO_ACTION_INVALID_REQUEST);
-                } 
-            }
-            return resp;
-        }
-
         private async Task SendAdditionalInformationWS()
         {
             // An expired session starts an auto-login, and the result is still handled afterwards.
-            BEResult respRailbilling = await SendRORailBilling();
+            BEResult respRailbilling = await SendRailBilling();
 
             var resp = respRailbilling;
             if (SessionHelper.SessionExpiryValidator(resp))

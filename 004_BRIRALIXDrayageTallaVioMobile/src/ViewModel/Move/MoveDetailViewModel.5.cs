@@ -64,10 +64,20 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             // Success reloads the move. A failure goes to ResolveTRKCodeError, while the stop path
             // only shows the TRK code alert.
-            await HandleResultBTT(result, async () => { await UpdateAfterTransaction(); }, async () => { await ResolveTRKCodeError(); });
+            await HandleResultBTT(result, async () =>
+            {
+                // The move is finished here too before the reload; still current in the Finish
+                // state, the reload would auto-finish it and send FINBM again, without end.
+                DetailGeneral.OnGoing = DetailGeneral.CurrentMove = false;
+                DetailGeneral.MoveStatus = MoveStatus.Completed;
+                DetailGeneral.TimeFinishMove = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+                _readMove.UpdateMove(DetailGeneral);
+                _persistentStorageManager.AddValue("OnGoingExists", _readMove.GetOnGoingMove() != null);
+                await UpdateAfterTransaction();
+            }, async () => { await ResolveTRKCodeError(); });
         }
 
-        private async Task GoToADConfirmation(int currentMove)
+        private async Task GoToADConfirmation(DETAIL_BUTTON_STATE currentMove)
         {
             // While manual updates are locked, the request is ignored and the geofence flag is
             // left untouched.
@@ -82,7 +92,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             Logger.Current.LogInfo($"Manual Event Update from MoveDetail : Event is {currentMove}");
             // Only an event that matches the move's current state starts a transition. Any other
             // event does nothing.
-            if (DetailGeneral.CurrentState() == currentMove)
+            if (DetailGeneral.CurrentState() == (int)currentMove)
             {
                 // The callback is set before the transition so the manual arrival or departure
                 // reloads the screen when it completes.
@@ -262,7 +272,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
         private async Task StopMoveProcess()
         {
-            var result = await SendTaskStopMoveDetail();
+            var result = await ChangeBobTailStatus();
             if (SessionHelper.SessionExpiryValidator(result))
             {
                 Logger.Current.LogInfo("AutoLogin from MoveDetailViewModel::StopMoveDetail");

@@ -97,7 +97,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             if (DetailGeneral.OnGoing
                 && DetailGeneral.IsObsalia
                 && DetailGeneral.IsRouteMoveSelected
-                && DetailGeneral.CurrentState() == ((int)(DetailOption.MoveSatuses.MoveStarted))
+                && DetailGeneral.CurrentState() == MoveStatus.Start
                 && DetailGeneral.MoveStatus != MoveStatus.Completed
                 && DetailGeneral.MoveStatus != MoveStatus.DriverPaid)
             {

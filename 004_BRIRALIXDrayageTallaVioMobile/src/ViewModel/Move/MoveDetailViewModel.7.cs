@@ -284,7 +284,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         /// </summary>
         private async Task SendDestinationDeparture()
         {
-            var response = await SendDestinationDepartureWS();
+            var response = await SendArriveDepartureWS();
             if (response)
             {
                 var onGoingDetailGeneral = _readMove.GetOnGoingMove();
@@ -295,85 +295,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 {
                     await StartNewMove();
                 }
-            }
-        }
-
-        private async Task<bool> SendDestinationDepartureWS()
-        {
-            _logger.LogInfo("StopMove  request");
-
-            using (StartLoading("Stopping this move."))
-            {
-                var isProcessSuccessful = true;
-
-                // This returns success without sending anything while the damage status is still
-                // required and not yet requested. The caller then goes on to finish the move.
-                if (DetailGeneral.CurrentState() == 1003
-                        && DetailGeneral.ContainerChassisDamageRequested == 0
-                        && DetailGeneral.IsDamageStatusMandatory)
-                {
-                    return isProcessSuccessful;
-                }
-
-                // A "not time to run" status message blocks the departure and shows the
-                // time-to-run notice instead of calling the service.
-                if (MoveStatusMessageConstants.NOT_TIME_TO_RUN_MESSAGE.IsEqual(DetailGeneral.MoveStatusMessage))
-                {
-                    isProcessSuccessful = false;
-                }
-
-                if (isProcessSuccessful)
-                {
-
-                    var task = new UpdateBaseEventTask
-                    {
-                        Action = (ushort)DETAIL_BUTTON_STATE.DESTINATION_DEPARTURE,
-                        ExternalMoveId = DetailGeneral.ExternalMoveId,
-                        IsUpdatedFromGPS = DetailGeneral.CheckSelfGeneratedEvent()
-                    };
-
-                    var result = await TaskManager.Current.ExecuteTaskAsync<UpdateBaseEventTask, UpdateBaseEventTaskResponse>(task);
-
-                    // A null result means no server response. The event is then stored locally as
-                    // an offline transaction, and the method reports failure whether or not the
-                    // device is connected.
-                    if (result != null)
-                    {
-
-                        _logger.LogInfo("StopMove  response");
-
-                        _writeMove.UpdateStatusMove(DetailGeneral.ExternalMoveId, MoveStatusConstants.COMPLETED);
-
-                        _logger.LogInfo("StopMove SaveDone");
-                    }
-                    else
-                    {
-                        _logger.LogWarn($"{task} => No response from server, doing Offline Transaction.");
-                        if (ExecutionHelper.IsMobileConnected())
-                        {
-                            // result is null on this branch, so the alert always shows the generic
-                            // service-unavailable text.
-                            await ShowOkAlert(Resx.AppResources.error, result?.ErrorMessage ??
-                                                                       Resx.AppResources.error_service_unavailable);
-                            isProcessSuccessful = false;
-                        }
-                        _writeMove.UpdateDestinationDepartureEventWhenEventFinish(DetailGeneral.ExternalMoveId, DetailGeneral.MoveUtcDateTime);
-                        // Failure is reported even when offline, so SendDestinationDeparture does
-                        // not finish the move or start the next one after a locally stored
-                        // departure.
-                        isProcessSuccessful = false;
-                    }
-                }
-                else
-                {
-                    if (MoveStatusMessageConstants.NOT_TIME_TO_RUN_MESSAGE.IsEqual(DetailGeneral.MoveStatusMessage))
-                    {
-                        await ShowOkAlert(Resx.AppResources.time_to_run_notify_title, Resx.AppResources.time_to_run_notify_message);
-                    }
-
-                }
-
-                return isProcessSuccessful;
             }
         }
 
@@ -675,78 +596,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             });
 
             RefreshTask();
-            await BobtailManualCompleteUpdate();
+            await CompleteButtonTapEvent();
             GeofenceTallaVio.isValidScreen = true;
         }
 
          
-
-        public async Task BobtailManualCompleteUpdate()
-        {
-            _logger.LogInfo("StopMove request");
-
-            using (StartLoading(Resx.AppResources.title_stop_move))
-            {
-                bool isProcessSuccessful = true;
-
-           
-               // A bobtail completes by sending the destination arrival action. Locally the move
-               // is then marked COMPLETED.
-               var task = new UpdateBaseEventTask
-                {
-                    Action = (ushort)DETAIL_BUTTON_STATE.DESTINATION_ARRIVAL,
-                    ExternalMoveId = DetailGeneral.ExternalMoveId,
-                    IsUpdatedFromGPS = DetailGeneral.CheckSelfGeneratedEvent()
-                };
-
-                var result = await TaskManager.Current.ExecuteTaskAsync<UpdateBaseEventTask, UpdateBaseEventTaskResponse>(task);
-                
-                _logger.LogInfo("StopMove  response");
-
-                if (result != null)
-                {
-                    _writeMove.UpdateMoveStatus(DetailGeneral.ExternalMoveId, DETAIL_BUTTON_STATE.COMPLETED);
-
-                    _logger.LogInfo("StopMove SaveDone");
-
-
-                    await ExecutionHelper.UpdateMovesWidgetCount();
-                }
-                else
-                {
-                    _logger.LogWarn($"{task} => No response from server, doing Offline Transaction.");
-
-                    // A missing response while connected counts as failure. When disconnected, the
-                    // completion is stored locally and still treated as success, so the refresh
-                    // callback runs.
-                    if (ExecutionHelper.IsMobileConnected())
-                    {
-                        await ShowOkAlert(Resx.AppResources.error, result?.ErrorMessage ??
-                                                                   Resx.AppResources.error_service_unavailable);
-                        isProcessSuccessful = false;
-                    }
-
-                 
-
-                    _writeMove.UpdateCompleteWhenEventFinish(DetailGeneral.ExternalMoveId, DetailGeneral.MoveUtcDateTime);
-
-              
-
-                    // The widget count is refreshed on both paths so it reflects the locally
-                    // stored completion too.
-                    await ExecutionHelper.UpdateMovesWidgetCount();                   
-                    
-                }
-
-                // ActionCompletedADManual was set by GoToBobtailADConfirmation to refresh the
-                // screen.
-                if(isProcessSuccessful) {
-                   ActionCompletedADManual?.Invoke();
-                }                
-
-            }
-           
-        }
 
         private void CheckForBobtailMoveAndManageCompleteButton()
         {

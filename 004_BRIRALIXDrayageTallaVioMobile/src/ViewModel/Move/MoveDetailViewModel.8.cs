@@ -568,7 +568,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                         // This step validates the TemperatureValue kept from the "Temperature"
                         // branch, not entryText. entryText only has to be non-null to trigger the
                         // step.
-                        var validRes = await ValidateTemperature(TemperatureValue);
+                        var validRes = await ValidateTemperatureValue(TemperatureValue);
                         TemperatureValue = validRes ? TemperatureValue : string.Empty;
                         // On failure, both the unit code and the picker selection fall back to
                         // index 0 so the two stay consistent.

@@ -318,88 +318,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         }
 
         /// <summary>
-        /// Validates the temperature.
-        /// </summary>
-        /// <param name="temperature">The temperature.</param>
-        /// <returns>If the value is valid</returns>
-        Task<bool> ValidateTemperature(string temperature)
-        {
-            bool result = true;
-            String message2 = string.Empty;
-
-            if(isDigits(temperature))
-            {
-                if (!string.IsNullOrEmpty(temperature))
-                {
-                    // The raw text is saved before the range check, so a value that later fails is
-                    // still stored locally.
-                    DetailGeneral.LocalTemperature = temperature;
-                    _readMove.UpdateMove(DetailGeneral);
-                    var newTemp = System.Convert.ToDouble(temperature);
-
-                    // The allowed range and the matching unit come from the value together with
-                    // the selected unit.
-                    var tempModel = Temperature.GetTemperatureMaxMin(newTemp, selectedTempUnit);                   
-
-                    // A value equal to Constants.ConstTempTenPow6 skips the range check and
-                    // passes.
-                    if (newTemp != Constants.ConstTempTenPow6)
-                    {
-                        if(newTemp <= tempModel.TemperatureMaxValue && newTemp >=  tempModel.TemperatureMinValue)
-                        {
-                            // When the range check settles on a different unit from the picker's,
-                            // the unit is saved and the picker index, selected unit and unit code
-                            // are all moved to match.
-                            if (!tempModel.UnitCode.Equals(this.selPckrTemperature))
-                            {
-                                DetailGeneral.LocalTemperatureUnit = tempModel.UnitCode;
-                                _readMove.UpdateMove(DetailGeneral);
-                                SelectedIndex = GetTempUnitStatus(tempModel.UnitCode);
-                                this.selectedTempUnit = getSelectedStatus(tempModel.UnitCode);
-                                this.selPckrTemperature = getSelectedUnit(tempModel.UnitCode);                               
-                            }                        
-
-                        }else
-                        {
-                            // The message is the mandatory-field text followed by the allowed
-                            // range in its formatted min and max.
-                            message2 = string.Format("{0}{1}", string.Format(AppResources.mandatory_field, AppResources.temperature),
-
-                                                               string.Format(AppResources.temperature_out_of_range,
-
-                                                                              tempModel.TemperatureMinFormated,
-                                                                              tempModel.TemperatureMaxFormated));
-                           
-                            result = false;
-                        } 
-
-                    }
-
-                }
-                else
-                {
-
-                    message2 = string.Format(AppResources.mandatory_field, AppResources.temperature);
-                    result = false;
-                }
-            }else
-            {
-
-                message2 = string.Format(AppResources.mandatory_field, AppResources.temperature);
-                result = false;
-            }
-
-            if (!result)
-            {
-                Device.BeginInvokeOnMainThread(async () =>
-                                 await ShowOkAlert(AppResources.error, message2));
-                return Task.FromResult(false);
-            }
-            return Task.FromResult(true);
-
-        }
-
-        /// <summary>
         /// Validates the weight.
         /// </summary>
         /// <param name="weight">The weight.</param>
@@ -463,32 +381,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             return result;
         }
-        private bool isDigits(string temperature)
-        {
-            // A sign and decimals are allowed; an empty value is left to the caller's empty check.
-            return string.IsNullOrEmpty(temperature) || double.TryParse(temperature, out _);
-        }
-
-        /// <summary>
-        /// TemperatureUnits and ListPickerTemperature are in the picker's order, so one index
-        /// reads from both.
-        /// </summary>
-        private int GetTempUnitStatus(string unitCode)
-        {
-            var index = TemperatureUnits.ToList().FindIndex(x => x.Code == unitCode);
-            return index != -1 ? index : 0;
-        }
-
-        private string getSelectedStatus(string unitCode)
-        {
-            return ListPickerTemperature[GetTempUnitStatus(unitCode)];
-        }
-
-        private string getSelectedUnit(string unitCode)
-        {
-            return TemperatureUnits[GetTempUnitStatus(unitCode)].Code;
-        }
-
         /// <summary>
         /// Accepts only the ASCII digits '0' to '9', so a sign, spaces or non-ASCII digits fail.
         /// Returns true for an empty string.
