@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Helpers;
 using Xamarin.Forms;
@@ -48,6 +49,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 DependencyService.RegisterSingleton<ISystemResourcesProvider>(_current);
                 DependencyService.RegisterSingleton<IDeviceSettingsService>(new DeviceSettingsService());
                 DependencyService.RegisterSingleton<IAppseeService>(new AppseeService());
+                DependencyService.RegisterSingleton<ILocalize>(new Localize());
             }
         }
 
@@ -76,18 +78,27 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 }
             };
             application.DescendantAdded += (sender, e) => ShowPage(e.Element as Page);
+            application.DescendantRemoved += (sender, e) =>
+            {
+                if (e.Element is Page page)
+                {
+                    Console.WriteLine($"Page closed: {page.GetType().Name}");
+                }
+            };
             application.ModalPushed += (sender, e) => ShowPage(e.Modal);
             MessagingCenter.Subscribe<Page, AlertArguments>(application, Page.AlertSignalName, (page, alert) =>
             {
                 Shown.Enqueue($"{alert.Title}: {alert.Message}");
-                Console.WriteLine($"Alert: {alert.Title}: {alert.Message} [{alert.Accept}/{alert.Cancel}]");
-                alert.SetResult(!Answers.TryDequeue(out var answer) || answer != "cancel");
+                var accepted = !Answers.TryDequeue(out var answer) || answer != "cancel";
+                Console.WriteLine($"Alert: {alert.Title}: {alert.Message} -> {(accepted ? alert.Accept ?? alert.Cancel : alert.Cancel)}");
+                alert.SetResult(accepted);
             });
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(application, Page.ActionSheetSignalName, (page, sheet) =>
             {
                 Shown.Enqueue(sheet.Title);
-                Console.WriteLine($"Choose: {sheet.Title} [{string.Join(", ", sheet.Buttons)}]");
-                sheet.SetResult(Answers.TryDequeue(out var answer) ? answer : sheet.Buttons.FirstOrDefault() ?? sheet.Cancel);
+                var choice = Answers.TryDequeue(out var answer) ? answer : sheet.Buttons.FirstOrDefault() ?? sheet.Cancel;
+                Console.WriteLine($"Choose: {sheet.Title} [{string.Join(", ", sheet.Buttons)}] -> {choice}");
+                sheet.SetResult(choice);
             });
             ShowPage(application.MainPage);
         }

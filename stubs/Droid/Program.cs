@@ -1,5 +1,14 @@
-// The program's start on this machine, standing in for the Android head's MainActivity.
+// The program's start on this machine, standing in for the Android head's MainActivity.OnCreate:
+// the platform, the logger, the composition root and the app, then it shows which page is up and
+// keeps running until stopped.
+using System;
 using System.Threading;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.DependencyInjection;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure.Logging;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging;
+using TELDEVIA.Xamarin.Forms.Mvvm.Bootstraping;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
 {
@@ -7,8 +16,28 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
     {
         public static void Main(string[] args)
         {
-            FormsPlatform.Init();
+            Start();
             Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Starts the app on the platform's main thread, as the device does, and returns it.
+        /// </summary>
+        public static App Start()
+        {
+            FormsPlatform.Init();
+            return FormsPlatform.InvokeOnMainThread(() =>
+            {
+                if (Logger.Current == null)
+                {
+                    Logger.Init(new TallaVioLogger(new AndroidLogger(), new AndroidFolderProvider()));
+                }
+                IResolver resolver = new TinyIoCDependencyResolver();
+                var app = new App(resolver);
+                FormsPlatform.Show(app);
+                app.SendStart();
+                return app;
+            });
         }
     }
 }
