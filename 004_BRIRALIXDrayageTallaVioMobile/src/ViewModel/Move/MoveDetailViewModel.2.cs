@@ -268,7 +268,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             _appseeService.RecordScreenAction($"Equipment Update : {DetailGeneral.MoveId.ToString()}: SEND_RAILBILLING_ACTION");
 
             // The send goes first. The move is updated locally only when the response succeeds.
-            BEResult respRailbilling = await SendRailBilling();
+            BEResult respRailbilling = await SendAssignChasisAndContainer();
             var resp = respRailbilling;
             // An expired session starts an auto-login, but the response is still passed to
             // `HandleResult` below.
