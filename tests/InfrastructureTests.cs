@@ -66,6 +66,12 @@ namespace TallaVio.Tests
             var runner = new KeyStoneRunner();
             var tasks = new TasksRepository(new AndroidPlatformFactory());
             var taskManager = new TaskManager(new PersistentStorageManager(), tasks, new TaskRunnerFactory(new OperationTask[] { runner }), new NoLogger(), null);
+            // A queue of this test's own, whatever the app runs before it left
+            foreach (var left in tasks.GetAll().ToList())
+            {
+                tasks.Delete(left.TaskId);
+            }
+            taskManager.InitTaskQueue();
 
             var online = await taskManager.ExecuteStoreTaskAsync<BEResult>(new KeyStoneTask());
             Assert.True(online.IsCorrect);

@@ -70,11 +70,30 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
         /// </summary>
         public static void Show(Application application)
         {
+            Page appeared = null;
+            // The device's renderers tell the page that comes on top it appears, and the one it
+            // covers or replaces that it disappears.
+            void Appear()
+            {
+                var top = application.MainPage?.Navigation.ModalStack.LastOrDefault() ?? (application.MainPage as NavigationPage)?.CurrentPage ?? application.MainPage;
+                if (top != appeared)
+                {
+                    appeared?.SendDisappearing();
+                    (appeared = top)?.SendAppearing();
+                }
+            }
             application.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Application.MainPage))
                 {
                     ShowPage(application.MainPage);
+                    if (application.MainPage is NavigationPage navigation)
+                    {
+                        navigation.Pushed += (s, a) => Appear();
+                        navigation.Popped += (s, a) => Appear();
+                        navigation.PoppedToRoot += (s, a) => Appear();
+                    }
+                    Appear();
                 }
             };
             application.DescendantAdded += (sender, e) => ShowPage(e.Element as Page);
@@ -85,7 +104,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                     Console.WriteLine($"Page closed: {page.GetType().Name}");
                 }
             };
-            application.ModalPushed += (sender, e) => ShowPage(e.Modal);
+            application.ModalPushed += (sender, e) =>
+            {
+                ShowPage(e.Modal);
+                Appear();
+            };
+            application.ModalPopped += (sender, e) => Appear();
             MessagingCenter.Subscribe<Page, AlertArguments>(application, Page.AlertSignalName, (page, alert) =>
             {
                 Shown.Enqueue($"{alert.Title}: {alert.Message}");
@@ -101,6 +125,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 sheet.SetResult(choice);
             });
             ShowPage(application.MainPage);
+        }
+
+        /// <summary>
+        /// Stops showing the application: its alerts and action sheets are no longer answered here.
+        /// </summary>
+        public static void Hide(Application application)
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(application, Page.AlertSignalName);
+            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(application, Page.ActionSheetSignalName);
         }
 
         private static void ShowPage(Page page)

@@ -8,12 +8,15 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure.Logging;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.MainService;
 using TELDEVIA.Xamarin.Forms.Mvvm.Bootstraping;
 
 namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
 {
     public static class Program
     {
+        private static IResolver _resolver;
+
         public static void Main(string[] args)
         {
             Start();
@@ -32,10 +35,25 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 {
                     Logger.Init(new TallaVioLogger(new AndroidLogger(), new AndroidFolderProvider()));
                 }
-                IResolver resolver = new TinyIoCDependencyResolver();
+                IResolver resolver = _resolver = new TinyIoCDependencyResolver();
                 var app = new App(resolver);
                 FormsPlatform.Show(app);
                 app.SendStart();
+                return app;
+            });
+        }
+
+        /// <summary>
+        /// Closes the app as the device does: it is sent to sleep, no longer shown, and its
+        /// background services end with it.
+        /// </summary>
+        public static void Stop(App app)
+        {
+            FormsPlatform.InvokeOnMainThread(() =>
+            {
+                app.SendSleep();
+                FormsPlatform.Hide(app);
+                _resolver.Resolve<IMainTaskManagerService>().StopMainTaskManagerService();
                 return app;
             });
         }

@@ -1,11 +1,12 @@
 // Stand-in for the back end the TallaVio app calls: the identity server's OAuth2 token endpoint
 // (/connect/token) and the REST services under api/<Service>/<Operation> that the clients in
 // 009_…/src/WebServices/REST/Clients call, answering with the project's own request and entity
-// classes through Newtonsoft.Json as the clients do. Drivers, moves and master data are held in
-// memory from seed.json beside this file. Listens on 127.0.0.1 on the port given as the first
-// argument (default 5080), e.g. `dotnet run --project stubs/Server -- 5080`.
+// classes through Newtonsoft.Json as the clients do (Endpoints.cs maps them). Drivers, moves,
+// documents and master data are held in memory from seed.json beside this file, and what the app
+// sends is kept there (Store.Received and the state each operation changes). Listens on
+// 127.0.0.1 on the port given as the first argument (default 5080), e.g.
+// `dotnet run --project stubs/Server -- 5080`.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -17,9 +18,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
 using Newtonsoft.Json;
-
-using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
-using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST;
 
 namespace TallaVio.Server
 {
@@ -85,48 +83,23 @@ namespace TallaVio.Server
                 }
             });
 
-            var moves = app.MapGroup("/api/Moves");
-            moves.MapPost("/VerifyTheDriversAuthentication", async (HttpContext context) =>
-            {
-                await Body<VerifyDriverAuthenticationRequest>(context.Request);
-                var driver = DriverOf(context);
-                return Json(new BEResult
-                {
-                    Result = 0,
-                    ViewRates = driver.ViewRates,
-                    ManualAcceptReject = driver.ManualAcceptReject,
-                    IsDriverScanner = driver.IsDriverScanner,
-                    IsROUser = driver.IsROUser
-                });
-            });
-            moves.MapGet("/RetrieveTheOrdersInformation", (HttpContext context) => Json(store.Plan(DriverOf(context))));
-            moves.MapGet("/GetPieceTypeAndCommodities", () => Json(store.Seed.PieceTypeAndCommodities));
-            moves.MapGet("/GetEquipmentSizeTypes", () => Json(store.Seed.EquipmentSizeTypes));
-            moves.MapGet("/GetPeelPile", (string terminalId, string salesCustomerId) => Json(store.PeelPile(terminalId, salesCustomerId)));
-            moves.MapPost("/GetMoveStatus", async (HttpContext context) =>
-            {
-                // A block body: an expression-bodied async (HttpContext) lambda would bind as a
-                // RequestDelegate and its result would be dropped.
-                return Json(store.MoveStatus(DriverOf(context), await Body<List<string>>(context.Request) ?? new List<string>()));
-            });
-            moves.MapGet("/GetMoveDetail", (HttpContext context, string externalMoveId) =>
-                Json((object)store.MoveOf(DriverOf(context), externalMoveId) ?? new BEResult { Result = 1, ResultMessage = "Move " + externalMoveId + " not found." }));
+            Endpoints.Map(app, store);
 
             return app;
         }
 
-        private static Driver DriverOf(HttpContext context)
+        internal static Driver DriverOf(HttpContext context)
         {
             return (Driver)context.Items[typeof(Driver)];
         }
 
-        private static async Task<T> Body<T>(HttpRequest request)
+        internal static async Task<T> Body<T>(HttpRequest request)
         {
             using (var reader = new StreamReader(request.Body))
                 return JsonConvert.DeserializeObject<T>(await reader.ReadToEndAsync());
         }
 
-        private static IResult Json(object value)
+        internal static IResult Json(object value)
         {
             return Results.Text(JsonConvert.SerializeObject(value), "application/json");
         }

@@ -13,8 +13,10 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 namespace TallaVio.Server
 {
     /// <summary>
-    /// seed.json: the app's identity client, the drivers (each with the parameters of their plan),
-    /// the moves (each with its driver and required documents) and the master data.
+    /// seed.json: the app's identity client, the drivers (each with the parameters of their plan
+    /// and their payout rates), the moves (each with its driver and required documents), the master
+    /// data, the imaging service's document types and documents, the facilities' e-mail addresses,
+    /// the free equipment and the routes.
     /// </summary>
     public class Seed
     {
@@ -26,6 +28,12 @@ namespace TallaVio.Server
         public BEPieceTypeCommodities PieceTypeAndCommodities { get; set; }
         public BEEquipmentSizeTypesList EquipmentSizeTypes { get; set; }
         public List<PeelPile> PeelPiles { get; set; } = new List<PeelPile>();
+        public List<string> DocumentTypes { get; set; } = new List<string>();
+        public List<string> RoDocumentTypes { get; set; } = new List<string>();
+        public List<CmDocument> Documents { get; set; } = new List<CmDocument>();
+        public Dictionary<string, List<string>> FacilityEmails { get; set; } = new Dictionary<string, List<string>>();
+        public List<string> Equipment { get; set; } = new List<string>();
+        public List<ObsaliaRoute> Routes { get; set; } = new List<ObsaliaRoute>();
     }
 
     public class Driver
@@ -38,6 +46,7 @@ namespace TallaVio.Server
         public bool IsROUser { get; set; }
         /// <summary>The plan's parameters; its MoveList is filled from Moves on each request.</summary>
         public BEPlan Plan { get; set; }
+        public List<BEPayout> Rates { get; set; } = new List<BEPayout>();
     }
 
     public class Move
@@ -54,7 +63,7 @@ namespace TallaVio.Server
         public List<BEPeelPile> Equipment { get; set; }
     }
 
-    public class Store
+    public partial class Store
     {
         private readonly ConcurrentDictionary<string, (Driver Driver, DateTime Expiration)> _tokens = new ConcurrentDictionary<string, (Driver, DateTime)>();
         private readonly ConcurrentDictionary<string, Driver> _refreshTokens = new ConcurrentDictionary<string, Driver>();
@@ -103,12 +112,7 @@ namespace TallaVio.Server
 
         public IEnumerable<BEMoveDetail> MovesOf(Driver driver)
         {
-            return Seed.Moves.Where(m => m.Driver == driver.UserName).Select(m => m.Detail);
-        }
-
-        public BEMoveDetail MoveOf(Driver driver, string externalMoveId)
-        {
-            return MovesOf(driver).FirstOrDefault(m => m.ExternalMoveId == externalMoveId);
+            return Seed.Moves.Where(m => m.Driver == driver.UserName).Select(m => Served(m.Detail));
         }
 
         public BEPlan Plan(Driver driver)
@@ -117,7 +121,7 @@ namespace TallaVio.Server
             plan.Result = 0;
             plan.UserName = plan.UserName ?? driver.UserName;
             plan.InternalCustomers = plan.InternalCustomers ?? new string[0];
-            plan.MoveList = MovesOf(driver).ToArray();
+            plan.MoveList = MovesOf(driver).Where(m => m.MoveStatus != BEMoveDetail.STATUS_REJECTED).ToArray();
             return plan;
         }
 
@@ -133,8 +137,10 @@ namespace TallaVio.Server
                 ProNumber = m.ExternalMoveId,
                 UnitNumber = driver.UserName,
                 ArrivePickup = m.OriginArrivalDate,
+                ActualPickup = m.OriginArrivalDate,
                 DepartPickup = m.OriginDepartureDate,
                 ArriveDelivery = m.DestinationArrivalDate,
+                ActualDelivery = m.DestinationArrivalDate,
                 DepartDelivery = m.DestinationDepartureDate,
                 CurrentMove = m.CurrentMove,
                 MoveStatus = m.MoveStatus

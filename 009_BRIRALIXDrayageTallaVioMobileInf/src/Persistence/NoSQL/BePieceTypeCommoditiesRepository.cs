@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL.Abstract;
@@ -15,6 +16,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL
 
         public override string Name => "PieceTypeCommodities";
 
-        public BEPieceTypeCommodities GetPieceTypeCommoditiesObject() => GetOrCreate();
+        public BEPieceTypeCommodities GetPieceTypeCommoditiesObject() => GetAll().FirstOrDefault();
     }
 }

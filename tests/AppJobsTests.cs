@@ -1,0 +1,129 @@
+using System;
+using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
+using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
+using Xunit;
+
+namespace TallaVio.Tests
+{
+    /// <summary>
+    /// Jobs J1–J4: the app started as stubs/Droid starts it, against the back end's stand-in,
+    /// worked through its pages.
+    /// </summary>
+    public class AppJobsTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture _server;
+
+        public AppJobsTests(ServerFixture server)
+        {
+            _server = server;
+            AppSession.ExpireSession();
+        }
+
+        /// <summary>
+        /// J1 and J3: the first driver logs in, accepts the terms (and the permissions, if asked)
+        /// and reaches the main menu.
+        /// </summary>
+        [Fact]
+        public void LogInReachesTheMainMenu()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+
+                Assert.DoesNotContain(session.Shown, alert => alert.StartsWith(AppResources.error));
+                var storage = new PersistentStorageManager();
+                Assert.True(storage.ReadValue<bool>("userAcceptedTerms"));
+                Assert.True(storage.ReadValue<DateTime>("Security.Expiration") > DateTime.UtcNow);
+            }
+        }
+
+        /// <summary>
+        /// J1: a wrong password shows the error alert and stays on Login, with no session stored.
+        /// </summary>
+        [Fact]
+        public void AWrongPasswordShowsTheErrorAndStaysOnLogin()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.WaitFor<Login>();
+                session.Enter("LoginEntryUsername", session.Driver.UserName);
+                session.Enter("LoginEntryPassword", session.Driver.Password + "x");
+                session.Tap("BtnLogin");
+                session.WaitFor<AcceptTerms>();
+                session.Tap("BtnAcceptTerms");
+
+                Assert.Equal($"{AppResources.error}: {AppResources.invalid_grant_message}", session.WaitForAlert());
+                session.WaitFor<Login>();
+                Assert.True(new PersistentStorageManager().ReadValue<DateTime>("Security.Expiration") < DateTime.UtcNow);
+            }
+        }
+
+        /// <summary>
+        /// J1: an empty user name is refused by the page's own check, before any call.
+        /// </summary>
+        [Fact]
+        public void AnEmptyUserNameIsRefused()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.WaitFor<Login>();
+                session.Enter("LoginEntryUsername", "");
+                session.Enter("LoginEntryPassword", session.Driver.Password);
+                session.Tap("BtnLogin");
+
+                Assert.Equal($"{AppResources.error}: {string.Format(AppResources.mandatory_fields, "")}", session.WaitForAlert());
+                Assert.IsType<Login>(session.Top);
+            }
+        }
+
+        /// <summary>
+        /// J2: started again with an unexpired session the app opens the main menu; once the
+        /// session's expiration has passed it opens Login.
+        /// </summary>
+        [Fact]
+        public void RestartWithAValidSessionOpensTheMainMenu()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+
+                session.Restart();
+                session.WaitFor<MainMenu>();
+
+                session.Stop();
+                AppSession.ExpireSession();
+                session.Restart();
+                session.WaitFor<Login>();
+            }
+        }
+
+        /// <summary>
+        /// J4: the language tab on Login switches the texts to Spanish.
+        /// </summary>
+        [Fact]
+        public void TheLanguageTabShowsTheSpanishTexts()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.WaitFor<Login>();
+                Assert.Equal("Remember me", session.TextOf("RememberMeText"));
+                try
+                {
+                    session.Tap("TabRightText");
+
+                    Assert.Equal("Recordarme", session.TextOf("RememberMeText"));
+                    Assert.Equal("Inglés", session.TextOf("TabLeftText"));
+                    Assert.Equal("Español", session.TextOf("TabRightText"));
+                }
+                finally
+                {
+                    // The choice is kept across starts; the other tests read English texts.
+                    new LocalizationConfig(new PersistentStorageManager()).SelectedLanguage = 0;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using BRIRALIX.Drayage.TallaVio.Mobile;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
+using TallaVio.Server;
+using Xamarin.Forms;
+
+namespace TallaVio.Tests
+{
+    /// <summary>
+    /// The app started the way stubs/Droid's Program starts it, its settings pointing at the
+    /// in-process server, worked through the page on top: type into its entries, tap its buttons
+    /// (run the commands they bind), wait for a page, read the alerts shown.
+    /// </summary>
+    public sealed class AppSession : IDisposable
+    {
+        public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(30);
+
+        private readonly int _shownBefore = FormsPlatform.Shown.Count;
+
+        private AppSession(ServerFixture server)
+        {
+            Server = server;
+            var config = new StreamReader(typeof(App).Assembly.GetManifestResourceStream("BRIRALIX.Drayage.TallaVio.Mobile.App.config")).ReadToEnd();
+            PCLAppConfig.ConfigurationManager.Initialise(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(config.Replace("http://127.0.0.1:5080", server.Url))));
+            App = Program.Start();
+        }
+
+        public ServerFixture Server { get; }
+
+        public App App { get; private set; }
+
+        public Driver Driver => Server.Seed.Drivers[0];
+
+        /// <summary>
+        /// The texts of the alerts and action sheets shown since this session started.
+        /// </summary>
+        public IReadOnlyList<string> Shown => FormsPlatform.Shown.Skip(_shownBefore).ToList();
+
+        public static AppSession Start(ServerFixture server) => new AppSession(server);
+
+        /// <summary>
+        /// Closes the app, and lets the calls it had under way end as they would with the
+        /// device's process, so that what a test stores next is not overwritten by them.
+        /// </summary>
+        public void Stop()
+        {
+            if (App == null)
+                return;
+            Program.Stop(App);
+            App = null;
+            Thread.Sleep(1000);
+        }
+
+        /// <summary>
+        /// Closes the app (if it runs) and starts it again.
+        /// </summary>
+        public void Restart()
+        {
+            Stop();
+            App = Program.Start();
+        }
+
+        public void Dispose() => Stop();
+
+        /// <summary>
+        /// Moves the stored session's expiration into the past, as time does, so that the next
+        /// start shows Login.
+        /// </summary>
+        public static void ExpireSession() => new PersistentStorageManager().AddValue("Security.Expiration", DateTime.UtcNow.AddMinutes(-1));
+
+        /// <summary>
+        /// The page the driver sees: the top modal page, else the navigation's current page.
+        /// </summary>
+        public Page Top => OnMain(() => App.MainPage.Navigation.ModalStack.LastOrDefault() ?? (App.MainPage as NavigationPage)?.CurrentPage ?? App.MainPage);
+
+        public TPage WaitFor<TPage>() where TPage : Page => (TPage)WaitFor(typeof(TPage));
+
+        /// <summary>
+        /// Waits until one of the page types is on top, and returns that page.
+        /// </summary>
+        public Page WaitFor(params Type[] pageTypes)
+        {
+            var until = DateTime.UtcNow + Timeout;
+            Page top;
+            while (!pageTypes.Contains((top = Top)?.GetType()))
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException($"Waited for {string.Join(" or ", pageTypes.Select(t => t.Name))}, {top?.GetType().Name} is shown; alerts: {string.Join(" | ", Shown)}");
+                Thread.Sleep(50);
+            }
+            return top;
+        }
+
+        /// <summary>
+        /// Types the text into the entry of the page on top that has this AutomationId.
+        /// </summary>
+        public void Enter(string automationId, string text) => OnMain(() => ((Entry)Find(automationId)).Text = text);
+
+        /// <summary>
+        /// Taps the button (or gesture) of the page on top that has this AutomationId.
+        /// </summary>
+        public void Tap(string automationId) => OnMain(() =>
+        {
+            var element = Find(automationId);
+            if (element is Button button)
+                button.Command.Execute(button.CommandParameter);
+            else
+                foreach (var tap in ((View)element).GestureRecognizers.OfType<TapGestureRecognizer>())
+                    tap.SendTapped((View)element);
+        });
+
+        /// <summary>
+        /// Waits for the first alert or action sheet shown since the session started.
+        /// </summary>
+        public string WaitForAlert()
+        {
+            var until = DateTime.UtcNow + Timeout;
+            while (Shown.Count == 0)
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException($"No alert came; {Top.GetType().Name} is shown");
+                Thread.Sleep(50);
+            }
+            return Shown[0];
+        }
+
+        /// <summary>
+        /// The text of the label of the page on top that has this AutomationId.
+        /// </summary>
+        public string TextOf(string automationId) => OnMain(() => ((Label)Find(automationId)).Text);
+
+        public T ViewModel<T>() => OnMain(() => (T)Top.BindingContext);
+
+        public Element Find(string automationId)
+        {
+            return OnMain(() => Descendants(Top).FirstOrDefault(e => (e as VisualElement)?.AutomationId == automationId))
+                   ?? throw new InvalidOperationException($"{Top.GetType().Name} has no {automationId}");
+        }
+
+        /// <summary>
+        /// Logs in as the first driver from the Login page, accepting the terms and the permissions
+        /// when asked, and waits for the main menu.
+        /// </summary>
+        public MainMenu LogIn()
+        {
+            WaitFor<Login>();
+            Enter("LoginEntryUsername", Driver.UserName);
+            Enter("LoginEntryPassword", Driver.Password);
+            Tap("BtnLogin");
+            if (WaitFor(typeof(AcceptTerms), typeof(ConfirmPermission), typeof(MainMenu)) is AcceptTerms)
+                Tap("BtnAcceptTerms");
+            if (WaitFor(typeof(ConfirmPermission), typeof(MainMenu)) is ConfirmPermission)
+                Tap("acceptbutton");
+            return WaitFor<MainMenu>();
+        }
+
+        public static T OnMain<T>(Func<T> function) => FormsPlatform.InvokeOnMainThread(function);
+
+        private static void OnMain(Action action) => OnMain(() => { action(); return 0; });
+
+        private static IEnumerable<Element> Descendants(Element element)
+        {
+            return element.LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+    }
+}
