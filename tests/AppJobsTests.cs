@@ -48,9 +48,11 @@ namespace TallaVio.Tests
         {
             using (var session = AppSession.Start(_server))
             {
+                // The second driver, whom no test logs in, is always asked for the terms first
+                var driver = _server.Seed.Drivers[1];
                 session.WaitFor<Login>();
-                session.Enter("LoginEntryUsername", session.Driver.UserName);
-                session.Enter("LoginEntryPassword", session.Driver.Password + "x");
+                session.Enter("LoginEntryUsername", driver.UserName);
+                session.Enter("LoginEntryPassword", driver.Password + "x");
                 session.Tap("BtnLogin");
                 session.WaitFor<AcceptTerms>();
                 session.Tap("BtnAcceptTerms");

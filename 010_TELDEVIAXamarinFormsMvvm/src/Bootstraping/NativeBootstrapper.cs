@@ -1,3 +1,4 @@
+using TELDEVIA.Xamarin.Forms.Mvvm.ViewModels;
 using TELDEVIA.Xamarin.Forms.Mvvm.Views.Abstract;
 using Xamarin.Forms;
 
@@ -5,7 +6,8 @@ namespace TELDEVIA.Xamarin.Forms.Mvvm.Bootstraping
 {
     /// <summary>
     /// Starts an application: registers its views and shows the default page inside a
-    /// NavigationPage, so that Application.Current.MainPage.Navigation can push and pop.
+    /// NavigationPage, so that Application.Current.MainPage.Navigation can push and pop. The default
+    /// page's view model is told it was pushed, as a navigated page's is.
     /// </summary>
     public abstract class NativeBootstrapper
     {
@@ -23,7 +25,9 @@ namespace TELDEVIA.Xamarin.Forms.Mvvm.Bootstraping
         {
             var viewFactory = Resolver.Resolve<IViewFactory>();
             RegisterViews(viewFactory);
-            _application.MainPage = new NavigationPage(GetDefaultPage(viewFactory));
+            var page = GetDefaultPage(viewFactory);
+            _application.MainPage = new NavigationPage(page);
+            (page.BindingContext as IViewModel)?.OnPushed();
         }
 
         protected abstract void RegisterViews(IViewFactory viewFactory);
