@@ -28,7 +28,9 @@ namespace TallaVio.Tests
         {
             Server = server;
             var config = new StreamReader(typeof(App).Assembly.GetManifestResourceStream("BRIRALIX.Drayage.TallaVio.Mobile.App.config")).ReadToEnd();
-            PCLAppConfig.ConfigurationManager.Initialise(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(config.Replace("http://127.0.0.1:5080", server.Url))));
+            // The service's address, and its port where the app probes that the service can be reached
+            config = config.Replace("http://127.0.0.1:5080", server.Url).Replace("value=\"5080\"", $"value=\"{new Uri(server.Url).Port}\"");
+            PCLAppConfig.ConfigurationManager.Initialise(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(config)));
             App = Program.Start();
         }
 
@@ -55,6 +57,9 @@ namespace TallaVio.Tests
                 return;
             Program.Stop(App);
             App = null;
+            // The app's popups close with it
+            while (Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count > 0)
+                OnMain(() => Rg.Plugins.Popup.Services.PopupNavigation.PopAsync());
             Thread.Sleep(1000);
         }
 
@@ -76,9 +81,10 @@ namespace TallaVio.Tests
         public static void ExpireSession() => new PersistentStorageManager().AddValue("Security.Expiration", DateTime.UtcNow.AddMinutes(-1));
 
         /// <summary>
-        /// The page the driver sees: the top modal page, else the navigation's current page.
+        /// The page the driver sees: the top popup, else the top modal page, else the navigation's
+        /// current page.
         /// </summary>
-        public Page Top => OnMain(() => App.MainPage.Navigation.ModalStack.LastOrDefault() ?? (App.MainPage as NavigationPage)?.CurrentPage ?? App.MainPage);
+        public Page Top => OnMain(() => Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.LastOrDefault() ?? App.MainPage.Navigation.ModalStack.LastOrDefault() ?? (App.MainPage as NavigationPage)?.CurrentPage ?? App.MainPage);
 
         public TPage WaitFor<TPage>() where TPage : Page => (TPage)WaitFor(typeof(TPage));
 

@@ -94,11 +94,15 @@ namespace TallaVio.Tests
         {
             // Each runner of the domain, built with empty services: the factory refuses two runners
             // of one type, and each runner's task class must declare the runner's type.
+            // Two runners keep services in static fields, shared with the app's runners (built once
+            // per process): those are put back, so that a later test's app keeps them.
+            var statics = (ChangeMoveTaskRunner._readMove, ChangeMoveTaskRunner._peelPileRepository, OrderMovesQueryTask._peelPileRepository);
             var runners = typeof(OrderMovesQueryTask).Assembly.GetTypes()
                 .Where(t => !t.IsAbstract && typeof(OperationTask).IsAssignableFrom(t))
                 .Select(t => t.GetConstructors().First())
                 .Select(c => (OperationTask)c.Invoke(new object[c.GetParameters().Length]))
                 .ToList();
+            (ChangeMoveTaskRunner._readMove, ChangeMoveTaskRunner._peelPileRepository, OrderMovesQueryTask._peelPileRepository) = statics;
             var factory = new TaskRunnerFactory(runners);
 
             foreach (var runner in runners)

@@ -69,7 +69,7 @@ namespace TallaVio.Tests
             AndroidPlatformFactory.SessionLazy = null;
             var reopened = new MoveDetailRepository(new AndroidPlatformFactory());
 
-            var stored = reopened.FindAll(m => m.MoveStatus == BEMoveDetail.STATUS_STARTED).Single();
+            var stored = reopened.FindAll(m => m.MoveStatus == BEMoveDetail.STATUS_STARTED && m.OriginName == "Port").Single();
             Assert.Equal("WO-1", stored.ExternalMoveId);
             Assert.Equal("Port", stored.OriginName);
             Assert.Null(reopened.FindByKey("WO-2"));

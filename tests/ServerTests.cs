@@ -21,6 +21,12 @@ namespace TallaVio.Tests
     /// </summary>
     public class ServerFixture : IAsyncLifetime
     {
+        /// <summary>
+        /// The port the first fixture got; later fixtures (tests run one at a time) listen on it
+        /// again, since the app keeps the address its task manager was built with for the process.
+        /// </summary>
+        private static string _port = "0";
+
         public WebApplication App { get; private set; }
 
         public string Url { get; private set; }
@@ -29,9 +35,10 @@ namespace TallaVio.Tests
 
         public async Task InitializeAsync()
         {
-            App = ServerApp.Build(new[] { "0" });
+            App = ServerApp.Build(new[] { _port });
             await App.StartAsync();
             Url = App.Urls.First();
+            _port = new Uri(Url).Port.ToString();
         }
 
         public async Task DisposeAsync()

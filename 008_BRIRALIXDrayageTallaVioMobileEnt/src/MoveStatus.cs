@@ -7,9 +7,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
     {
         public const string Finished = BEMoveDetail.STATUS_FINISHED;
         public const string Completed = BEMoveDetail.STATUS_COMPLETED;
-        public const string CeaseTransaction = "X";
-        public const string PartiallyCompleted = "PC";
-        public const string CouldNotComplete = "N";
+        // The codes the app itself sets on the moves that leave the assigned list (GetMoveList("A")):
+        // completed ("C", also read as the last finished move), planned and error.
+        public const string CeaseTransaction = BEMoveDetail.STATUS_COMPLETED;
+        public const string PartiallyCompleted = BEMoveDetail.STATUS_PLANNED;
+        public const string CouldNotComplete = BEMoveDetail.STATUS_ERROR;
         public const string DryRunFinished = "R";
         public const string DriverPaid = "DP";
         public const string Posting = "PO";

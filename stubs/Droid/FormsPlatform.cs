@@ -11,10 +11,13 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using BRIRALIX.Drayage.TallaVio.Mobile.DependencyServices;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.DependencyServices;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.AppseeService;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -50,6 +53,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 DependencyService.RegisterSingleton<IDeviceSettingsService>(new DeviceSettingsService());
                 DependencyService.RegisterSingleton<IAppseeService>(new AppseeService());
                 DependencyService.RegisterSingleton<ILocalize>(new Localize());
+                DependencyService.RegisterSingleton<IDocumentService>(new DocumentService());
+                DependencyService.RegisterSingleton<IPrintService>(new AndroidPrintService());
+                DependencyService.RegisterSingleton<IScanbotSdkFeatureService>(new ScanbotSdkFeatureService());
             }
         }
 

@@ -1,6 +1,6 @@
 // The program's start on this machine, standing in for the Android head's MainActivity.OnCreate:
 // the platform, the logger, the composition root and the app, then it shows which page is up and
-// keeps running until stopped.
+// keeps running until stopped. The push service hands over its device token first (PushNotifications).
 using System;
 using System.Threading;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.DependencyInjection;
@@ -35,6 +35,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
                 {
                     Logger.Init(new TallaVioLogger(new AndroidLogger(), new AndroidFolderProvider()));
                 }
+                PushNotifications.OnTokenRefresh();
                 IResolver resolver = _resolver = new TinyIoCDependencyResolver();
                 var app = new App(resolver);
                 FormsPlatform.Show(app);

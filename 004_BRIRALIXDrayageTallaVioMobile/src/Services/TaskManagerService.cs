@@ -61,8 +61,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                     }
                     catch (TaskCanceledException ex)
                     {
-                        // Stop cancels the 60 second delay and the loop ends here. Stop has
-                        // already disposed and cleared the source, so the finally finds it null.
+                        // Stop cancels the 60 second delay and the loop ends here, often still
+                        // inside Cancel: the finally may dispose and clear the source first.
                         _logger.LogInfo($"TaskManager was cancelled:{ex}");
                     }
                     catch (Exception ex)
@@ -102,7 +102,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
             if (_cancellationTokenSource != null)
             {
                 _cancellationTokenSource.Cancel();
-                _cancellationTokenSource.Dispose();
+                _cancellationTokenSource?.Dispose();
                 _cancellationTokenSource = null;
             }
             inProcessTaskManagerService = false;

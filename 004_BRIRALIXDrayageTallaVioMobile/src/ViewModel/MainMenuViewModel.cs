@@ -722,7 +722,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
         /// <summary>
         /// The order matters here. Background work stops before the user record changes. The login
         /// page is pushed before the stack is cleared, so a page is always present. The stored
-        /// token is unsubscribed last, using the value still held in storage.
+        /// token is unsubscribed using the value still held in storage, and the session's
+        /// expiration is removed after that call, which would otherwise store a refreshed one.
         /// </summary>
         async Task LogOut()
         {
@@ -734,9 +735,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             {
                 ResetTractorSpeed();
                 _mainTaskManagerService.StopMainTaskManagerService();
-
-                //Remove Security Expiration info
-                _persistentStorageManager.RemoveValue("Security.Expiration");
 
                 MessagingCenter.Send(new PersistLogMessage(false), "PersistLogMessage");
 
@@ -755,6 +753,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 _navigator.ClearNavigationStack();
                 _appseeService.RecordScreenAction("LOGIN_OUT");
                 await UnSubscribeFirebaseTokenToMiddleTier(_persistentStorageManager.ReadValue<string>("DeviceFirebaseToken"));
+
+                //Remove Security Expiration info
+                _persistentStorageManager.RemoveValue("Security.Expiration");
             }
         }
         #endregion

@@ -122,10 +122,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     return;
                 }
                 
-                // Rates are appended, not replaced, so each refresh adds the fetched items after
-                // those already in the list.
+                // The fetched rates replace those in the list, so a refresh shows each rate once.
                 if (result.IsCorrect && result.PayoutList.Any())
                 {
+                    Rates.Clear();
                     foreach (var item in result.PayoutList.ToList())
                     {
                         Rates.Add(item);

@@ -808,8 +808,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
 
         private async Task StoreImage(BeSendDocument document, MediaFile file)
         {
-            // Only required documents take pages here. For any other type this returns without
-            // storing anything.
+            // Only the work order's documents (required or additional) take pages here. For any
+            // other type, such as a signature capture, this returns without storing anything.
             if (document.TypeSelector != SendDocumentTypeSelector.Required)
                 return;
 

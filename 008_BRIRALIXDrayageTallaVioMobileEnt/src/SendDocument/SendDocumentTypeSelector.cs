@@ -16,9 +16,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.SendDocument
         AddDocument,
 
         /// <summary>
-        /// Required document of the work order (only these take scanned pages)
+        /// Document of the work order that takes scanned pages, required or additional (a Document)
         /// </summary>
-        Required,
+        Required = Document,
 
         /// <summary>
         /// Required document of the work order, as the move detail stores it

@@ -527,6 +527,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
 							return;
 						}
 
+						// Counts the attempt, which the back-off and the discard above read.
+						taskdef.Execute();
 						var result = await taskRunner.Execute(taskdef);
 						if (result.Result != 0)
 						{

@@ -31,7 +31,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure
 
         public bool DeleteImage(string path)
         {
-            File.Delete(path);
+            if (File.Exists(path))
+                File.Delete(path);
             return true;
         }
 

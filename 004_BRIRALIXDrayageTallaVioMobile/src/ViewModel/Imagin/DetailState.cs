@@ -5,7 +5,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
     /// </summary>
     public static class DetailState
     {
-        // BEMoveDetail.END_DEPARTURE: every event of the move sent.
-        public const int Done = 1004;
+        // BEMoveDetail.DESTINATION_DEPARTURE: at the destination, done but for its departure.
+        public const int Done = 1003;
     }
 }

@@ -12,7 +12,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL
         {
         }
 
-        protected override Func<BeSendDocument, string> KeyPredicate => m => m.Id;
+        protected override Func<BeSendDocument, string> KeyPredicate => m => m.MoveDocuments.Name;
 
         public override string Name => "SendDocument";
     }

@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
+using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Requests;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
+using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move;
+using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
+using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel;
+using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog;
+using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move;
+using Microsoft.Extensions.DependencyInjection;
+using TallaVio.Server;
+using Xunit;
+
+namespace TallaVio.Tests
+{
+    /// <summary>
+    /// Jobs J12–J14: from the program's start, logged in as the first driver, WO-700001 started
+    /// from the assigned moves list, its data sent from its detail screen. Each test has a server
+    /// and a device of its own, as the move changes on both; the truck stands at the move's
+    /// origin.
+    /// </summary>
+    public class MoveDataJobsTests : IAsyncLifetime
+    {
+        private const string MoveId = "WO-700001";
+
+        private readonly ServerFixture _server = new ServerFixture();
+
+        private Store Store => _server.App.Services.GetRequiredService<Store>();
+
+        private BEMoveDetail ServerMove => _server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == MoveId).Detail;
+
+        public async Task InitializeAsync()
+        {
+            await _server.InitializeAsync();
+            var folder = Path.Combine(Path.GetTempPath(), "tallavio-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("TALLAVIO_DATA", folder);
+            AndroidPlatformFactory.SessionLazy?.Dispose();
+            AndroidPlatformFactory.SessionLazy = null;
+            File.WriteAllText(Path.Combine(folder, "position.txt"), FormattableString.Invariant($"{ServerMove.OriginLatitude},{ServerMove.OriginLongitude}"));
+        }
+
+        public Task DisposeAsync() => _server.DisposeAsync();
+
+        private static void Run(ICommand command, object parameter = null) => AppSession.OnMain(() => { command.Execute(parameter); return 0; });
+
+        private static void Until(Func<bool> condition, string what)
+        {
+            var until = DateTime.UtcNow + AppSession.Timeout;
+            while (!AppSession.OnMain(condition))
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException("Waited for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// The requests of this operation (Service/Operation) the server has taken.
+        /// </summary>
+        private List<T> Sent<T>(string operation)
+        {
+            lock (Store)
+                return Store.Received.Where(r => r.Operation == operation && r.Result == 0).Select(r => (T)r.Request).ToList();
+        }
+
+        private int IndexOf(string operation)
+        {
+            lock (Store)
+                return Store.Received.FindIndex(r => r.Operation == operation);
+        }
+
+        private static void WaitForShown(AppSession session, string alert)
+        {
+            Until(() => session.Shown.Contains(alert), $"the alert \"{alert}\"; alerts: {string.Join(" | ", session.Shown)}");
+        }
+
+        /// <summary>
+        /// Logs in, opens the assigned moves and taps Start on the move's row, confirms, and waits
+        /// for its detail screen showing it started.
+        /// </summary>
+        private static MoveDetailViewModel StartMove(AppSession session)
+        {
+            session.LogIn();
+            Run(session.ViewModel<MainMenuViewModel>().GoToAssignedMovesCommand);
+            session.WaitFor<AssignedMoves>();
+            var assigned = session.ViewModel<AssignedMovesViewModel>();
+            var move = AppSession.OnMain(() => assigned.AssignedMoves.Single(m => m.ExternalMoveId == MoveId));
+            Assert.True(move.ShowStartButtonInAssigned);
+            Run(assigned.StartMoveCommand, move);
+            session.WaitFor<MoveDetails>();
+            var detail = session.ViewModel<MoveDetailViewModel>();
+            Until(() => detail.DetailGeneral?.MoveStatus == BEMoveDetail.STATUS_STARTED && !detail.IsLoading, MoveId + " started");
+            return detail;
+        }
+
+        /// <summary>
+        /// The arrival or departure the move waits for, confirmed from the detail screen a minute
+        /// after the last one, as the app asks.
+        /// </summary>
+        private static void Confirm(MoveDetailViewModel detail)
+        {
+            new PersistentStorageManager().AddValue("ShareSaveDateHour", DateTime.UtcNow.AddMinutes(-1.5));
+            Run(detail.ADConfirmation);
+        }
+
+        /// <summary>
+        /// Back on the assigned moves, refreshes them from the server and opens the move's detail
+        /// again.
+        /// </summary>
+        private static MoveDetailViewModel RefreshedDetail(AppSession session)
+        {
+            AppSession.OnMain(() => session.App.MainPage.Navigation.PopAsync());
+            session.WaitFor<AssignedMoves>();
+            var assigned = session.ViewModel<AssignedMovesViewModel>();
+            Run(assigned.RefreshCommand);
+            WaitForShown(session, $"{AppResources.titleInfo}: {AppResources.dataUpdatedMessage}");
+            Run(assigned.SetCurrentMove, AppSession.OnMain(() => assigned.AssignedMoves.Single(m => m.ExternalMoveId == MoveId)));
+            session.WaitFor<MoveDetails>();
+            var detail = session.ViewModel<MoveDetailViewModel>();
+            Until(() => detail.DetailGeneral != null && !detail.IsLoading, "the detail");
+            return detail;
+        }
+
+        /// <summary>
+        /// J12: on a retail 53' move under the PST program the container typed on the
+        /// additional-information screen is first checked with the service; commodity and piece
+        /// type come from the master data; a weight out of range is refused with the screen's
+        /// message; an RO driver's rail billing is kept until the origin departure, which sends it.
+        /// </summary>
+        [Fact]
+        public void RailBillingWithASealAndWeightReachesTheServer()
+        {
+            var move = ServerMove;
+            move.IsRetailMove = move.EqpValidationFlag = true;
+            move.Container_Size = "53";
+            move.Container_Type = "DV";
+            move.EquipmentPricingProgram = "PST";
+            move.UnitPrefix = move.UnitNumber = move.CheckDigit = null;
+            _server.Seed.Equipment.Add("BRXZ5001232");
+            using (var session = AppSession.Start(_server))
+            {
+                var detail = StartMove(session);
+                Run(detail.EnterRailBilling);
+                session.WaitFor<SendAdditionalInformation>();
+                var info = session.ViewModel<SendAdditionalInformationViewModel>();
+                Until(() => info.Weight == "38200", "the move's additional information");
+                Assert.Equal(new[] { "99", "CTN", "PLT", "DRM", "UN" }, AppSession.OnMain(() => info.LstPickerPieceType.Select(p => p.Code).ToArray()));
+
+                Run(info.OnFocusCommoditySearch);
+                session.Enter("TxtCommoditySearch", "Paper");
+                Run(info.ItemTapCommand, AppSession.OnMain(() => info.CommodityList.Single()));
+                session.Enter("TxtContainer", "BRXZ5001232");
+                Run(info.ContainerNumberUnFocusCommand);
+                Until(() => info.IsEquipmentValidationSuccess, "the equipment validation");
+                session.Enter("TxtSealNumber", "SL900001");
+                session.Enter("TxtWeight", "3000000000");
+                session.Tap("BtnSendAdditionalInformation");
+                WaitForShown(session, $"{AppResources.error}: {AppResources.weight_value_overflow}");
+
+                session.Enter("TxtWeight", "40100");
+                session.Tap("BtnSendAdditionalInformation");
+                session.WaitFor<MoveDetails>();
+                Assert.Empty(Sent<SendRailBillingRequest>("Moves/SendRailBilling"));
+
+                Confirm(detail);
+                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
+                Confirm(detail);
+                Until(() => Sent<SendRailBillingRequest>("Moves/SendRailBilling").Any(), "the rail billing");
+
+                var sent = Sent<SendRailBillingRequest>("Moves/SendRailBilling").Single().BeAdditionalInformation;
+                Assert.Equal(("BRXZ5001232", "SL900001", 40100, "PAP", "CTN"), (sent.ContainerNumber, sent.SealNumbers, sent.Weight, sent.CommodityCode, sent.PieceTypeCode));
+                Assert.True(IndexOf("Moves/EquipmentValidation") >= 0 && IndexOf("Moves/EquipmentValidation") < IndexOf("Moves/SendRailBilling"));
+                Assert.Equal(("SL900001", 40100), (move.SealNumbers, move.Weight));
+
+                detail = RefreshedDetail(session);
+                Assert.Equal(("SL900001", "40100", "BRXZ5001232"), AppSession.OnMain(() => (detail.SealNumber, detail.Weight, detail.DetailGeneral.GetContainerNumber())));
+            }
+        }
+
+        /// <summary>
+        /// J13: a move planned without equipment asks for it at the origin departure, in the
+        /// equipment-update popup: a container whose check digit is wrong is refused by the code's
+        /// check; one on the terminal's stored peel-pile list passes the peel-pile check (reported
+        /// to KeyStone) and is assigned with the chassis before the departure is sent.
+        /// </summary>
+        [Fact]
+        public void AContainerWithAWrongCheckDigitIsRefusedAndARightOneIsAssigned()
+        {
+            var move = ServerMove;
+            move.UnitPrefix = move.UnitNumber = move.CheckDigit = move.ChassisPrefix = move.ChassisNumber = null;
+            using (var session = AppSession.Start(_server))
+            {
+                var detail = StartMove(session);
+                Confirm(detail);
+                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
+                Confirm(detail);
+                session.WaitFor<EquipmentUpdatePopup>();
+                var popup = session.ViewModel<EquipmentUpdatePopupViewModel>();
+
+                session.Enter("TxtEmptyContainer", "TGHU4821931");
+                session.Enter("TxtChassisAI", "BRXZ100234");
+                Run(popup.EquipmentUpdateOkCommand);
+                Until(() => popup.IsError, "the popup's error");
+                Assert.Equal(AppResources.container_check_digit, popup.ErrorMessage);
+
+                session.Enter("TxtEmptyContainer", "TGHU4821932");
+                Run(popup.ContainerNumberUnFocusCommand);
+                Until(() => popup.IsSelected && Sent<SendToKeyStonePeelPileRequest>("KeyStone/SendToKeyStonePeelPile").Any(), "the peel-pile check");
+                Assert.Equal("Validation Successful", Sent<SendToKeyStonePeelPileRequest>("KeyStone/SendToKeyStonePeelPile").Single().EventName);
+                Run(popup.EquipmentUpdateOkCommand);
+                session.WaitFor<MoveDetails>();
+                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.DESTINATION_ARRIVAL, "the origin departure");
+
+                var sent = Sent<SendRailBillingRequest>("Moves/SendRailBilling").Single().BeAdditionalInformation;
+                Assert.Equal(("TGHU4821932", "BRXZ100234"), (sent.ContainerNumber, sent.ChassisNumberComplete));
+                Assert.Equal(("TGHU", "482193", "2", "BRXZ", "100234"), (move.UnitPrefix, move.UnitNumber, move.CheckDigit, move.ChassisPrefix, move.ChassisNumber));
+                Assert.Equal(("TGHU4821932", "BRXZ100234"), AppSession.OnMain(() => (detail.DetailGeneral.GetContainerNumber(), detail.DetailGeneral.GetChassisNumber())));
+            }
+        }
+
+        /// <summary>
+        /// J14: the empty container reported from its screen is recorded on the move.
+        /// </summary>
+        [Fact]
+        public void AnEmptyContainerReportIsRecorded()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                var detail = StartMove(session);
+                Run(detail.EmptyContainer);
+                session.WaitFor<EmptyContainerView>();
+                session.Enter("TxtEmptyContainer", "CSQU3054383");
+                session.Tap("EmptyContainerSaveButton");
+                WaitForShown(session, $"{AppResources.titleInfo}: {AppResources.emptyContainerConfirmation}");
+                session.WaitFor<MoveDetails>();
+
+                var sent = Sent<SendEmptyContainer>("Moves/SendEmptyContainer").Single().BeEmptyContainerRequest;
+                Assert.Equal(("CSQU", "305438", "3"), (sent.EmptyContainerPrefix, sent.EmptyContainerNumber, sent.EmptyContainerCheckDigit));
+                Assert.Equal(("CSQU", "305438", "3"), (ServerMove.EmptyContainerPrefix, ServerMove.EmptyContainerNumber, ServerMove.EmptyContainerCheckDigit));
+                Until(() => detail.DetailGeneral.GetEmptyContainerNumber() == "CSQU3054383", "the empty container on the move");
+            }
+        }
+    }
+}
