@@ -3,11 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Input;
 using BRIRALIX.Drayage.TallaVio.Mobile;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
+using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
+using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
+using Microsoft.Extensions.DependencyInjection;
 using TallaVio.Server;
 using Xamarin.Forms;
 
@@ -169,11 +175,93 @@ namespace TallaVio.Tests
 
         public static T OnMain<T>(Func<T> function) => FormsPlatform.InvokeOnMainThread(function);
 
+        /// <summary>
+        /// Runs the command on the main thread, as a tap on what binds it does.
+        /// </summary>
+        public static void Run(ICommand command, object parameter = null) => OnMain(() => { command.Execute(parameter); return 0; });
+
+        /// <summary>
+        /// Waits until the condition holds (within the timeout, else <see cref="Timeout"/>).
+        /// </summary>
+        public static void WaitUntil(Func<bool> condition, string what, TimeSpan? timeout = null)
+        {
+            var until = DateTime.UtcNow + (timeout ?? Timeout);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > until)
+                    throw new TimeoutException("Waited for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Waits until the condition, checked on the main thread, holds.
+        /// </summary>
+        public static void WaitUntilOnMain(Func<bool> condition, string what) => WaitUntil(() => OnMain(condition), what);
+
         private static void OnMain(Action action) => OnMain(() => { action(); return 0; });
 
         private static IEnumerable<Element> Descendants(Element element)
         {
             return element.LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+    }
+
+    /// <summary>
+    /// The device the app runs on: its data folder (settings, local database, photos, position
+    /// file) named by TALLAVIO_DATA, and what it holds.
+    /// </summary>
+    public static class TestDevice
+    {
+        public static string DataFolder => Environment.GetEnvironmentVariable("TALLAVIO_DATA");
+
+        /// <summary>
+        /// The GPS stand-in's position file.
+        /// </summary>
+        public static string PositionFile => Path.Combine(DataFolder, "position.txt");
+
+        /// <summary>
+        /// Makes the device a new one (a fresh data folder) and returns the folder it had.
+        /// </summary>
+        public static string UseNewDataFolder()
+        {
+            var had = DataFolder;
+            UseDataFolder(Path.Combine(Path.GetTempPath(), "tallavio-tests-" + Guid.NewGuid().ToString("N")));
+            return had;
+        }
+
+        public static void UseDataFolder(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("TALLAVIO_DATA", folder);
+            AndroidPlatformFactory.SessionLazy?.Dispose();
+            AndroidPlatformFactory.SessionLazy = null;
+        }
+
+        /// <summary>
+        /// Removes the moves and the queued tasks the device holds.
+        /// </summary>
+        public static void ClearMovesAndTasks()
+        {
+            var platform = new AndroidPlatformFactory();
+            new ReadOnGoingMove(new MoveDetailRepository(platform), null).RemoveAllMoves();
+            var tasks = new TasksRepository(platform);
+            foreach (var task in tasks.GetAll().ToList())
+                tasks.Delete(task.TaskId);
+        }
+    }
+
+    public static class ServerFixtureExtensions
+    {
+        public static Store Store(this ServerFixture server) => server.App.Services.GetRequiredService<Store>();
+
+        /// <summary>
+        /// The seed's move with this external id, as the server holds it now.
+        /// </summary>
+        public static BEMoveDetail Move(this ServerFixture server, string externalMoveId)
+        {
+            lock (server.Store())
+                return server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == externalMoveId).Detail;
         }
     }
 }

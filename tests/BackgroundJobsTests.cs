@@ -19,6 +19,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST;
 using Microsoft.Extensions.DependencyInjection;
 using TallaVio.Server;
 using Xunit;
+using static TallaVio.Tests.AppSession;
 
 namespace TallaVio.Tests
 {
@@ -31,14 +32,12 @@ namespace TallaVio.Tests
     public class BackgroundJobsTests : IAsyncLifetime
     {
         private readonly ServerFixture _server = new ServerFixture();
-        private readonly string _dataFolder = Environment.GetEnvironmentVariable("TALLAVIO_DATA");
-
-        private Store Store => _server.App.Services.GetRequiredService<Store>();
+        private string _dataFolder;
 
         public async Task InitializeAsync()
         {
             await _server.InitializeAsync();
-            UseDataFolder(Path.Combine(Path.GetTempPath(), "tallavio-tests-" + Guid.NewGuid().ToString("N")));
+            _dataFolder = TestDevice.UseNewDataFolder();
         }
 
         /// <summary>
@@ -46,20 +45,8 @@ namespace TallaVio.Tests
         /// </summary>
         public async Task DisposeAsync()
         {
-            UseDataFolder(_dataFolder);
+            TestDevice.UseDataFolder(_dataFolder);
             await _server.DisposeAsync();
-        }
-
-        /// <summary>
-        /// The device's data folder (settings, local database, position file): a fresh one is a
-        /// new device.
-        /// </summary>
-        private static void UseDataFolder(string folder)
-        {
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("TALLAVIO_DATA", folder);
-            AndroidPlatformFactory.SessionLazy?.Dispose();
-            AndroidPlatformFactory.SessionLazy = null;
         }
 
         /// <summary>
@@ -67,8 +54,7 @@ namespace TallaVio.Tests
         /// </summary>
         private static void MoveTo(double latitude, double longitude)
         {
-            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("TALLAVIO_DATA"), "position.txt"),
-                FormattableString.Invariant($"{latitude},{longitude}"));
+            File.WriteAllText(TestDevice.PositionFile, FormattableString.Invariant($"{latitude},{longitude}"));
         }
 
         /// <summary>
@@ -84,17 +70,6 @@ namespace TallaVio.Tests
             }, "the GPS fix");
         }
 
-        private static void WaitUntil(Func<bool> condition, string what, int seconds = 30)
-        {
-            var until = DateTime.UtcNow.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > until)
-                    throw new TimeoutException("Waited for " + what);
-                Thread.Sleep(100);
-            }
-        }
-
         /// <summary>
         /// The app's one-minute hold between two events (ShareSaveDateHour) passes, as time does.
         /// </summary>
@@ -104,22 +79,16 @@ namespace TallaVio.Tests
             storage.AddValue("ShareSaveDateHour", storage.ReadValue<DateTime>("ShareSaveDateHour").AddMinutes(-1));
         }
 
-        private BEMoveDetail ServerMove(string externalMoveId)
-        {
-            lock (Store)
-                return Store.Seed.Moves.Single(m => m.Detail.ExternalMoveId == externalMoveId).Detail;
-        }
-
         private SentEvent[] Events(string source)
         {
-            lock (Store)
-                return Store.Events.Where(e => e.Source == source).ToArray();
+            lock (_server.Store())
+                return _server.Store().Events.Where(e => e.Source == source).ToArray();
         }
 
         private (double?, double?) LastPosition(AppSession session)
         {
-            lock (Store)
-                return Store.Positions.TryGetValue(session.Driver.UserName, out var position) ? (position.Latitude, position.Longitude) : (null, null);
+            lock (_server.Store())
+                return _server.Store().Positions.TryGetValue(session.Driver.UserName, out var position) ? (position.Latitude, position.Longitude) : (null, null);
         }
 
         /// <summary>
@@ -136,7 +105,7 @@ namespace TallaVio.Tests
                 list.StartMoveCommand.Execute(list.AssignedMoves.Single(m => m.ExternalMoveId == externalMoveId));
                 return 0;
             });
-            WaitUntil(() => ServerMove(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the start");
+            WaitUntil(() => _server.Move(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the start");
         }
 
         /// <summary>
@@ -200,7 +169,7 @@ namespace TallaVio.Tests
                 WaitUntil(() => Events("Auto").Length == 2, "the departure");
                 Assert.Equal("OD", Events("Auto")[1].OriginDestinationIndicator + Events("Auto")[1].ArriveDepartIndicator);
                 Assert.Equal(33.77, Events("Auto")[1].Latitude);
-                Assert.False(string.IsNullOrEmpty(ServerMove("WO-700001").OriginDepartureDate));
+                Assert.False(string.IsNullOrEmpty(_server.Move("WO-700001").OriginDepartureDate));
             }
         }
 
@@ -255,8 +224,8 @@ namespace TallaVio.Tests
                 Assert.Equal($"{AppResources.msg_alert_tittle}: {AppResources.ro_msg_alert_railbillconfirmation_mal_1} WO-700001 {AppResources.msg_alert_railbillconfirmation_mal_2}", session.Shown.Last());
                 Assert.DoesNotContain("{0}", session.Shown.Last());
 
-                lock (Store)
-                    ServerMove("WO-700001").RailBillConf = "WB70001";
+                lock (_server.Store())
+                    _server.Move("WO-700001").RailBillConf = "WB70001";
                 shown = session.Shown.Count;
                 Reopen(session);
                 WaitUntil(() => session.Shown.Skip(shown).Any(s => s.Contains("WB70001")), "the waybill service's confirmation");
@@ -291,7 +260,7 @@ namespace TallaVio.Tests
                 session.Tap("ButtonSetRouteItem");
 
                 session.WaitFor<MoveDetails>();
-                WaitUntil(() => ServerMove("WO-700002").IdRouteMoveSelected == 301, "the route set");
+                WaitUntil(() => _server.Move("WO-700002").IdRouteMoveSelected == 301, "the route set");
                 AppSession.OnMain(() => { session.ViewModel<MoveDetailViewModel>().RouteDetails.Execute(null); return 0; });
                 session.WaitFor<RouteMoveDetails>();
                 WaitUntil(() => session.ViewModel<RouteMoveDetailsViewModel>().PolyLine?.FirstOrDefault()?.Geopath.Count == 4, "the route's stops");
@@ -308,10 +277,10 @@ namespace TallaVio.Tests
                 AMinutePasses();
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 2, "the departure");
-                WaitUntil(() => { lock (Store) return Store.Received.Any(r => r.Operation == "Obsalia/ReceiveDeviationDriver"); }, "the deviation", 45);
-                lock (Store)
+                WaitUntil(() => { lock (_server.Store()) return _server.Store().Received.Any(r => r.Operation == "Obsalia/ReceiveDeviationDriver"); }, "the deviation", TimeSpan.FromSeconds(45));
+                lock (_server.Store())
                 {
-                    var deviation = (RecieveDeviationRequest)Store.Received.First(r => r.Operation == "Obsalia/ReceiveDeviationDriver").Request;
+                    var deviation = (RecieveDeviationRequest)_server.Store().Received.First(r => r.Operation == "Obsalia/ReceiveDeviationDriver").Request;
                     Assert.Equal("WO-700002", deviation.ProNumber);
                     Assert.Equal("301", deviation.RouteId);
                     Assert.Equal(34.2, deviation.Latitude);

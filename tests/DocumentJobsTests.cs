@@ -24,6 +24,7 @@ using SkiaSharp;
 using TallaVio.Server;
 using Xamarin.Forms;
 using Xunit;
+using static TallaVio.Tests.AppSession;
 
 namespace TallaVio.Tests
 {
@@ -35,7 +36,7 @@ namespace TallaVio.Tests
     {
         private const string MoveId = "WO-700001";
         private readonly ServerFixture _server = new ServerFixture();
-        private readonly string _sharedDevice = Environment.GetEnvironmentVariable("TALLAVIO_DATA");
+        private string _sharedDevice;
 
         /// <summary>
         /// Each test starts from the seed data, on the server and on a new device: a fresh data
@@ -45,44 +46,33 @@ namespace TallaVio.Tests
         public async Task InitializeAsync()
         {
             await _server.InitializeAsync();
-            var folder = Path.Combine(Path.GetTempPath(), "tallavio-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            UseDevice(folder);
+            _sharedDevice = TestDevice.UseNewDataFolder();
         }
 
         public Task DisposeAsync()
         {
-            UseDevice(_sharedDevice);
+            TestDevice.UseDataFolder(_sharedDevice);
             return _server.DisposeAsync();
         }
-
-        private void UseDevice(string folder)
-        {
-            Environment.SetEnvironmentVariable("TALLAVIO_DATA", folder);
-            AndroidPlatformFactory.SessionLazy?.Dispose();
-            AndroidPlatformFactory.SessionLazy = null;
-        }
-
-        private Store Store => (Store)_server.App.Services.GetService(typeof(Store));
 
         /// <summary>
         /// The requests of this type the server has received (it takes them under its lock).
         /// </summary>
         private T[] Requests<T>()
         {
-            lock (Store)
-                return Store.Received.Select(r => r.Request).OfType<T>().ToArray();
+            lock (_server.Store())
+                return _server.Store().Received.Select(r => r.Request).OfType<T>().ToArray();
         }
 
         private CustomerSignature[] Signatures()
         {
-            lock (Store)
-                return Store.Signatures.ToArray();
+            lock (_server.Store())
+                return _server.Store().Signatures.ToArray();
         }
 
         private byte[] Pdf(Func<CmDocument, bool> which)
         {
-            lock (Store)
+            lock (_server.Store())
                 return _server.Seed.Documents.Single(which).Content;
         }
 
@@ -154,11 +144,11 @@ namespace TallaVio.Tests
                 var screen = Menu<MoveRequiredDocuments, MoveRequiredMovementsViewModel>(session, AppResources.menu_required_documents);
                 WaitUntil(() => Statuses(screen) == "Bill of Lading: False, Proof of Delivery: False", "the documents' status");
 
-                lock (Store)
+                lock (_server.Store())
                 {
                     var driver = _server.Seed.Drivers[0];
-                    Store.AddPage(driver, new SendDigitalizeDocumentRequest { ExternalMoveId = MoveId, DocType = "Proof of Delivery", PageNumber = "1", Content = Photo() });
-                    Store.MergePages(driver, new SendMergePDFRequest { MoveId = MoveId, DocType = "Proof of Delivery" });
+                    _server.Store().AddPage(driver, new SendDigitalizeDocumentRequest { ExternalMoveId = MoveId, DocType = "Proof of Delivery", PageNumber = "1", Content = Photo() });
+                    _server.Store().MergePages(driver, new SendMergePDFRequest { MoveId = MoveId, DocType = "Proof of Delivery" });
                 }
                 Back(session);
                 screen = Menu<MoveRequiredDocuments, MoveRequiredMovementsViewModel>(session, AppResources.menu_required_documents);
@@ -252,8 +242,8 @@ namespace TallaVio.Tests
                 WaitUntil(() => Addresses(emails) == "receiving@sunvale.example, pod.copies@sunvale.example", "the address to be deleted");
                 AppSession.OnMain(() => { emails.OnSubmitButton.Execute(null); return 0; });
                 WaitUntil(() => !PopupNavigation.PopupStack.Any(), "the e-mail popup to close");
-                lock (Store)
-                    Assert.Equal(new[] { "receiving@sunvale.example", "pod.copies@sunvale.example" }, Store.EmailsAt("CUS101").Select(e => e.Email));
+                lock (_server.Store())
+                    Assert.Equal(new[] { "receiving@sunvale.example", "pod.copies@sunvale.example" }, _server.Store().EmailsAt("CUS101").Select(e => e.Email));
 
                 AppSession.OnMain(() => { capture.AddNotesTapped.Execute(null); return 0; });
                 var notes = Popup<AddNotesPopupViewModel>();
@@ -304,8 +294,8 @@ namespace TallaVio.Tests
                 var signature = Signatures().Single();
                 Assert.Equal(("RetailBillOfLading", "Ana Reyes", "CM-BOL-889120"), (signature.Kind, signature.SigneeFullName, signature.OriginBillOfLadingContentManagerId));
                 Assert.True(InkedPixels(signature.ESignature) > 100, "the PNG holds the strokes drawn");
-                lock (Store)
-                    Assert.Contains(Store.Events, e => e.Source == "RetailBillOfLading" && e.OriginDestinationIndicator + e.ArriveDepartIndicator == "DD");
+                lock (_server.Store())
+                    Assert.Contains(_server.Store().Events, e => e.Source == "RetailBillOfLading" && e.OriginDestinationIndicator + e.ArriveDepartIndicator == "DD");
                 Assert.True(new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null).GetMoveById(MoveId).DepartureDestConfirmed, "the device holds the departure");
             }
         }
@@ -334,8 +324,8 @@ namespace TallaVio.Tests
                 var signature = Signatures().Single();
                 Assert.Equal(("DwellTimeSummary", "Ana Reyes"), (signature.Kind, signature.SigneeFullName));
                 Assert.True(InkedPixels(signature.ESignature) > 100, "the PNG holds the strokes drawn");
-                lock (Store)
-                    Assert.Contains(Store.Events, e => e.Source == "DwellTimeSummary" && e.OriginDestinationIndicator + e.ArriveDepartIndicator == "DD");
+                lock (_server.Store())
+                    Assert.Contains(_server.Store().Events, e => e.Source == "DwellTimeSummary" && e.OriginDestinationIndicator + e.ArriveDepartIndicator == "DD");
             }
         }
 
@@ -455,7 +445,7 @@ namespace TallaVio.Tests
         /// </summary>
         private static void MoveTo(double latitude, double longitude)
         {
-            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("TALLAVIO_DATA"), "position.txt"), FormattableString.Invariant($"{latitude},{longitude}"));
+            File.WriteAllText(TestDevice.PositionFile, FormattableString.Invariant($"{latitude},{longitude}"));
             var gps = new GpsRepository(new AndroidPlatformFactory());
             WaitUntil(() => gps.FindByKey(ViewConstants.GPS_NAME) is BEGps fix && fix.LatitudeGps == latitude && fix.LongitudeGps == longitude, "the GPS fix");
         }
@@ -519,16 +509,5 @@ namespace TallaVio.Tests
 
         private static bool Contains(byte[] bytes, byte[] part) =>
             Enumerable.Range(0, bytes.Length - part.Length + 1).Any(i => bytes.AsSpan(i, part.Length).SequenceEqual(part));
-
-        private static void WaitUntil(Func<bool> condition, string what)
-        {
-            var until = DateTime.UtcNow + AppSession.Timeout;
-            while (!condition())
-            {
-                if (DateTime.UtcNow > until)
-                    throw new TimeoutException("Waited for " + what);
-                Thread.Sleep(50);
-            }
-        }
     }
 }

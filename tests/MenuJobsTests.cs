@@ -25,6 +25,7 @@ using PCLStorage;
 using Plugin.Geolocator;
 using TallaVio.Server;
 using Xunit;
+using static TallaVio.Tests.AppSession;
 
 namespace TallaVio.Tests
 {
@@ -43,32 +44,11 @@ namespace TallaVio.Tests
         public async Task InitializeAsync()
         {
             await _server.InitializeAsync();
-            var platform = new AndroidPlatformFactory();
-            new ReadOnGoingMove(new MoveDetailRepository(platform), null).RemoveAllMoves();
-            var tasks = new TasksRepository(platform);
-            foreach (var task in tasks.GetAll().ToList())
-                tasks.Delete(task.TaskId);
+            TestDevice.ClearMovesAndTasks();
             AppSession.ExpireSession();
         }
 
         public Task DisposeAsync() => _server.DisposeAsync();
-
-        private Store Store => _server.App.Services.GetRequiredService<Store>();
-
-        private BEMoveDetail ServerMove(string externalMoveId) => _server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == externalMoveId).Detail;
-
-        private static void Run(ICommand command, object parameter = null) => AppSession.OnMain(() => { command.Execute(parameter); return 0; });
-
-        private static void WaitUntil(Func<bool> condition, string what)
-        {
-            var until = DateTime.UtcNow + AppSession.Timeout;
-            while (!AppSession.OnMain(condition))
-            {
-                if (DateTime.UtcNow > until)
-                    throw new TimeoutException("Waited for " + what);
-                Thread.Sleep(50);
-            }
-        }
 
         private static void Back(AppSession session) => AppSession.OnMain(() => session.App.MainPage.Navigation.PopAsync());
 
@@ -87,8 +67,8 @@ namespace TallaVio.Tests
 
         private HashSet<string> Subscriptions(AppSession session)
         {
-            lock (Store)
-                return Store.Subscriptions.TryGetValue(session.Driver.UserName, out var tokens) ? new HashSet<string>(tokens) : new HashSet<string>();
+            lock (_server.Store())
+                return _server.Store().Subscriptions.TryGetValue(session.Driver.UserName, out var tokens) ? new HashSet<string>(tokens) : new HashSet<string>();
         }
 
         /// <summary>
@@ -107,11 +87,11 @@ namespace TallaVio.Tests
                 session.WaitFor<PayoutRates>();
                 var rates = session.ViewModel<PayoutRatesViewModel>();
                 var expected = session.Driver.Rates.Select(r => r.ACCOUNTCODE + "=" + r.AMOUNT).ToList();
-                WaitUntil(() => rates.Rates.Count == expected.Count && !rates.IsLoading, "the rates");
+                WaitUntilOnMain(() => rates.Rates.Count == expected.Count && !rates.IsLoading, "the rates");
                 Assert.Equal(expected, AppSession.OnMain(() => rates.Rates.Select(r => r.ACCOUNTCODE + "=" + r.AMOUNT).ToList()));
 
                 Run(rates.RefreshPayoutListCommand);
-                WaitUntil(() => !rates.IsLoading, "the refresh");
+                WaitUntilOnMain(() => !rates.IsLoading, "the refresh");
                 Assert.Equal(expected, AppSession.OnMain(() => rates.Rates.Select(r => r.ACCOUNTCODE + "=" + r.AMOUNT).ToList()));
                 Assert.Empty(session.Shown);
             }
@@ -134,17 +114,17 @@ namespace TallaVio.Tests
                 var history = session.ViewModel<HistoryMovesViewModel>();
 
                 Run(history.DeleteHistory);
-                WaitUntil(() => readMove.GetMoveListQuantity("C") == 0, "the history to be deleted");
+                WaitUntilOnMain(() => readMove.GetMoveListQuantity("C") == 0, "the history to be deleted");
                 Assert.Empty(AppSession.OnMain(() => history.HistoryList.ToList()));
 
                 Run(history.SearchHistory);
                 session.Enter("SearchCompletedMove", "WO-700000");
                 session.Tap("SearchHistoryButton");
-                WaitUntil(() => history.TempHistoryList.Count == 1, "the search");
+                WaitUntilOnMain(() => history.TempHistoryList.Count == 1, "the search");
                 Assert.Equal("WO-700000", AppSession.OnMain(() => history.TempHistoryList[0].ExternalMoveId));
 
                 Run(history.AddToHistoryButtonAsync);
-                WaitUntil(() => history.HistoryList.Count == 1, "the move to be added");
+                WaitUntilOnMain(() => history.HistoryList.Count == 1, "the move to be added");
                 Assert.Equal("WO-700000", AppSession.OnMain(() => history.HistoryList[0].ExternalMoveId));
 
                 Back(session);
@@ -152,7 +132,7 @@ namespace TallaVio.Tests
                 Run(session.ViewModel<MainMenuViewModel>().GoToCompletedMovesCommand);
                 session.WaitFor<CompletedMoves>();
                 history = session.ViewModel<HistoryMovesViewModel>();
-                WaitUntil(() => history.HistoryList.Count == 1, "the history list");
+                WaitUntilOnMain(() => history.HistoryList.Count == 1, "the history list");
                 Assert.Equal("WO-700000", AppSession.OnMain(() => history.HistoryList[0].ExternalMoveId));
 
                 // Longer ago than the history keeps moves (seven days at most), it is dropped.
@@ -160,7 +140,7 @@ namespace TallaVio.Tests
                 move.TimeFinishMove = DateTime.Now.AddDays(-8).ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
                 readMove.UpdateMove(move);
                 Run(history.RefreshHistory);
-                WaitUntil(() => history.HistoryList.Count == 0 && readMove.GetMoveListQuantity("C") == 0, "the old move to be dropped");
+                WaitUntilOnMain(() => history.HistoryList.Count == 0 && readMove.GetMoveListQuantity("C") == 0, "the old move to be dropped");
             }
         }
 
@@ -196,11 +176,11 @@ namespace TallaVio.Tests
                     File.Delete(shared);
                 AppSession.OnMain(() => settings.IsLogEnabled = true);
                 Run(settings.SendLogCommand);
-                WaitUntil(() => File.Exists(shared), "the shared zip");
+                WaitUntilOnMain(() => File.Exists(shared), "the shared zip");
                 using (var zip = ZipFile.OpenRead(shared))
                     Assert.Contains($"{DateTime.Today:yyyy-MM-dd}.log", zip.Entries.Select(e => e.Name));
 
-                lock (Store)
+                lock (_server.Store())
                 {
                     var commodities = _server.Seed.PieceTypeAndCommodities;
                     commodities.CommoditiesList = commodities.CommoditiesList.Append(new BECommodities { Code = "MCH", Description = "Machinery" }).ToArray();
@@ -208,9 +188,9 @@ namespace TallaVio.Tests
                     sizes.EqpSizeTypes = sizes.EqpSizeTypes.Append(new BEEquipmentSizeType { EqpSizeTypeId = 99, EqpSizeTypeCode = "45HC" }).ToArray();
                 }
                 Run(settings.RefreshMasterDataCommand);
-                WaitUntil(() => SessionParameters.CommoditiesRepositoryCount == _server.Seed.PieceTypeAndCommodities.CommoditiesList.Length
-                                && SessionParameters.EquipmentSizeTypeRepositoryCount == _server.Seed.EquipmentSizeTypes.EqpSizeTypes.Length
-                                && !settings.IsLoading, "the master data");
+                WaitUntilOnMain(() => SessionParameters.CommoditiesRepositoryCount == _server.Seed.PieceTypeAndCommodities.CommoditiesList.Length
+                                      && SessionParameters.EquipmentSizeTypeRepositoryCount == _server.Seed.EquipmentSizeTypes.EqpSizeTypes.Length
+                                      && !settings.IsLoading, "the master data");
                 Assert.False(string.IsNullOrEmpty(AppSession.OnMain(() => settings.MasterDataLastUpdate)));
                 Assert.Single(session.Shown);
             }
@@ -227,13 +207,13 @@ namespace TallaVio.Tests
             using (var session = AppSession.Start(_server))
             {
                 session.LogIn();
-                WaitUntil(() => Subscriptions(session).SetEquals(new[] { PushNotifications.DeviceToken }), "the subscription");
-                WaitUntil(() => CrossGeolocator.Current.IsListening, "the background services to listen to the GPS");
+                WaitUntilOnMain(() => Subscriptions(session).SetEquals(new[] { PushNotifications.DeviceToken }), "the subscription");
+                WaitUntilOnMain(() => CrossGeolocator.Current.IsListening, "the background services to listen to the GPS");
 
                 Run(session.ViewModel<MainMenuViewModel>().LogOutCommand);
                 session.WaitFor<Login>();
-                WaitUntil(() => Subscriptions(session).Count == 0, "the unsubscription");
-                WaitUntil(() => new PersistentStorageManager().ReadValue<DateTime>("Security.Expiration") == default(DateTime), "the session to be cleared");
+                WaitUntilOnMain(() => Subscriptions(session).Count == 0, "the unsubscription");
+                WaitUntilOnMain(() => new PersistentStorageManager().ReadValue<DateTime>("Security.Expiration") == default(DateTime), "the session to be cleared");
                 Assert.False(CrossGeolocator.Current.IsListening);
 
                 session.Restart();
@@ -252,12 +232,12 @@ namespace TallaVio.Tests
             {
                 session.LogIn();
                 var menu = session.ViewModel<MainMenuViewModel>();
-                WaitUntil(() => menu.TotalAssignedMoves > 0, "the assigned moves");
+                WaitUntilOnMain(() => menu.TotalAssignedMoves > 0, "the assigned moves");
                 var assigned = AppSession.OnMain(() => menu.TotalAssignedMoves);
                 Run(menu.GoToSettingsCommand);
                 session.WaitFor<Configuration>();
 
-                lock (Store)
+                lock (_server.Store())
                 {
                     var added = JsonConvert.DeserializeObject<Move>(JsonConvert.SerializeObject(_server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == "WO-700002")));
                     added.Detail.MoveId = 70009;
@@ -267,7 +247,7 @@ namespace TallaVio.Tests
                 PushNotifications.OnNewIntent(new Dictionary<string, string> { { "type", "NewMove" }, { "subType", "" }, { "typeNotifId", "1" } });
 
                 Assert.Same(menu, session.WaitFor<MainMenu>().BindingContext);
-                WaitUntil(() => menu.TotalAssignedMoves == assigned + 1, "the new move");
+                WaitUntilOnMain(() => menu.TotalAssignedMoves == assigned + 1, "the new move");
             }
         }
 
@@ -281,10 +261,10 @@ namespace TallaVio.Tests
             using (var session = AppSession.Start(_server))
             {
                 session.LogIn();
-                lock (Store)
+                lock (_server.Store())
                 {
-                    ServerMove("WO-700002").OriginArrivalDate = "12/01/2026 08:10";
-                    ServerMove("WO-700002").OriginDepartureDate = "12/01/2026 08:55";
+                    _server.Move("WO-700002").OriginArrivalDate = "12/01/2026 08:10";
+                    _server.Move("WO-700002").OriginDepartureDate = "12/01/2026 08:55";
                 }
                 session.Tap("refreshmoves");
                 session.WaitForAlert();
@@ -297,7 +277,7 @@ namespace TallaVio.Tests
                 Assert.Equal("", session.TextOf("EventDestinationArrivalDetailLabel"));
                 Assert.Equal("", session.TextOf("EventDestinationDepartureDetailLabel"));
 
-                var move = ServerMove("WO-700002");
+                var move = _server.Move("WO-700002");
                 Back(session);
                 session.WaitFor<MoveDetails>();
                 Run(detail.ToMoveDetailMapsOrigin);

@@ -20,6 +20,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move;
 using Microsoft.Extensions.DependencyInjection;
 using TallaVio.Server;
 using Xunit;
+using static TallaVio.Tests.AppSession;
 
 namespace TallaVio.Tests
 {
@@ -35,54 +36,34 @@ namespace TallaVio.Tests
 
         private readonly ServerFixture _server = new ServerFixture();
 
-        private Store Store => _server.App.Services.GetRequiredService<Store>();
-
-        private BEMoveDetail ServerMove => _server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == MoveId).Detail;
-
         public async Task InitializeAsync()
         {
             await _server.InitializeAsync();
-            var folder = Path.Combine(Path.GetTempPath(), "tallavio-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("TALLAVIO_DATA", folder);
-            AndroidPlatformFactory.SessionLazy?.Dispose();
-            AndroidPlatformFactory.SessionLazy = null;
-            File.WriteAllText(Path.Combine(folder, "position.txt"), FormattableString.Invariant($"{ServerMove.OriginLatitude},{ServerMove.OriginLongitude}"));
+            TestDevice.UseNewDataFolder();
+            var move = _server.Move(MoveId);
+            File.WriteAllText(TestDevice.PositionFile, FormattableString.Invariant($"{move.OriginLatitude},{move.OriginLongitude}"));
         }
 
         public Task DisposeAsync() => _server.DisposeAsync();
-
-        private static void Run(ICommand command, object parameter = null) => AppSession.OnMain(() => { command.Execute(parameter); return 0; });
-
-        private static void Until(Func<bool> condition, string what)
-        {
-            var until = DateTime.UtcNow + AppSession.Timeout;
-            while (!AppSession.OnMain(condition))
-            {
-                if (DateTime.UtcNow > until)
-                    throw new TimeoutException("Waited for " + what);
-                Thread.Sleep(50);
-            }
-        }
 
         /// <summary>
         /// The requests of this operation (Service/Operation) the server has taken.
         /// </summary>
         private List<T> Sent<T>(string operation)
         {
-            lock (Store)
-                return Store.Received.Where(r => r.Operation == operation && r.Result == 0).Select(r => (T)r.Request).ToList();
+            lock (_server.Store())
+                return _server.Store().Received.Where(r => r.Operation == operation && r.Result == 0).Select(r => (T)r.Request).ToList();
         }
 
         private int IndexOf(string operation)
         {
-            lock (Store)
-                return Store.Received.FindIndex(r => r.Operation == operation);
+            lock (_server.Store())
+                return _server.Store().Received.FindIndex(r => r.Operation == operation);
         }
 
         private static void WaitForShown(AppSession session, string alert)
         {
-            Until(() => session.Shown.Contains(alert), $"the alert \"{alert}\"; alerts: {string.Join(" | ", session.Shown)}");
+            WaitUntilOnMain(() => session.Shown.Contains(alert), $"the alert \"{alert}\"; alerts: {string.Join(" | ", session.Shown)}");
         }
 
         /// <summary>
@@ -100,7 +81,7 @@ namespace TallaVio.Tests
             Run(assigned.StartMoveCommand, move);
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
-            Until(() => detail.DetailGeneral?.MoveStatus == BEMoveDetail.STATUS_STARTED && !detail.IsLoading, MoveId + " started");
+            WaitUntilOnMain(() => detail.DetailGeneral?.MoveStatus == BEMoveDetail.STATUS_STARTED && !detail.IsLoading, MoveId + " started");
             return detail;
         }
 
@@ -128,7 +109,7 @@ namespace TallaVio.Tests
             Run(assigned.SetCurrentMove, AppSession.OnMain(() => assigned.AssignedMoves.Single(m => m.ExternalMoveId == MoveId)));
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
-            Until(() => detail.DetailGeneral != null && !detail.IsLoading, "the detail");
+            WaitUntilOnMain(() => detail.DetailGeneral != null && !detail.IsLoading, "the detail");
             return detail;
         }
 
@@ -141,7 +122,7 @@ namespace TallaVio.Tests
         [Fact]
         public void RailBillingWithASealAndWeightReachesTheServer()
         {
-            var move = ServerMove;
+            var move = _server.Move(MoveId);
             move.IsRetailMove = move.EqpValidationFlag = true;
             move.Container_Size = "53";
             move.Container_Type = "DV";
@@ -154,7 +135,7 @@ namespace TallaVio.Tests
                 Run(detail.EnterRailBilling);
                 session.WaitFor<SendAdditionalInformation>();
                 var info = session.ViewModel<SendAdditionalInformationViewModel>();
-                Until(() => info.Weight == "38200", "the move's additional information");
+                WaitUntilOnMain(() => info.Weight == "38200", "the move's additional information");
                 Assert.Equal(new[] { "99", "CTN", "PLT", "DRM", "UN" }, AppSession.OnMain(() => info.LstPickerPieceType.Select(p => p.Code).ToArray()));
 
                 Run(info.OnFocusCommoditySearch);
@@ -162,7 +143,7 @@ namespace TallaVio.Tests
                 Run(info.ItemTapCommand, AppSession.OnMain(() => info.CommodityList.Single()));
                 session.Enter("TxtContainer", "BRXZ5001232");
                 Run(info.ContainerNumberUnFocusCommand);
-                Until(() => info.IsEquipmentValidationSuccess, "the equipment validation");
+                WaitUntilOnMain(() => info.IsEquipmentValidationSuccess, "the equipment validation");
                 session.Enter("TxtSealNumber", "SL900001");
                 session.Enter("TxtWeight", "3000000000");
                 session.Tap("BtnSendAdditionalInformation");
@@ -174,9 +155,9 @@ namespace TallaVio.Tests
                 Assert.Empty(Sent<SendRailBillingRequest>("Moves/SendRailBilling"));
 
                 Confirm(detail);
-                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
+                WaitUntilOnMain(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
                 Confirm(detail);
-                Until(() => Sent<SendRailBillingRequest>("Moves/SendRailBilling").Any(), "the rail billing");
+                WaitUntilOnMain(() => Sent<SendRailBillingRequest>("Moves/SendRailBilling").Any(), "the rail billing");
 
                 var sent = Sent<SendRailBillingRequest>("Moves/SendRailBilling").Single().BeAdditionalInformation;
                 Assert.Equal(("BRXZ5001232", "SL900001", 40100, "PAP", "CTN"), (sent.ContainerNumber, sent.SealNumbers, sent.Weight, sent.CommodityCode, sent.PieceTypeCode));
@@ -197,13 +178,13 @@ namespace TallaVio.Tests
         [Fact]
         public void AContainerWithAWrongCheckDigitIsRefusedAndARightOneIsAssigned()
         {
-            var move = ServerMove;
+            var move = _server.Move(MoveId);
             move.UnitPrefix = move.UnitNumber = move.CheckDigit = move.ChassisPrefix = move.ChassisNumber = null;
             using (var session = AppSession.Start(_server))
             {
                 var detail = StartMove(session);
                 Confirm(detail);
-                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
+                WaitUntilOnMain(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.ORIGIN_DEPARTURE, "the origin arrival");
                 Confirm(detail);
                 session.WaitFor<EquipmentUpdatePopup>();
                 var popup = session.ViewModel<EquipmentUpdatePopupViewModel>();
@@ -211,16 +192,16 @@ namespace TallaVio.Tests
                 session.Enter("TxtEmptyContainer", "TGHU4821931");
                 session.Enter("TxtChassisAI", "BRXZ100234");
                 Run(popup.EquipmentUpdateOkCommand);
-                Until(() => popup.IsError, "the popup's error");
+                WaitUntilOnMain(() => popup.IsError, "the popup's error");
                 Assert.Equal(AppResources.container_check_digit, popup.ErrorMessage);
 
                 session.Enter("TxtEmptyContainer", "TGHU4821932");
                 Run(popup.ContainerNumberUnFocusCommand);
-                Until(() => popup.IsSelected && Sent<SendToKeyStonePeelPileRequest>("KeyStone/SendToKeyStonePeelPile").Any(), "the peel-pile check");
+                WaitUntilOnMain(() => popup.IsSelected && Sent<SendToKeyStonePeelPileRequest>("KeyStone/SendToKeyStonePeelPile").Any(), "the peel-pile check");
                 Assert.Equal("Validation Successful", Sent<SendToKeyStonePeelPileRequest>("KeyStone/SendToKeyStonePeelPile").Single().EventName);
                 Run(popup.EquipmentUpdateOkCommand);
                 session.WaitFor<MoveDetails>();
-                Until(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.DESTINATION_ARRIVAL, "the origin departure");
+                WaitUntilOnMain(() => detail.DetailGeneral.CurrentState() == BEMoveDetail.DESTINATION_ARRIVAL, "the origin departure");
 
                 var sent = Sent<SendRailBillingRequest>("Moves/SendRailBilling").Single().BeAdditionalInformation;
                 Assert.Equal(("TGHU4821932", "BRXZ100234"), (sent.ContainerNumber, sent.ChassisNumberComplete));
@@ -247,8 +228,8 @@ namespace TallaVio.Tests
 
                 var sent = Sent<SendEmptyContainer>("Moves/SendEmptyContainer").Single().BeEmptyContainerRequest;
                 Assert.Equal(("CSQU", "305438", "3"), (sent.EmptyContainerPrefix, sent.EmptyContainerNumber, sent.EmptyContainerCheckDigit));
-                Assert.Equal(("CSQU", "305438", "3"), (ServerMove.EmptyContainerPrefix, ServerMove.EmptyContainerNumber, ServerMove.EmptyContainerCheckDigit));
-                Until(() => detail.DetailGeneral.GetEmptyContainerNumber() == "CSQU3054383", "the empty container on the move");
+                Assert.Equal(("CSQU", "305438", "3"), (_server.Move(MoveId).EmptyContainerPrefix, _server.Move(MoveId).EmptyContainerNumber, _server.Move(MoveId).EmptyContainerCheckDigit));
+                WaitUntilOnMain(() => detail.DetailGeneral.GetEmptyContainerNumber() == "CSQU3054383", "the empty container on the move");
             }
         }
     }

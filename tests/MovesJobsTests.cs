@@ -22,6 +22,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using TallaVio.Server;
 using Xunit;
+using static TallaVio.Tests.AppSession;
 
 namespace TallaVio.Tests
 {
@@ -42,41 +43,18 @@ namespace TallaVio.Tests
         public async Task InitializeAsync()
         {
             await _server.InitializeAsync();
-            var platform = new AndroidPlatformFactory();
-            new ReadOnGoingMove(new MoveDetailRepository(platform), null).RemoveAllMoves();
-            var tasks = new TasksRepository(platform);
-            foreach (var task in tasks.GetAll().ToList())
-                tasks.Delete(task.TaskId);
+            TestDevice.ClearMovesAndTasks();
             TaskManager.Current?.CleanUpTaskRepository();
             File.Delete(DeviceSettingsService.OfflineSwitchPath);
-            File.Delete(PositionFile);
+            File.Delete(TestDevice.PositionFile);
             AppSession.ExpireSession();
         }
 
         public Task DisposeAsync()
         {
             File.Delete(DeviceSettingsService.OfflineSwitchPath);
-            File.Delete(PositionFile);
+            File.Delete(TestDevice.PositionFile);
             return _server.DisposeAsync();
-        }
-
-        private static string PositionFile => Path.Combine(Path.GetDirectoryName(DeviceSettingsService.OfflineSwitchPath), "position.txt");
-
-        private Store Store => _server.App.Services.GetRequiredService<Store>();
-
-        private BEMoveDetail ServerMove(string externalMoveId) => _server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == externalMoveId).Detail;
-
-        private static void Run(ICommand command, object parameter = null) => AppSession.OnMain(() => { command.Execute(parameter); return 0; });
-
-        private static void WaitUntil(Func<bool> condition, string what)
-        {
-            var until = DateTime.UtcNow + AppSession.Timeout;
-            while (!condition())
-            {
-                if (DateTime.UtcNow > until)
-                    throw new TimeoutException("Waited for " + what);
-                Thread.Sleep(50);
-            }
         }
 
         /// <summary>
@@ -84,7 +62,7 @@ namespace TallaVio.Tests
         /// </summary>
         private static void SetPosition(double latitude, double longitude)
         {
-            File.WriteAllText(PositionFile, FormattableString.Invariant($"{latitude},{longitude}"));
+            File.WriteAllText(TestDevice.PositionFile, FormattableString.Invariant($"{latitude},{longitude}"));
             var gps = new GpsRepository(new AndroidPlatformFactory());
             WaitUntil(() => gps.FindByKey(ViewConstants.GPS_NAME)?.LatitudeGps == Math.Round(latitude, 6), "the app to read the position");
         }
@@ -121,7 +99,7 @@ namespace TallaVio.Tests
             Run(list.StartMoveCommand, AppSession.OnMain(() => list.AssignedMoves.Single(m => m.ExternalMoveId == externalMoveId)));
 
             session.WaitFor<MoveDetails>();
-            WaitUntil(() => ServerMove(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the server to hold the move started");
+            WaitUntil(() => _server.Move(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the server to hold the move started");
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntil(() => AppSession.OnMain(() => detail.DetailGeneral.OnGoing), "the detail screen to show the move in progress");
             return detail;
@@ -154,10 +132,10 @@ namespace TallaVio.Tests
         private MainMenuViewModel QueueAnArrivalOffline(AppSession session)
         {
             var detail = StartMove(session, MoveId);
-            var move = ServerMove(MoveId);
+            var move = _server.Move(MoveId);
             SetOffline(true);
             SendEvent(detail, detail.ToManualOA, move.OriginLatitude.Value, move.OriginLongitude.Value);
-            Assert.Empty(Store.Events);
+            Assert.Empty(_server.Store().Events);
             return BackToTheMainMenu(session);
         }
 
@@ -188,7 +166,7 @@ namespace TallaVio.Tests
                 var added = JsonConvert.DeserializeObject<Move>(JsonConvert.SerializeObject(_server.Seed.Moves.First(m => m.Detail.ExternalMoveId == MoveId)));
                 added.Detail.MoveId = 70009;
                 added.Detail.ExternalMoveId = "WO-700009";
-                lock (Store)
+                lock (_server.Store())
                     _server.Seed.Moves.Add(added);
                 session.Tap("refreshmoves");
                 WaitUntil(() => session.Shown.Count(s => s == updated) == 2, "the second refresh");
@@ -209,7 +187,7 @@ namespace TallaVio.Tests
                 var detail = StartMove(session, MoveId);
 
                 Assert.Equal(MoveId, AppSession.OnMain(() => detail.DetailGeneral.ExternalMoveId));
-                Assert.Contains(Store.Received, r => r.Operation == "Moves/StartMove" && r.Result == 0);
+                Assert.Contains(_server.Store().Received, r => r.Operation == "Moves/StartMove" && r.Result == 0);
             }
         }
 
@@ -227,7 +205,7 @@ namespace TallaVio.Tests
                 session.WaitFor<PlannedMovesView>();
                 session.Tap("PlannedMovesAcceptBtn");
                 session.WaitFor<MainMenu>();
-                Assert.Equal(BEMoveDetail.STATUS_ASSIGNED, ServerMove("WO-700003").MoveStatus);
+                Assert.Equal(BEMoveDetail.STATUS_ASSIGNED, _server.Move("WO-700003").MoveStatus);
 
                 session.Tap("refreshmoves");
                 WaitUntil(() => session.Shown.Contains($"{AppResources.titleInfo}: {AppResources.dataUpdatedMessage}"), "the refresh");
@@ -247,14 +225,14 @@ namespace TallaVio.Tests
             {
                 session.LogIn();
                 var detail = StartMove(session, MoveId);
-                var move = ServerMove(MoveId);
+                var move = _server.Move(MoveId);
                 SendEvent(detail, detail.ToManualOA, move.OriginLatitude.Value, move.OriginLongitude.Value);
                 SendEvent(detail, detail.ToManualOD, move.OriginLatitude.Value, move.OriginLongitude.Value);
                 SendEvent(detail, detail.ToManualDA, move.DestinationLatitude.Value, move.DestinationLongitude.Value);
                 SendEvent(detail, detail.ToManualDD, move.DestinationLatitude.Value, move.DestinationLongitude.Value);
 
                 WaitUntil(() => move.MoveStatus == BEMoveDetail.STATUS_COMPLETED, "the server to hold the move completed");
-                Assert.Contains(Store.Received, r => r.Operation == "Moves/FinishMove" && r.Result == 0);
+                Assert.Contains(_server.Store().Received, r => r.Operation == "Moves/FinishMove" && r.Result == 0);
                 var menu = BackToTheMainMenu(session);
                 Assert.Equal((1, 2), (menu.TotalAssignedMoves, menu.TotalHistoryMoves));
             }
@@ -271,17 +249,17 @@ namespace TallaVio.Tests
             {
                 session.LogIn();
                 var detail = StartMove(session, MoveId);
-                var move = ServerMove(MoveId);
+                var move = _server.Move(MoveId);
 
                 SetPosition(move.OriginLatitude.Value + 0.1, move.OriginLongitude.Value);
                 AMinutePasses();
                 Run(detail.ToManualOA);
                 var refusal = $"{AppResources.error}: {string.Format(AppResources.error_msg_event_threshold_distance, 1.5)}";
                 WaitUntil(() => session.Shown.Contains(refusal), "the refusal");
-                Assert.Empty(Store.Events);
+                Assert.Empty(_server.Store().Events);
 
                 SendEvent(detail, detail.ToManualOA, move.OriginLatitude.Value, move.OriginLongitude.Value);
-                var arrival = Assert.Single(Store.Events);
+                var arrival = Assert.Single(_server.Store().Events);
                 Assert.Equal((MoveId, "O", "A", "Manual"), (arrival.ExternalMoveId, arrival.OriginDestinationIndicator, arrival.ArriveDepartIndicator, arrival.Source));
                 Assert.Equal(move.OriginLatitude.Value, arrival.Latitude.Value, 3);
                 Assert.Equal(move.OriginLongitude.Value, arrival.Longitude.Value, 3);
@@ -309,7 +287,7 @@ namespace TallaVio.Tests
                 SetOffline(false);
                 Run(queue.SyncNowCommand);
                 WaitUntil(() => AppSession.OnMain(() => queue.PendentTasks.Count) == 0, "the queue to empty");
-                var arrival = Assert.Single(Store.Events);
+                var arrival = Assert.Single(_server.Store().Events);
                 Assert.Equal((MoveId, "O", "A"), (arrival.ExternalMoveId, arrival.OriginDestinationIndicator, arrival.ArriveDepartIndicator));
             }
         }
@@ -327,12 +305,12 @@ namespace TallaVio.Tests
                 session.LogIn();
                 QueueAnArrivalOffline(session);
                 var queue = OpenStoreAndForward(session);
-                lock (Store)
+                lock (_server.Store())
                     _server.Seed.Moves.Single(m => m.Detail.ExternalMoveId == MoveId).Driver = _server.Seed.Drivers[1].UserName;
 
                 SetOffline(false);
                 Run(queue.SyncNowCommand);
-                WaitUntil(() => Store.Received.Any(r => r.Operation == "Moves/SendTheUpdatedStatusForAnOrder"), "the try");
+                WaitUntil(() => _server.Store().Received.Any(r => r.Operation == "Moves/SendTheUpdatedStatusForAnOrder"), "the try");
                 WaitUntil(() => TaskManager.Current.TasksQueue.Single().ExecutionTimes == 1, "the failed try to be counted");
                 Assert.Single(AppSession.OnMain(() => queue.PendentTasks.ToList()));
             }
@@ -350,13 +328,13 @@ namespace TallaVio.Tests
                 session.LogIn();
                 QueueAnArrivalOffline(session);
                 var queue = OpenStoreAndForward(session);
-                lock (Store)
-                    ServerMove(MoveId).MoveStatus = BEMoveDetail.STATUS_COMPLETED;
+                lock (_server.Store())
+                    _server.Move(MoveId).MoveStatus = BEMoveDetail.STATUS_COMPLETED;
 
                 SetOffline(false);
                 Run(queue.SyncNowCommand);
                 WaitUntil(() => AppSession.OnMain(() => queue.PendentTasks.Count) == 0, "the queue to empty");
-                Assert.Contains(Store.Received, r => r.Operation == "Moves/SendTheUpdatedStatusForAnOrder" && r.Result == 102);
+                Assert.Contains(_server.Store().Received, r => r.Operation == "Moves/SendTheUpdatedStatusForAnOrder" && r.Result == 102);
                 var menu = BackToTheMainMenu(session);
                 WaitUntil(() => menu.TotalErrorMoves == 1, "the menu to count the error move");
                 session.Tap("IconArrowImage6");
