@@ -1,4 +1,5 @@
 using System;
+using BRIRALIX.Drayage.TallaVio.Mobile.CustomControls;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
@@ -64,10 +65,10 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J1: an empty user name is refused by the page's own check, before any call.
+        /// J1: an empty or too short user name is refused by the page's own checks, before any call.
         /// </summary>
         [Fact]
-        public void AnEmptyUserNameIsRefused()
+        public void AnEmptyOrShortUserNameIsRefused()
         {
             using (var session = AppSession.Start(_server))
             {
@@ -77,6 +78,14 @@ namespace TallaVio.Tests
                 session.Tap("BtnLogin");
 
                 Assert.Equal($"{AppResources.error}: {string.Format(AppResources.mandatory_fields, "")}", session.WaitForAlert());
+                Assert.IsType<Login>(session.Top);
+
+                session.Enter("LoginEntryUsername", "K31");
+                session.Tap("BtnLogin");
+
+                AppSession.WaitUntil(() => session.Shown.Count == 2, "the second alert");
+                Assert.Equal($"{AppResources.act_login_title_login}: {string.Format(AppResources.field_length_min, AppResources.act_login_hint_username, 4)}", session.Shown[1]);
+                Assert.Contains("4", session.Shown[1]);
                 Assert.IsType<Login>(session.Top);
             }
         }
@@ -103,7 +112,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J4: the language tab on Login switches the texts to Spanish.
+        /// J4: the language tab on Login switches the texts to Spanish and back to English.
         /// </summary>
         [Fact]
         public void TheLanguageTabShowsTheSpanishTexts()
@@ -114,11 +123,18 @@ namespace TallaVio.Tests
                 Assert.Equal("Remember me", session.TextOf("RememberMeText"));
                 try
                 {
+                    var tabs = (TabControl)session.Find("LocalizationTabControl");
                     session.Tap("TabRightText");
 
                     Assert.Equal("Recordarme", session.TextOf("RememberMeText"));
                     Assert.Equal("Inglés", session.TextOf("TabLeftText"));
                     Assert.Equal("Español", session.TextOf("TabRightText"));
+                    Assert.Equal(TabSelected.RightTab, AppSession.OnMain(() => tabs.SelectedTab));
+
+                    session.Tap("TabLeftText");
+
+                    Assert.Equal("Remember me", session.TextOf("RememberMeText"));
+                    Assert.Equal(TabSelected.LeftTab, AppSession.OnMain(() => tabs.SelectedTab));
                 }
                 finally
                 {

@@ -146,11 +146,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             get => LocalizationConfig.SelectedLanguage == 0 ? TabSelected.LeftTab : TabSelected.RightTab;
             set
             {
-                SetProperty(ref _selectedTab, value);
                 var selectedLanguage = value == TabSelected.LeftTab ? 0 : 1;
                 // RememberMeText is raised here because it is read from resources in the newly
                 // selected language.
                 LocalizationConfig.SelectedLanguage = selectedLanguage;
+                SetProperty(ref _selectedTab, value);
                 // Notify the language tab labels changes.
                 OnPropertyChanged("RememberMeText");
             }
