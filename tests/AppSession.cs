@@ -16,6 +16,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
 using Microsoft.Extensions.DependencyInjection;
 using TallaVio.Server;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace TallaVio.Tests
 {
@@ -118,15 +119,28 @@ namespace TallaVio.Tests
         /// <summary>
         /// Taps the button (or gesture) of the page on top that has this AutomationId.
         /// </summary>
-        public void Tap(string automationId) => OnMain(() =>
+        public void Tap(string automationId) => OnMain(() => Tap(Find(automationId)));
+
+        /// <summary>
+        /// Taps the button (or gesture) with this AutomationId in the row of the page's list that
+        /// shows the item, the row made as the list makes it.
+        /// </summary>
+        public void TapInRow<TItem>(Func<TItem, bool> item, string automationId) => OnMain(() =>
         {
-            var element = Find(automationId);
-            if (element is Button button)
-                button.Command.Execute(button.CommandParameter);
-            else
-                foreach (var tap in ((View)element).GestureRecognizers.OfType<TapGestureRecognizer>())
-                    tap.SendTapped((View)element);
+            var row = Descendants(Top).OfType<ListView>().SelectMany(Rows).FirstOrDefault(cell => cell.BindingContext is TItem shown && item(shown))
+                      ?? throw new InvalidOperationException($"{Top.GetType().Name} lists no such {typeof(TItem).Name}");
+            Tap(Descendants(row).First(e => (e as VisualElement)?.AutomationId == automationId));
         });
+
+        /// <summary>
+        /// Picks the item of the page's menu (its toolbar) with this text, once the page offers it.
+        /// </summary>
+        public void ChooseFromMenu(string text)
+        {
+            ToolbarItem item = null;
+            WaitUntil(() => (item = OnMain(() => Top.ToolbarItems.FirstOrDefault(i => i.Text == text))) != null, "the menu item " + text);
+            OnMain(() => ((IMenuItemController)item).Activate());
+        }
 
         /// <summary>
         /// Waits for the first alert or action sheet shown since the session started.
@@ -200,6 +214,24 @@ namespace TallaVio.Tests
         public static void WaitUntilOnMain(Func<bool> condition, string what) => WaitUntil(() => OnMain(condition), what);
 
         private static void OnMain(Action action) => OnMain(() => { action(); return 0; });
+
+        private static void Tap(Element element)
+        {
+            if (!((VisualElement)element).IsVisible)
+                throw new InvalidOperationException(((VisualElement)element).AutomationId + " is hidden");
+            if (element is Button button)
+                button.Command.Execute(button.CommandParameter);
+            else
+                foreach (var tap in ((View)element).GestureRecognizers.OfType<TapGestureRecognizer>())
+                    tap.SendTapped((View)element);
+        }
+
+        private static IEnumerable<Cell> Rows(ListView list)
+        {
+            var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            var groups = list.IsGroupingEnabled ? Enumerable.Range(0, rows.Count).Select(rows.GetGroup) : new[] { rows };
+            return groups.SelectMany(group => Enumerable.Range(0, group.Count).Select(i => group[i]));
+        }
 
         private static IEnumerable<Element> Descendants(Element element)
         {

@@ -99,12 +99,7 @@ namespace TallaVio.Tests
         {
             AppSession.OnMain(() => { session.ViewModel<MainMenuViewModel>().GoToAssignedMovesCommand.Execute(null); return 0; });
             session.WaitFor<AssignedMoves>();
-            AppSession.OnMain(() =>
-            {
-                var list = session.ViewModel<AssignedMovesViewModel>();
-                list.StartMoveCommand.Execute(list.AssignedMoves.Single(m => m.ExternalMoveId == externalMoveId));
-                return 0;
-            });
+            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == externalMoveId, "btnStartMove");
             WaitUntil(() => _server.Move(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the start");
         }
 

@@ -337,10 +337,8 @@ namespace TallaVio.Tests
             session.LogIn();
             session.Tap("IconArrowImage3");
             session.WaitFor<AssignedMoves>();
-            var list = session.ViewModel<AssignedMovesViewModel>();
-            var move = AppSession.OnMain(() => list.AssignedMoves.Single(m => m.ExternalMoveId == MoveId));
             AMinutePasses();
-            AppSession.OnMain(() => { list.StartMoveCommand.Execute(move); return 0; });
+            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == MoveId, "btnStartMove");
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntil(() => AppSession.OnMain(() => detail.DetailGeneral.OnGoing), "the move to be started");
@@ -361,9 +359,7 @@ namespace TallaVio.Tests
         /// </summary>
         private static TViewModel Menu<TPage, TViewModel>(AppSession session, string text) where TPage : Page
         {
-            ToolbarItem item = null;
-            WaitUntil(() => (item = AppSession.OnMain(() => session.Top.ToolbarItems.FirstOrDefault(i => i.Text == text))) != null, "the menu item " + text);
-            AppSession.OnMain(() => { ((IMenuItemController)item).Activate(); return 0; });
+            session.ChooseFromMenu(text);
             session.WaitFor<TPage>();
             return session.ViewModel<TViewModel>();
         }

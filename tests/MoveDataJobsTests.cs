@@ -75,10 +75,7 @@ namespace TallaVio.Tests
             session.LogIn();
             Run(session.ViewModel<MainMenuViewModel>().GoToAssignedMovesCommand);
             session.WaitFor<AssignedMoves>();
-            var assigned = session.ViewModel<AssignedMovesViewModel>();
-            var move = AppSession.OnMain(() => assigned.AssignedMoves.Single(m => m.ExternalMoveId == MoveId));
-            Assert.True(move.ShowStartButtonInAssigned);
-            Run(assigned.StartMoveCommand, move);
+            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == MoveId, "btnStartMove");
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntilOnMain(() => detail.DetailGeneral?.MoveStatus == BEMoveDetail.STATUS_STARTED && !detail.IsLoading, MoveId + " started");

@@ -88,18 +88,25 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// From the main menu: starts the assigned move from the assigned list and waits until the
-        /// server holds it started and the detail screen shows it in progress.
+        /// From the main menu: taps Start on the move's row of the assigned list and waits until
+        /// the server holds it started.
         /// </summary>
-        private MoveDetailViewModel StartMove(AppSession session, string externalMoveId)
+        private void TapStart(AppSession session, string externalMoveId)
         {
             session.Tap("IconArrowImage3");
             session.WaitFor<AssignedMoves>();
-            var list = session.ViewModel<AssignedMovesViewModel>();
-            Run(list.StartMoveCommand, AppSession.OnMain(() => list.AssignedMoves.Single(m => m.ExternalMoveId == externalMoveId)));
-
-            session.WaitFor<MoveDetails>();
+            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == externalMoveId, "btnStartMove");
             WaitUntil(() => _server.Move(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the server to hold the move started");
+        }
+
+        /// <summary>
+        /// Starts the move (<see cref="TapStart"/>) and waits until the detail screen shows it in
+        /// progress.
+        /// </summary>
+        private MoveDetailViewModel StartMove(AppSession session, string externalMoveId)
+        {
+            TapStart(session, externalMoveId);
+            session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntil(() => AppSession.OnMain(() => detail.DetailGeneral.OnGoing), "the detail screen to show the move in progress");
             return detail;
@@ -235,6 +242,28 @@ namespace TallaVio.Tests
                 Assert.Contains(_server.Store().Received, r => r.Operation == "Moves/FinishMove" && r.Result == 0);
                 var menu = BackToTheMainMenu(session);
                 Assert.Equal((1, 2), (menu.TotalAssignedMoves, menu.TotalHistoryMoves));
+            }
+        }
+
+        /// <summary>
+        /// J8: a started move stopped from the detail screen's menu is held stopped, on the server
+        /// and in the app, and no longer ongoing, so another assigned move can be started.
+        /// </summary>
+        [Fact]
+        public void StoppingAStartedMoveLetsAnotherStart()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+                var detail = StartMove(session, MoveId);
+
+                session.ChooseFromMenu(AppResources.menu_manual_ad_stop_move);
+
+                WaitUntil(() => _server.Move(MoveId).MoveStatus == BEMoveDetail.STATUS_STOPPED, "the server to hold the move stopped");
+                WaitUntilOnMain(() => detail.DetailGeneral.MoveStatus == BEMoveDetail.STATUS_STOPPED && !detail.DetailGeneral.OnGoing, "the app to hold the move stopped");
+                Assert.Null(new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null).GetOnGoingMove());
+                BackToTheMainMenu(session);
+                TapStart(session, "WO-700002");
             }
         }
 

@@ -817,7 +817,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels
         /// Stop follows the same flow as FinishMove but marks the move "T" and does not check for
         /// an ongoing move first.
         /// </summary>
-        private async Task StopMoveProcess(BEMoveDetail DetailGeneral)
+        protected async Task StopMoveProcess(BEMoveDetail DetailGeneral)
         {
             var result = await SendTaskStopMoveDetail(DetailGeneral);
             if (SessionHelper.SessionExpiryValidator(result))

@@ -62,8 +62,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 Logger.Current.LogInfo("Autologin from MoveDetailViewModel::FinishMoveProcess");
                 HandleSessionExpiry(true);
             }
-            // Success reloads the move. A failure goes to ResolveTRKCodeError, while the stop path
-            // only shows the TRK code alert.
+            // Success reloads the move. A failure goes to ResolveTRKCodeError.
             await HandleResultBTT(result, async () =>
             {
                 // The move is finished here too before the reload; still current in the Finish
@@ -272,18 +271,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
         private async Task StopMoveProcess()
         {
-            var result = await ChangeBobTailStatus();
-            if (SessionHelper.SessionExpiryValidator(result))
-            {
-                Logger.Current.LogInfo("AutoLogin from MoveDetailViewModel::StopMoveDetail");
-                HandleSessionExpiry(true);
-            }
-            await HandleResultBTT(result,async () => { await UpdateAfterTransaction(); }, async () => { await ShowErrorTRKCodeAlert(); });
-        }
-
-        private async Task ShowErrorTRKCodeAlert()
-        {
-            await ShowOkAlert(AppResources.error, AppResources.trk_error_2_description);
+            // The base class's stop sends STOPBM and, on success, holds the move stopped and
+            // refreshes the moves; the screen is then reloaded.
+            await StopMoveProcess(DetailGeneral);
+            await UpdateAfterTransaction();
         }
 
         private async Task FinishMoveDetail()
