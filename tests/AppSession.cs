@@ -117,6 +117,17 @@ namespace TallaVio.Tests
         public void Enter(string automationId, string text) => OnMain(() => ((Entry)Find(automationId)).Text = text);
 
         /// <summary>
+        /// Types the text into the entry as <see cref="Enter"/> does, focused first, and leaves it.
+        /// </summary>
+        public void EnterAndLeave(string automationId, string text) => OnMain(() =>
+        {
+            var entry = (IElementController)Find(automationId);
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            ((Entry)entry).Text = text;
+            entry.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        });
+
+        /// <summary>
         /// Taps the button (or gesture) of the page on top that has this AutomationId.
         /// </summary>
         public void Tap(string automationId) => OnMain(() => Tap(Find(automationId)));

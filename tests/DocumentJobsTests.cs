@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -313,8 +314,19 @@ namespace TallaVio.Tests
                 var detail = StartMove(session);
                 ArriveAtTheDestination(session, detail);
                 AMinutePasses();
+                // Half an hour passes at the destination, on the device and on the server: the
+                // signature is offered once the move screen is drawn again
+                var arrival = DateTime.Now.AddMinutes(-31).ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
+                var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+                var move = moves.GetOnGoingMove();
+                move.TimeArrivalDest = arrival;
+                moves.UpdateMove(move);
+                lock (_server.Store())
+                    _server.Move(MoveId).DestinationArrivalDate = arrival;
+                session.Tap("btnRefreshMove");
+                WaitUntilOnMain(() => ((VisualElement)session.Find("btnDetentionESignature")).IsVisible, "the detention e-signature");
                 FormsPlatform.Answers.Enqueue("accept");
-                AppSession.OnMain(() => { detail.DetentionESignature.Execute(null); return 0; });
+                session.Tap("btnDetentionESignature");
                 session.WaitFor<DetentionESignatureView>();
 
                 session.Enter("SigneeNameEntry", "Ana Reyes");

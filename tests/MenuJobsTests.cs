@@ -280,14 +280,14 @@ namespace TallaVio.Tests
                 var move = _server.Move("WO-700002");
                 Back(session);
                 session.WaitFor<MoveDetails>();
-                Run(detail.ToMoveDetailMapsOrigin);
+                session.Tap("lblOriginInfo");
                 session.WaitFor<MoveDetailsMapView>();
                 var pin = AppSession.OnMain(() => session.ViewModel<MoveDetailMapViewModel>().PinLocation.Single(p => p.Label == "GEOFENCE_POINT").Position);
                 Assert.Equal((move.OriginLatitude.Value, move.OriginLongitude.Value), (pin.Latitude, pin.Longitude));
 
                 Back(session);
                 session.WaitFor<MoveDetails>();
-                Run(detail.ToMoveDetailMapsDestination);
+                session.Tap("lblDestinationInfo");
                 session.WaitFor<MoveDetailsMapView>();
                 pin = AppSession.OnMain(() => session.ViewModel<MoveDetailMapViewModel>().PinLocation.Single(p => p.Label == "GEOFENCE_POINT").Position);
                 Assert.Equal((move.DestinationLatitude.Value, move.DestinationLongitude.Value), (pin.Latitude, pin.Longitude));

@@ -129,7 +129,7 @@ namespace TallaVio.Tests
             using (var session = AppSession.Start(_server))
             {
                 var detail = StartMove(session);
-                Run(detail.EnterRailBilling);
+                session.ChooseFromMenu(AppResources.menu_enter_rail_billing);
                 session.WaitFor<SendAdditionalInformation>();
                 var info = session.ViewModel<SendAdditionalInformationViewModel>();
                 WaitUntilOnMain(() => info.Weight == "38200", "the move's additional information");
@@ -208,6 +208,37 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
+        /// J13: on the move screen of a move planned without equipment, a container typed in the
+        /// Equipment section is checked (a wrong check digit is refused) and kept; its buttons
+        /// open the equipment popup and the chassis and container assignment screen.
+        /// </summary>
+        [Fact]
+        public void TheMoveScreensEquipmentControlsWork()
+        {
+            var move = _server.Move(MoveId);
+            move.UnitPrefix = move.UnitNumber = move.CheckDigit = move.ChassisPrefix = move.ChassisNumber = null;
+            move.CheckPeelPile = false;
+            using (var session = AppSession.Start(_server))
+            {
+                var detail = StartMove(session);
+                session.Tap("btnAddEquipment");
+                session.WaitFor<EquipmentUpdatePopup>();
+                AppSession.OnMain(() => Rg.Plugins.Popup.Services.PopupNavigation.PopAsync());
+                session.WaitFor<MoveDetails>();
+
+                session.Tap("btnChassisContainer");
+                session.WaitFor<AssignChasisAndCointainer>();
+                AppSession.OnMain(() => session.App.MainPage.Navigation.PopAsync());
+                session.WaitFor<MoveDetails>();
+
+                session.EnterAndLeave("ContainerEntry", "TGHU4821931");
+                WaitForShown(session, $"{AppResources.error}: {AppResources.container_check_digit}");
+                session.EnterAndLeave("ContainerEntry", "TGHU4821932");
+                WaitUntilOnMain(() => detail.DetailGeneral.LocalContainerNumber == "TGHU4821932", "the container kept");
+            }
+        }
+
+        /// <summary>
         /// J14: the empty container reported from its screen is recorded on the move.
         /// </summary>
         [Fact]
@@ -216,7 +247,7 @@ namespace TallaVio.Tests
             using (var session = AppSession.Start(_server))
             {
                 var detail = StartMove(session);
-                Run(detail.EmptyContainer);
+                session.Tap("btnEmptyContainer");
                 session.WaitFor<EmptyContainerView>();
                 session.Enter("TxtEmptyContainer", "CSQU3054383");
                 session.Tap("EmptyContainerSaveButton");

@@ -268,6 +268,46 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
+        /// J8: a started bobtail move is completed from its button on the move screen: its four
+        /// events are sent and the server holds it completed.
+        /// </summary>
+        [Fact]
+        public void ABobtailMoveIsCompletedFromItsButton()
+        {
+            _server.Move(MoveId).LoadType = "B";
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+                StartMove(session, MoveId);
+
+                session.Tap("btnCompleteBobtail");
+
+                WaitUntil(() => _server.Move(MoveId).MoveStatus == BEMoveDetail.STATUS_COMPLETED, "the server to hold the move completed");
+                lock (_server.Store())
+                    Assert.Equal(new[] { "OA", "OD", "DA", "DD" }, _server.Store().Events.Select(e => e.OriginDestinationIndicator + e.ArriveDepartIndicator));
+            }
+        }
+
+        /// <summary>
+        /// J5: the move screen's refresh downloads the move again and shows what the server changed.
+        /// </summary>
+        [Fact]
+        public void TheMoveScreensRefreshShowsTheServersChange()
+        {
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+                var detail = StartMove(session, MoveId);
+                lock (_server.Store())
+                    _server.Move(MoveId).DestinationCity = "Carson";
+
+                session.Tap("btnRefreshMove");
+
+                WaitUntilOnMain(() => detail.DestinationInfo.StartsWith("Carson,"), "the changed destination");
+            }
+        }
+
+        /// <summary>
         /// J9: an arrival at the origin tapped too far from it is refused with its message; tapped
         /// at the origin, the server holds it with its time and position.
         /// </summary>
