@@ -136,11 +136,17 @@ namespace TallaVio.Tests
         /// Taps the button (or gesture) with this AutomationId in the row of the page's list that
         /// shows the item, the row made as the list makes it.
         /// </summary>
-        public void TapInRow<TItem>(Func<TItem, bool> item, string automationId) => OnMain(() =>
+        public void TapInRow<TItem>(Func<TItem, bool> item, string automationId) => OnMain(() => Tap(FindInRow(item, automationId)));
+
+        /// <summary>
+        /// The element with this AutomationId in the row of the page's list that shows the item,
+        /// the row made as the list makes it.
+        /// </summary>
+        public VisualElement FindInRow<TItem>(Func<TItem, bool> item, string automationId) => OnMain(() =>
         {
             var row = Descendants(Top).OfType<ListView>().SelectMany(Rows).FirstOrDefault(cell => cell.BindingContext is TItem shown && item(shown))
                       ?? throw new InvalidOperationException($"{Top.GetType().Name} lists no such {typeof(TItem).Name}");
-            Tap(Descendants(row).First(e => (e as VisualElement)?.AutomationId == automationId));
+            return Descendants(row).OfType<VisualElement>().First(e => e.AutomationId == automationId);
         });
 
         /// <summary>
@@ -182,14 +188,15 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// Logs in as the first driver from the Login page, accepting the terms and the permissions
-        /// when asked, and waits for the main menu.
+        /// Logs in as the driver (the first one unless told) from the Login page, accepting the
+        /// terms and the permissions when asked, and waits for the main menu.
         /// </summary>
-        public MainMenu LogIn()
+        public MainMenu LogIn(Driver driver = null)
         {
+            driver = driver ?? Driver;
             WaitFor<Login>();
-            Enter("LoginEntryUsername", Driver.UserName);
-            Enter("LoginEntryPassword", Driver.Password);
+            Enter("LoginEntryUsername", driver.UserName);
+            Enter("LoginEntryPassword", driver.Password);
             Tap("BtnLogin");
             if (WaitFor(typeof(AcceptTerms), typeof(ConfirmPermission), typeof(MainMenu)) is AcceptTerms)
                 Tap("BtnAcceptTerms");

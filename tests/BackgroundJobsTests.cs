@@ -236,7 +236,8 @@ namespace TallaVio.Tests
         /// <summary>
         /// J16: starting a route move opens the route selection, which lists the routes between its
         /// facilities; one chosen is shown in its summary, set on the server, and its stops are
-        /// shown on the route-detail screen. Off the route, the deviation is reported.
+        /// shown on the route-detail screen. On the route no deviation is reported; off the route,
+        /// it is.
         /// </summary>
         [Fact]
         public void ARouteIsListedSetAndShown()
@@ -258,20 +259,29 @@ namespace TallaVio.Tests
                 WaitUntil(() => _server.Move("WO-700002").IdRouteMoveSelected == 301, "the route set");
                 AppSession.OnMain(() => { session.ViewModel<MoveDetailViewModel>().RouteDetails.Execute(null); return 0; });
                 session.WaitFor<RouteMoveDetails>();
-                WaitUntil(() => session.ViewModel<RouteMoveDetailsViewModel>().PolyLine?.FirstOrDefault()?.Geopath.Count == 4, "the route's stops");
-                Assert.Equal(4, session.ViewModel<RouteMoveDetailsViewModel>().BERouteItem.BeRouteDetailsList.Length);
+                var points = _server.Seed.Routes.Single(r => r.Detail.RouteId == 301).Points.Length;
+                WaitUntil(() => session.ViewModel<RouteMoveDetailsViewModel>().PolyLine?.FirstOrDefault()?.Geopath.Count == points, "the route's stops");
+                Assert.Equal(points, session.ViewModel<RouteMoveDetailsViewModel>().BERouteItem.BeRouteDetailsList.Length);
 
-                // At the origin, then away from it off the route: after six rounds off the route
-                // (the service's five seconds each) the deviation is reported.
+                // At the origin, then away from it on the route: more than six rounds on the route
+                // (the service's five seconds each) report no deviation.
                 MoveTo(34.0469, -117.5933);
                 WaitForFix(34.0469, -117.5933);
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 1, "the arrival");
-                MoveTo(34.2000, -117.3000);
-                WaitForFix(34.2000, -117.3000);
+                MoveTo(34.042225, -117.698725);
+                WaitForFix(34.042225, -117.698725);
                 AMinutePasses();
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 2, "the departure");
+                WaitUntil(() => new PersistentStorageManager().ReadValue<bool>("IsOnRoute"), "the truck on the route");
+                Thread.Sleep(TimeSpan.FromSeconds(40));
+                lock (_server.Store())
+                    Assert.DoesNotContain(_server.Store().Received, r => r.Operation == "Obsalia/ReceiveDeviationDriver");
+
+                // Off the route, after six rounds the deviation is reported.
+                MoveTo(34.2000, -117.3000);
+                WaitForFix(34.2000, -117.3000);
                 WaitUntil(() => { lock (_server.Store()) return _server.Store().Received.Any(r => r.Operation == "Obsalia/ReceiveDeviationDriver"); }, "the deviation", TimeSpan.FromSeconds(45));
                 lock (_server.Store())
                 {

@@ -31,11 +31,13 @@ namespace TallaVio.Tests
 {
     /// <summary>
     /// Jobs J17–J23: documents and signatures of a started move, from the program's start, logged
-    /// in as the first driver.
+    /// in as the first driver, or for documents sent as the second one, who scans them.
     /// </summary>
     public class DocumentJobsTests : IAsyncLifetime
     {
         private const string MoveId = "WO-700001";
+        /// <summary>The move of the second driver, the one who scans documents.</summary>
+        private const string ScannerMoveId = "WO-800001";
         private readonly ServerFixture _server = new ServerFixture();
         private string _sharedDevice;
 
@@ -78,19 +80,19 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J17: on the send-document screen of a started move, the camera stops at the scanner's
-        /// licence check; a page picked from the gallery is stored, shown in the document's viewer,
-        /// still there when the screen is opened again, and sent as a page and then merged into the
-        /// document's PDF, which the screen then shows as sent.
+        /// J17: on the send-document screen of the scanner driver's started move, reached from the
+        /// move's menu, the camera stops at the scanner's licence check; a page picked from the
+        /// gallery is stored, shown in the document's viewer, still there when the screen is opened
+        /// again, and sent as a page and then merged into the document's PDF, which the screen then
+        /// shows as sent.
         /// </summary>
         [Fact]
         public void APagePickedFromTheGalleryIsSentAsAPageAndAPdf()
         {
-            _server.Seed.Drivers[0].IsDriverScanner = true;
             using (var session = AppSession.Start(_server))
             {
                 var screen = OpenSendDocument(session);
-                Assert.Equal(new[] { "Bill of Lading", "Proof of Delivery" }, AppSession.OnMain(() => screen.LstSendDocumentView.Select(d => d.MoveDocuments.Name).ToArray()));
+                Assert.Equal(new[] { "Bill of Lading" }, AppSession.OnMain(() => screen.LstSendDocumentView.Select(d => d.MoveDocuments.Name).ToArray()));
                 Assert.Equal(_server.Seed.RoDocumentTypes, screen.CurrentMoveDocumentTypesList.DocumentTypeList);
 
                 Choose(session, screen, "Bill of Lading", AppResources.lblCamera);
@@ -111,7 +113,7 @@ namespace TallaVio.Tests
                 var shown = AppSession.OnMain(() => screen.LstSendDocumentView);
                 Back(session);
                 screen = Menu<SendDocument, SendDocumentViewModel>(session, AppResources.menu_send_document);
-                WaitUntil(() => AppSession.OnMain(() => screen.LstSendDocumentView != shown && screen.LstSendDocumentView.Count == 2), "the screen opened again");
+                WaitUntil(() => AppSession.OnMain(() => screen.LstSendDocumentView != shown && screen.LstSendDocumentView.Count == 1), "the screen opened again");
                 Assert.Single(Document(screen, "Bill of Lading").MoveDocuments.Paths);
 
                 Choose(session, screen, "Bill of Lading", AppResources.menu_send_doc_send);
@@ -120,8 +122,8 @@ namespace TallaVio.Tests
                 var page = Requests<SendDigitalizeDocumentRequest>().Single();
                 Assert.Equal(("Bill of Lading", "1"), (page.DocType, page.PageNumber));
                 Assert.Equal(photo, page.Content);
-                Assert.Single(Requests<SendMergePDFRequest>(), r => (r.MoveId, r.DocType) == (MoveId, "Bill of Lading"));
-                var pdf = Pdf(d => d.ExternalMoveId == MoveId && d.DocumentType == "Bill of Lading");
+                Assert.Single(Requests<SendMergePDFRequest>(), r => (r.MoveId, r.DocType) == (ScannerMoveId, "Bill of Lading"));
+                var pdf = Pdf(d => d.ExternalMoveId == ScannerMoveId && d.DocumentType == "Bill of Lading");
                 Assert.True(Contains(pdf, photo), "the PDF holds the page sent");
                 Assert.True(AppSession.OnMain(() => Document(screen, "Bill of Lading").MoveDocuments.WasSent));
                 Assert.Equal(1, AppSession.OnMain(() => Document(screen, "Bill of Lading").ImageCheck));
@@ -164,7 +166,6 @@ namespace TallaVio.Tests
         [Fact]
         public void AnUploadedDocumentIsListedOpenedAndPrinted()
         {
-            _server.Seed.Drivers[0].IsDriverScanner = true;
             using (var session = AppSession.Start(_server))
             {
                 var photo = SendBillOfLading(session, OpenSendDocument(session));
@@ -182,12 +183,12 @@ namespace TallaVio.Tests
                 var folder = new AndroidFolderProvider().GetFolderForShare();
                 AppSession.OnMain(() => { viewer.DownloadDocument.Execute(null); return 0; });
                 string saved = null;
-                WaitUntil(() => (saved = Directory.EnumerateFiles(folder, MoveId + "*.pdf").FirstOrDefault()) != null, "the document to be saved");
+                WaitUntil(() => (saved = Directory.EnumerateFiles(folder, ScannerMoveId + "*.pdf").FirstOrDefault()) != null, "the document to be saved");
                 Assert.Equal(pdf, File.ReadAllBytes(saved));
 
                 AppSession.OnMain(() => { viewer.PrintDocument.Execute(null); return 0; });
                 WaitUntil(() => Requests<SendToKeyStonePrintRequest>().Any(r => r.Action == "print"), "the print to be reported");
-                Assert.Contains(Requests<SendToKeyStonePrintRequest>(), r => (r.WorkOrderNo, r.DocumentType, r.Action) == (MoveId, "BillofLading", "preview"));
+                Assert.Contains(Requests<SendToKeyStonePrintRequest>(), r => (r.WorkOrderNo, r.DocumentType, r.Action) == (ScannerMoveId, "BillofLading", "preview"));
             }
         }
 
@@ -342,26 +343,30 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// Logs in, starts the move from the assigned list and waits for its detail screen.
+        /// Logs in (as the first driver unless told), starts the move from the assigned list and
+        /// waits for its detail screen.
         /// </summary>
-        private static MoveDetailViewModel StartMove(AppSession session)
+        private static MoveDetailViewModel StartMove(AppSession session, Driver driver = null, string moveId = MoveId)
         {
-            session.LogIn();
+            session.LogIn(driver);
             session.Tap("IconArrowImage3");
             session.WaitFor<AssignedMoves>();
             AMinutePasses();
-            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == MoveId, "btnStartMove");
+            session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == moveId, "btnStartMove");
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntil(() => AppSession.OnMain(() => detail.DetailGeneral.OnGoing), "the move to be started");
             return detail;
         }
 
-        private static SendDocumentViewModel OpenSendDocument(AppSession session)
+        /// <summary>
+        /// Logs in as the scanner driver, starts their move and opens its send-document screen.
+        /// </summary>
+        private SendDocumentViewModel OpenSendDocument(AppSession session)
         {
-            StartMove(session);
+            StartMove(session, _server.Seed.Drivers[1], ScannerMoveId);
             var screen = Menu<SendDocument, SendDocumentViewModel>(session, AppResources.menu_send_document);
-            WaitUntil(() => AppSession.OnMain(() => screen.LstSendDocumentView.Count) == 2, "the move's required documents");
+            WaitUntil(() => AppSession.OnMain(() => screen.LstSendDocumentView.Count) == 1, "the move's required documents");
             return screen;
         }
 

@@ -160,7 +160,7 @@ namespace TallaVio.Tests
             });
 
             Assert.True(result.IsCorrect, result.ResultMessage);
-            var seeded = _server.Seed.Moves.Where(m => m.Driver == _driver.UserName).Select(m => m.Detail).ToList();
+            var seeded = _server.Seed.Moves.Where(m => m.Driver == _driver.UserName && m.Detail.MoveStatus != BEMoveDetail.STATUS_COMPLETED).Select(m => m.Detail).ToList();
             var stored = _readMove.GetAllMoves().ToList();
             Assert.Equal(seeded.Select(m => m.ExternalMoveId).OrderBy(id => id), stored.Select(m => m.ExternalMoveId).OrderBy(id => id));
             Assert.Equal(seeded.Count(m => m.MoveStatus == "A"), stored.Count(m => m.MoveStatus == "A"));

@@ -109,7 +109,7 @@ namespace TallaVio.Tests
             {
                 var readMove = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
                 session.LogIn();
-                Run(session.ViewModel<MainMenuViewModel>().GoToCompletedMovesCommand);
+                session.Tap("IconArrowImage4");
                 session.WaitFor<CompletedMoves>();
                 var history = session.ViewModel<HistoryMovesViewModel>();
 
@@ -124,16 +124,14 @@ namespace TallaVio.Tests
                 Assert.Equal("WO-700000", AppSession.OnMain(() => history.TempHistoryList[0].ExternalMoveId));
 
                 Run(history.AddToHistoryButtonAsync);
-                WaitUntilOnMain(() => history.HistoryList.Count == 1, "the move to be added");
-                Assert.Equal("WO-700000", AppSession.OnMain(() => history.HistoryList[0].ExternalMoveId));
+                WaitUntilOnMain(() => history.HistoryList.Select(m => m.ExternalMoveId).SequenceEqual(new[] { "WO-700000" }), "the move to be added");
 
                 Back(session);
                 session.WaitFor<MainMenu>();
-                Run(session.ViewModel<MainMenuViewModel>().GoToCompletedMovesCommand);
+                session.Tap("IconArrowImage4");
                 session.WaitFor<CompletedMoves>();
                 history = session.ViewModel<HistoryMovesViewModel>();
-                WaitUntilOnMain(() => history.HistoryList.Count == 1, "the history list");
-                Assert.Equal("WO-700000", AppSession.OnMain(() => history.HistoryList[0].ExternalMoveId));
+                WaitUntilOnMain(() => history.HistoryList.Select(m => m.ExternalMoveId).SequenceEqual(new[] { "WO-700000" }), "the history list");
 
                 // Longer ago than the history keeps moves (seven days at most), it is dropped.
                 var move = readMove.GetMoveById("WO-700000");

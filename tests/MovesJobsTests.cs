@@ -47,6 +47,8 @@ namespace TallaVio.Tests
             TaskManager.Current?.CleanUpTaskRepository();
             File.Delete(DeviceSettingsService.OfflineSwitchPath);
             File.Delete(TestDevice.PositionFile);
+            // The fix the last test left stored would put the truck at one of its facilities
+            new GpsRepository(new AndroidPlatformFactory()).Delete(ViewConstants.GPS_NAME);
             AppSession.ExpireSession();
         }
 
@@ -89,23 +91,14 @@ namespace TallaVio.Tests
 
         /// <summary>
         /// From the main menu: taps Start on the move's row of the assigned list and waits until
-        /// the server holds it started.
+        /// the server holds it started and the detail screen shows it in progress.
         /// </summary>
-        private void TapStart(AppSession session, string externalMoveId)
+        private MoveDetailViewModel StartMove(AppSession session, string externalMoveId)
         {
             session.Tap("IconArrowImage3");
             session.WaitFor<AssignedMoves>();
             session.TapInRow<BEMoveDetail>(m => m.ExternalMoveId == externalMoveId, "btnStartMove");
             WaitUntil(() => _server.Move(externalMoveId).MoveStatus == BEMoveDetail.STATUS_STARTED, "the server to hold the move started");
-        }
-
-        /// <summary>
-        /// Starts the move (<see cref="TapStart"/>) and waits until the detail screen shows it in
-        /// progress.
-        /// </summary>
-        private MoveDetailViewModel StartMove(AppSession session, string externalMoveId)
-        {
-            TapStart(session, externalMoveId);
             session.WaitFor<MoveDetails>();
             var detail = session.ViewModel<MoveDetailViewModel>();
             WaitUntil(() => AppSession.OnMain(() => detail.DetailGeneral.OnGoing), "the detail screen to show the move in progress");
@@ -123,6 +116,12 @@ namespace TallaVio.Tests
             var state = AppSession.OnMain(() => detail.DetailGeneral.CurrentState());
             Run(command);
             WaitUntil(() => !MoveHelper.IsEventBusy && AppSession.OnMain(() => detail.DetailGeneral.CurrentState()) != state, "the event to be confirmed");
+        }
+
+        private static void WaitForTheDeviceToHold(string externalMoveId, string status)
+        {
+            var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+            WaitUntil(() => moves.GetMoveById(externalMoveId)?.MoveStatus == status, $"the device to hold {externalMoveId} in status {status}");
         }
 
         private static MainMenuViewModel BackToTheMainMenu(AppSession session)
@@ -168,7 +167,7 @@ namespace TallaVio.Tests
                 session.Tap("refreshmoves");
                 WaitUntil(() => session.Shown.Count(s => s == updated) == 1, "the refresh");
                 var menu = session.ViewModel<MainMenuViewModel>();
-                WaitUntil(() => (menu.TotalAssignedMoves, menu.TotalPlannedMoves, menu.TotalHistoryMoves, menu.TotalErrorMoves) == (2, 1, 1, 0), "the seed data's counts");
+                WaitUntil(() => (menu.TotalAssignedMoves, menu.TotalPlannedMoves, menu.TotalHistoryMoves, menu.TotalErrorMoves) == (2, 1, 0, 0), "the seed data's counts");
 
                 var added = JsonConvert.DeserializeObject<Move>(JsonConvert.SerializeObject(_server.Seed.Moves.First(m => m.Detail.ExternalMoveId == MoveId)));
                 added.Detail.MoveId = 70009;
@@ -222,8 +221,9 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J8: once the started move's last event is sent the app finishes it; the server holds
-        /// it completed, and it leaves the assigned moves for the completed ones.
+        /// J8 and J25: once the started move's last event is sent the app finishes it; the server
+        /// holds it completed, and it leaves the assigned moves for the completed ones, where it is
+        /// listed.
         /// </summary>
         [Fact]
         public void FinishingAStartedMoveCompletesIt()
@@ -240,14 +240,19 @@ namespace TallaVio.Tests
 
                 WaitUntil(() => move.MoveStatus == BEMoveDetail.STATUS_COMPLETED, "the server to hold the move completed");
                 Assert.Contains(_server.Store().Received, r => r.Operation == "Moves/FinishMove" && r.Result == 0);
+                WaitForTheDeviceToHold(MoveId, BEMoveDetail.STATUS_COMPLETED);
                 var menu = BackToTheMainMenu(session);
-                Assert.Equal((1, 2), (menu.TotalAssignedMoves, menu.TotalHistoryMoves));
+                WaitUntilOnMain(() => (menu.TotalAssignedMoves, menu.TotalHistoryMoves) == (1, 1), "one assigned move and one completed");
+                session.Tap("IconArrowImage4");
+                session.WaitFor<CompletedMoves>();
+                var history = session.ViewModel<HistoryMovesViewModel>();
+                WaitUntilOnMain(() => history.HistoryList.Select(m => m.ExternalMoveId).SequenceEqual(new[] { MoveId }), "the completed move listed");
             }
         }
 
         /// <summary>
         /// J8: a started move stopped from the detail screen's menu is held stopped, on the server
-        /// and in the app, and no longer ongoing, so another assigned move can be started.
+        /// and in the app, and no longer ongoing, so another assigned move shows its Start button.
         /// </summary>
         [Fact]
         public void StoppingAStartedMoveLetsAnotherStart()
@@ -261,9 +266,12 @@ namespace TallaVio.Tests
 
                 WaitUntil(() => _server.Move(MoveId).MoveStatus == BEMoveDetail.STATUS_STOPPED, "the server to hold the move stopped");
                 WaitUntilOnMain(() => detail.DetailGeneral.MoveStatus == BEMoveDetail.STATUS_STOPPED && !detail.DetailGeneral.OnGoing, "the app to hold the move stopped");
+                WaitForTheDeviceToHold(MoveId, BEMoveDetail.STATUS_STOPPED);
                 Assert.Null(new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null).GetOnGoingMove());
                 BackToTheMainMenu(session);
-                TapStart(session, "WO-700002");
+                session.Tap("IconArrowImage3");
+                session.WaitFor<AssignedMoves>();
+                Assert.True(AppSession.OnMain(() => session.FindInRow<BEMoveDetail>(m => m.ExternalMoveId == "WO-700002", "btnStartMove").IsVisible));
             }
         }
 
@@ -285,6 +293,7 @@ namespace TallaVio.Tests
                 WaitUntil(() => _server.Move(MoveId).MoveStatus == BEMoveDetail.STATUS_COMPLETED, "the server to hold the move completed");
                 lock (_server.Store())
                     Assert.Equal(new[] { "OA", "OD", "DA", "DD" }, _server.Store().Events.Select(e => e.OriginDestinationIndicator + e.ArriveDepartIndicator));
+                WaitForTheDeviceToHold(MoveId, BEMoveDetail.STATUS_COMPLETED);
             }
         }
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Security.Common;
@@ -111,11 +112,11 @@ namespace TallaVio.Tests
         }
 
         [Fact]
-        public async Task RetrieveTheOrdersInformationReturnsOnlyTheDriversOwnMoves()
+        public async Task RetrieveTheOrdersInformationReturnsOnlyTheDriversOwnOpenMoves()
         {
             var first = _server.Seed.Drivers[0];
             var second = _server.Seed.Drivers[1];
-            var firstMoves = _server.Seed.Moves.Where(m => m.Driver == first.UserName).Select(m => m.Detail.ExternalMoveId).ToList();
+            var firstMoves = _server.Seed.Moves.Where(m => m.Driver == first.UserName && m.Detail.MoveStatus != BEMoveDetail.STATUS_COMPLETED).Select(m => m.Detail.ExternalMoveId).ToList();
             var secondMoves = _server.Seed.Moves.Where(m => m.Driver == second.UserName).Select(m => m.Detail.ExternalMoveId).ToList();
             Assert.NotEmpty(firstMoves);
             Assert.NotEmpty(secondMoves);

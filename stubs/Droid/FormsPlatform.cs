@@ -81,7 +81,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
             // covers or replaces that it disappears.
             void Appear()
             {
-                var top = application.MainPage?.Navigation.ModalStack.LastOrDefault() ?? (application.MainPage as NavigationPage)?.CurrentPage ?? application.MainPage;
+                var top = Top(application);
                 if (top != appeared)
                 {
                     appeared?.SendDisappearing();
@@ -134,12 +134,19 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid
         }
 
         /// <summary>
-        /// Stops showing the application: its alerts and action sheets are no longer answered here.
+        /// Stops showing the application, as the device does when its activity pauses: the page
+        /// shown is told it disappears, and its alerts and action sheets are no longer answered here.
         /// </summary>
         public static void Hide(Application application)
         {
+            Top(application)?.SendDisappearing();
             MessagingCenter.Unsubscribe<Page, AlertArguments>(application, Page.AlertSignalName);
             MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(application, Page.ActionSheetSignalName);
+        }
+
+        private static Page Top(Application application)
+        {
+            return application.MainPage?.Navigation.ModalStack.LastOrDefault() ?? (application.MainPage as NavigationPage)?.CurrentPage ?? application.MainPage;
         }
 
         private static void ShowPage(Page page)

@@ -44,7 +44,7 @@ namespace TallaVio.Server
         public bool ManualAcceptReject { get; set; }
         public bool IsDriverScanner { get; set; }
         public bool IsROUser { get; set; }
-        /// <summary>The plan's parameters; its MoveList is filled from Moves on each request.</summary>
+        /// <summary>The plan's parameters; its MoveList is filled from the open Moves on each request.</summary>
         public BEPlan Plan { get; set; }
         public List<BEPayout> Rates { get; set; } = new List<BEPayout>();
     }
@@ -121,7 +121,7 @@ namespace TallaVio.Server
             plan.Result = 0;
             plan.UserName = plan.UserName ?? driver.UserName;
             plan.InternalCustomers = plan.InternalCustomers ?? new string[0];
-            plan.MoveList = MovesOf(driver).Where(m => m.MoveStatus != BEMoveDetail.STATUS_REJECTED).ToArray();
+            plan.MoveList = MovesOf(driver).Where(m => !Closed.Contains(m.MoveStatus)).ToArray();
             return plan;
         }
 
