@@ -7,6 +7,7 @@ using BRIRALIX.Drayage.TallaVio.Mobile;
 using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity;
 using BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant;
+using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
@@ -104,6 +105,16 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
+        /// Waits until the device holds the started move in this state, the event that led there
+        /// done (the next one is held back for a minute from then).
+        /// </summary>
+        private static void WaitForTheDeviceToHold(int state)
+        {
+            var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+            WaitUntil(() => !MoveHelper.IsEventBusy && moves.GetOnGoingMove()?.CurrentState() == state, "the device to hold the move in state " + state);
+        }
+
+        /// <summary>
         /// Closes the app and opens it again: the main menu starts the background services, and
         /// each runs its first round at once.
         /// </summary>
@@ -153,6 +164,7 @@ namespace TallaVio.Tests
                 WaitForFix(33.7542, -118.2165);
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 1 && Events("PortDetentionAuto").Length == 1, "the arrivals");
+                WaitForTheDeviceToHold(BEMoveDetail.ORIGIN_DEPARTURE);
                 Assert.Equal("OA", Events("Auto")[0].OriginDestinationIndicator + Events("Auto")[0].ArriveDepartIndicator);
                 Assert.Equal(33.7542, Events("Auto")[0].Latitude);
                 Assert.Equal("OA", Events("PortDetentionAuto")[0].OriginDestinationIndicator + Events("PortDetentionAuto")[0].ArriveDepartIndicator);
@@ -269,6 +281,7 @@ namespace TallaVio.Tests
                 WaitForFix(34.0469, -117.5933);
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 1, "the arrival");
+                WaitForTheDeviceToHold(BEMoveDetail.ORIGIN_DEPARTURE);
                 MoveTo(34.042225, -117.698725);
                 WaitForFix(34.042225, -117.698725);
                 AMinutePasses();
