@@ -289,13 +289,17 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
+        /// The moves the device holds, read as the app reads them.
+        /// </summary>
+        public static ReadOnGoingMove Moves => new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+
+        /// <summary>
         /// Removes the moves and the queued tasks the device holds.
         /// </summary>
         public static void ClearMovesAndTasks()
         {
-            var platform = new AndroidPlatformFactory();
-            new ReadOnGoingMove(new MoveDetailRepository(platform), null).RemoveAllMoves();
-            var tasks = new TasksRepository(platform);
+            Moves.RemoveAllMoves();
+            var tasks = new TasksRepository(new AndroidPlatformFactory());
             foreach (var task in tasks.GetAll().ToList())
                 tasks.Delete(task.TaskId);
         }

@@ -110,7 +110,7 @@ namespace TallaVio.Tests
         /// </summary>
         private static void WaitForTheDeviceToHold(int state)
         {
-            var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+            var moves = TestDevice.Moves;
             WaitUntil(() => !MoveHelper.IsEventBusy && moves.GetOnGoingMove()?.CurrentState() == state, "the device to hold the move in state " + state);
         }
 

@@ -298,7 +298,7 @@ namespace TallaVio.Tests
                 Assert.True(InkedPixels(signature.ESignature) > 100, "the PNG holds the strokes drawn");
                 lock (_server.Store())
                     Assert.Contains(_server.Store().Events, e => e.Source == "RetailBillOfLading" && e.OriginDestinationIndicator + e.ArriveDepartIndicator == "DD");
-                Assert.True(new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null).GetMoveById(MoveId).DepartureDestConfirmed, "the device holds the departure");
+                Assert.True(TestDevice.Moves.GetMoveById(MoveId).DepartureDestConfirmed, "the device holds the departure");
             }
         }
 
@@ -318,7 +318,7 @@ namespace TallaVio.Tests
                 // Half an hour passes at the destination, on the device and on the server: the
                 // signature is offered once the move screen is drawn again
                 var arrival = DateTime.Now.AddMinutes(-31).ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture);
-                var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+                var moves = TestDevice.Moves;
                 var move = moves.GetOnGoingMove();
                 move.TimeArrivalDest = arrival;
                 moves.UpdateMove(move);

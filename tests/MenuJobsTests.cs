@@ -107,7 +107,7 @@ namespace TallaVio.Tests
         {
             using (var session = AppSession.Start(_server))
             {
-                var readMove = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+                var readMove = TestDevice.Moves;
                 session.LogIn();
                 session.Tap("IconArrowImage4");
                 session.WaitFor<CompletedMoves>();

@@ -120,7 +120,7 @@ namespace TallaVio.Tests
 
         private static void WaitForTheDeviceToHold(string externalMoveId, string status)
         {
-            var moves = new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null);
+            var moves = TestDevice.Moves;
             WaitUntil(() => moves.GetMoveById(externalMoveId)?.MoveStatus == status, $"the device to hold {externalMoveId} in status {status}");
         }
 
@@ -267,7 +267,7 @@ namespace TallaVio.Tests
                 WaitUntil(() => _server.Move(MoveId).MoveStatus == BEMoveDetail.STATUS_STOPPED, "the server to hold the move stopped");
                 WaitUntilOnMain(() => detail.DetailGeneral.MoveStatus == BEMoveDetail.STATUS_STOPPED && !detail.DetailGeneral.OnGoing, "the app to hold the move stopped");
                 WaitForTheDeviceToHold(MoveId, BEMoveDetail.STATUS_STOPPED);
-                Assert.Null(new ReadOnGoingMove(new MoveDetailRepository(new AndroidPlatformFactory()), null).GetOnGoingMove());
+                Assert.Null(TestDevice.Moves.GetOnGoingMove());
                 BackToTheMainMenu(session);
                 session.Tap("IconArrowImage3");
                 session.WaitFor<AssignedMoves>();
