@@ -65,8 +65,22 @@ namespace TELDEVIA.Xamarin.Forms.Logging
         {
             // One static mutex serialises appends from every Logger instance, so concurrent lines
             // do not interleave in the same file.
-            LogWriteMutex.WaitOne();
+            await Task.Run(() =>
+            {
+                LogWriteMutex.WaitOne();
+                try
+                {
+                    AppendLineAsync(line).GetAwaiter().GetResult();
+                }
+                finally
+                {
+                    LogWriteMutex.ReleaseMutex();
+                }
+            });
+        }
 
+        private async Task AppendLineAsync(string line)
+        {
             IFolder folder = await FileSystem.Current.LocalStorage.CreateFolderAsync(LogsFolderName, CreationCollisionOption.OpenIfExists);
             // The file name is the current day, so each day gets its own file and later calls
             // append to it.
@@ -80,8 +94,6 @@ namespace TELDEVIA.Xamarin.Forms.Logging
                     stream.Seek(0, SeekOrigin.End);
                 await writer.WriteLineAsync(line).ConfigureAwait(false);
             }
-
-            LogWriteMutex.ReleaseMutex();
         }
 
         public virtual void LogError(string message)
