@@ -42,14 +42,14 @@ namespace TELDEVIA.Xamarin.Forms.Persistence.NoSQL.Abstract
         {
             lock (_lockSessionAccess)
             {
-                return GetCollection().All.Where(predicate);
+                return GetCollection().All.Where(predicate).ToList();
             }
         }
         public IEnumerable<T> FindAll(Func<T, bool> predicate, int limit)
         {
             lock (_lockSessionAccess)
             {
-                return GetCollection().All.Where(predicate).Take(limit);
+                return GetCollection().All.Where(predicate).Take(limit).ToList();
             }
         }
         public T FindByKey(object key)
