@@ -106,7 +106,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
         {           
             // Order matters here: the configuration manager is loaded first, ahead of
             // localization, the task manager, logging and the session helper. Any exception ends
-            // this block silently, so the calls after the failing one are skipped and no error is
+            // this block, so the calls after the failing one are skipped and the error is
             // logged.
             try
             {
@@ -122,7 +122,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
             }
             catch (Exception ex1)
             {
-
+                Logger.Current.LogError(string.Format("OnStart initialization Exception : {0}", ex1));
             }
 
 
@@ -141,7 +141,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
             }
             catch (Exception ex2)
             {
-
+                Logger.Current.LogError(string.Format("OnStart bootstrap Exception : {0}", ex2));
 
             }
 
