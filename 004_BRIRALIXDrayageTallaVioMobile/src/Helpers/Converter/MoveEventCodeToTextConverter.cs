@@ -33,7 +33,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers.Converter
             int statusCode = 0;
             // Parsing the string form accepts both a boxed int and a numeric string; anything
             // non-numeric shows as an empty label.
-            if (!int.TryParse(value.ToString(), out statusCode))
+            if (value == null || !int.TryParse(value.ToString(), out statusCode))
             {
                 return string.Empty;
             }
