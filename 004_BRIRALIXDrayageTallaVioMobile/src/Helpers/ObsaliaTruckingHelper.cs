@@ -250,19 +250,22 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
         //loc2 current position
         private static double directionBetweenPoints(Position loc1, Position loc2)
         {
-            double lat1 = (loc1.Latitude);
-            double long1 = (loc1.Longitude);
-            double lat2 = (loc2.Latitude);
-            double long2 = (loc2.Longitude - long1);
+            double lat1 = toRad(loc1.Latitude);
+            double long1 = toRad(loc1.Longitude);
+            double lat2 = toRad(loc2.Latitude);
+            double long2 = (toRad(loc2.Longitude) - long1);
 
             double y = Math.Sin(long2) * Math.Cos(lat2);
             double x = (Math.Cos(lat1) * Math.Sin(lat2)) - (Math.Sin(lat1) * Math.Cos(lat2) * Math.Cos(long2));
             double brng = Math.Atan2(y, x);
 
             brng = toDeg(brng);
-            // Normalizes to 0..360, then mirrors, so the result is measured counter-clockwise.
+            // Normalizes to 0..360, then mirrors, so the result is measured counter-clockwise,
+            // and folds it into -180..180.
             brng = (brng + 360) % 360;
             brng = 360 - brng;
+            if (brng > 180)
+                brng -= 360;
 
             return brng;
         }
