@@ -644,8 +644,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels
                     case 99:
                         resultAction.Result = 0;
                         break;
-                    // A known TRK/RO code returns straight away with Result still 0 from the
-                    // default BEResult. No local update is made and the alert is queued on the
+                    // A known TRK/RO code returns straight away with Result 1, as a rejected
+                    // start. No local update is made and the alert is queued on the
                     // main thread. Unlike HandleResultBTT, RO code 7 is not in this list.
                     default:
                         if ((response.ResultMessage.Contains("TRKCode:6"))
@@ -663,6 +663,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.ViewModels
                                                       GetMessageStringForTRKErrorCode(response));
                            });
 
+                            resultAction.Result = 1;
                             return resultAction;
                         }
                         break;
