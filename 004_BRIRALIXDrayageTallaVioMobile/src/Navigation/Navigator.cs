@@ -118,7 +118,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Navigation
         {
             var indexOfLastPage = Navigation.NavigationStack.Count - 1;
 
-            if (indexOfLastPage < 0) return;
+            if (indexOfLastPage < 1) return;
 
             var previousPage = Navigation.NavigationStack[indexOfLastPage];
 
@@ -149,9 +149,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Navigation
 
             int pagesToBeRemoved = 2;
 
-            // Reads indexes 3 and 2 and pops twice. With fewer than four pages, the index read
-            // throws.
-            for (int i = 3; i >= pagesToBeRemoved; i--)
+            // Reads the top two pages and pops them, never the root page.
+            for (int i = indexOfLastPage; i > indexOfLastPage - pagesToBeRemoved && i > 0; i--)
             {
                 var previousPage = Navigation.NavigationStack[i];
                 if (previousPage is IPersistentView)
