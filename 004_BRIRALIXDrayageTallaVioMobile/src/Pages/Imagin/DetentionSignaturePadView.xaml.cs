@@ -47,9 +47,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
                 return;
             }
             // Set before the first await so a second tap during image capture or sending returns
-            // early. If either call throws, the reset below never runs and Submit stays ignored.
+            // early. The finally block resets it even if either call throws.
             IsBusy = true;
 
+            try
+            {
             var imageConstructionSettings = new ImageConstructionSettings()
             {
                 Padding = 12,
@@ -59,7 +61,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
             };
             Stream stream = await this.PadView.GetImageStreamAsync(SignatureImageFormat.Png, imageConstructionSettings);
             await this.ViewModel.SendSignature(stream);
-            IsBusy = false;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
     }
 }
