@@ -50,6 +50,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
             if (IsBusy)
                 return;
             IsBusy = true;
+            try
+            {
             // The image is rendered with its own near-black stroke on a light grey background, not
             // the pad's on-screen colours.
             ImageConstructionSettings set = new ImageConstructionSettings()
@@ -61,9 +63,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
             };
             Stream imageStream = await PadView.GetImageStreamAsync(SignatureImageFormat.Png,set);
             await ViewModel.SendSignature(imageStream);           
-            // Only reached when both awaits complete; if either throws, IsBusy stays true and
-            // later Submit taps are ignored.
-            IsBusy = false;
+            }
+            finally
+            {
+                // Reached whether or not either await throws, so later Submit taps are accepted.
+                IsBusy = false;
+            }
         }
 
     }
