@@ -42,7 +42,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
                 return;
             }
             IsBusy = true;
-
+            try
+            {
             var settings = new ImageConstructionSettings
             {
                 Padding = 12,
@@ -55,10 +56,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Imagin
             // side.
             Stream stream = await PadView.GetImageStreamAsync(SignatureImageFormat.Png, settings);
 
-            // If the signature is not sent, IsBusy stays true and every later submit returns at
-            // once.
+            // IsBusy is cleared whether or not the signature is sent.
             await ViewModel.SendSignature(stream);
-            IsBusy = false;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
     }
 }
