@@ -103,9 +103,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
             var action = await DisplayActionSheet(null, "Cancel", null, lstOptions.ToArray());
             foreach (var toolItems in _lstTools) {
                 if (action == toolItems.Name) {
-                    // Only ids present as keys in _actionMenu can be handled here; any other id
-                    // makes this indexer throw KeyNotFoundException.
-                    _actionMenu[toolItems.Id].Invoke(this.ViewModel);
+                    // Only ids present as keys in _actionMenu run an entry; any other id is skipped.
+                    Action<PlannedMoveViewModel> menuAction;
+                    if (_actionMenu.TryGetValue(toolItems.Id, out menuAction)) {
+                        menuAction.Invoke(this.ViewModel);
+                    }
                 }
             }
         }
