@@ -34,6 +34,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
         public Action ActionRouteTemp { get; set; }
 
         public PopupLock _popupLock { get; set; }
+        private bool _summaryPushed;
         public SelectRouteViewModel(INavigator navigator, IWebServiceCallingInfomationProvider webServiceCallingInfomationProvider, IRouteDetailsRepository routeDetailsRepository, IReadMove readMove)
         {
             _navigator = navigator;
@@ -57,6 +58,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
 
         public override void OnAppearing()
         {
+            _summaryPushed = false;
             base.OnAppearing();
         }
 
@@ -70,11 +72,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
             {
                 ActionRouteSelectionADAuto();
             }
-            if (_popupLock != null)
+            if (_popupLock != null && !_summaryPushed)
             {
                 // This completes the popup lock's task, so whoever awaits it can continue once
                 // this screen is gone.
-                _popupLock.TaskCompletionSource.SetResult(true);
+                _popupLock.TaskCompletionSource.TrySetResult(true);
             }
         }
 
@@ -138,7 +140,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
                     else
                     {
                         // An empty RouteList shows an info alert and leaves BERouteList unchanged.
-                        if (result.RouteList.Length == 0)
+                        if (result.RouteList == null || result.RouteList.Length == 0)
                         {
                             await ShowOkAlert(AppResources.titleInfo, AppResources.route_list_empty);
                         }
@@ -188,6 +190,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
                         ActionRouteSelectionADAuto = null;
                     }
                     beRouteItem = beRoute;
+                    _summaryPushed = true;
                     // Pushing the summary page makes this page disappear. The handler was moved to
                     // ActionRouteTemp just above, so OnDisappearing does not fire it while the
                     // driver is still choosing.
