@@ -251,9 +251,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
             }
             catch (Exception ex)
             {
-                // An exception here leaves the in-process flag set; only Stop or the end of the
-                // loop clears it.
+                // An exception here clears the in-process flag so the next tick checks again.
                 _logger?.LogInfo(ex.ToString());
+                inProcessObsaliaTrucking = false;
             }
         }
 
