@@ -41,6 +41,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                 }
 
                 CancellationToken token = _cancellationTokenSource.Token;
+                CancellationTokenSource source = _cancellationTokenSource;
 
                 Task.Run(async () =>
                 {
@@ -77,12 +78,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                     }
                     finally
                     {
-                        if (_cancellationTokenSource != null)
+                        if (Interlocked.CompareExchange(ref _cancellationTokenSource, null, source) == source)
                         {
-                            // The loop ends either way, so the source is dropped and the next
-                            // Start creates a new one.
-                            _cancellationTokenSource.Dispose();
-                            _cancellationTokenSource = null;
+                            // The loop ends either way, so its own source is dropped if it is still
+                            // the shared one, and the next Start creates a new one.
+                            source.Dispose();
                         }
                         inProcessTaskManagerService = false;
                     }
