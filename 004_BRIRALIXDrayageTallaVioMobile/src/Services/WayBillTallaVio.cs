@@ -117,8 +117,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                     Device.BeginInvokeOnMainThread(async () =>
                     {
 
-                        // The flag is cleared only on Yes. On No or dismissal it stays set and
-                        // later ticks skip until Stop or the loop ends.
+                        // The flag is cleared once the driver answers, whether Yes, No or
+                        // dismissal, so later ticks check again.
                         if (await ShowYesNoAlert(AppResources.msg_alert_tittle,
                                 AppResources.msg_alert_railbillconfirmation_bien_1 + " " + OngoingTemp.RailBillConf +
                                 " " + (userData.IsROUser ? AppResources.ro_msg_alert_railbillconfirmation_bien_2 : AppResources.msg_alert_railbillconfirmation_bien_2) + " " + OngoingTemp.ExternalMoveId + " " +
@@ -127,6 +127,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                             // Accept RailBill
                             inProcessUpdateWayBill = false;
                         }
+                        inProcessUpdateWayBill = false;
                     });
                 }
                 else
@@ -139,9 +140,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                 //This method sometimes does not throw Exception outside.
                 //However, for readabilbity I add try-catch just in case.
                 Debug.WriteLine($"WayBillTallaVio - {ex}");
-                // The flag is not cleared here, so after an exception no further check runs until
-                // Stop or the loop ends.
+                // The flag is cleared here, so the next tick can run a new check after an exception.
                 _logger.LogInfo($"WayBillTallaVio - {ex}");
+                inProcessUpdateWayBill = false;
             }
         }
 
