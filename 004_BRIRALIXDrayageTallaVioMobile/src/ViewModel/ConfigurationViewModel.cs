@@ -186,11 +186,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                             // released right after the zip call, before sharing, so logging
                             // resumes while the share sheet is open.
                             TallaVioLogger.LogWriteMutex.WaitOne();
-
-                            // Create the zip file...
-                            zipFile = await _zipper.CreateZipFromFilesInFolderAsync(zipFile, logsFolder);
-
-                            TallaVioLogger.LogWriteMutex.ReleaseMutex();
+                            try
+                            {
+                                // Create the zip file...
+                                zipFile = await _zipper.CreateZipFromFilesInFolderAsync(zipFile, logsFolder);
+                            }
+                            finally
+                            {
+                                TallaVioLogger.LogWriteMutex.ReleaseMutex();
+                            }
 
                             // Share the log zip file...
                             if (zipFile != null)
@@ -214,15 +218,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 return CreateCommand(async () =>
                 {
                     // The check uses selectDelHistoryDays, but the value written to the user is
-                    // selectedDelHistoryDays. The success alert below is shown whether or not a
-                    // user record was found and updated.
+                    // selectedDelHistoryDays, or selectDelHistoryDays when that one is unset. The
+                    // success alert below is shown whether or not a user record was found and
+                    // updated.
                     if (!string.IsNullOrEmpty(selectDelHistoryDays))
                     {
                         var user = _userRepository.FindByKey("UserName");
                         if (user != null)
                         {
                             _appseeService.RecordScreenAction("SAVE_SETTINGS_ACTION");
-                            user.HistoryDays = selectedDelHistoryDays;
+                            user.HistoryDays = selectedDelHistoryDays ?? selectDelHistoryDays;
                             user.IsSaveHistoryDays = true;
                             user.IsLogEnabled = IsLogEnabled;
                             _userRepository.Update(user, false);
