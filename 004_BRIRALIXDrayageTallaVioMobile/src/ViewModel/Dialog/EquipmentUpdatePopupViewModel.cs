@@ -1001,9 +1001,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog
             }
             else if (DetailGeneral.IsRetailMove && DetailGeneral.EqpValidationFlag && DetailGeneral.Container_Size == "53" && DetailGeneral.EquipmentPricingProgram == "PST" && !string.IsNullOrEmpty(Container))
             {
-                // Compares the first 4 characters with the stored equipment prefix; Container is
-                // non-empty here but must have at least 4 characters or Substring throws.
-                if (!Container.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
+                // Compares the first 4 characters with the stored equipment prefix; an entry
+                // shorter than 4 characters cannot match and gets the same warning.
+                if (Container.Length < 4 || !Container.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
                 {
                     await ShowOkAlert(AppResources.warning, AppResources.eqpPricingValidationErrorMessage);
                     Container = string.Empty;
