@@ -125,13 +125,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Dialog
             // A move is kept when its ExternalMoveId is in the eligible list, so ids that repeat
             // across moves would bring in every match.
             var eligibleMoves = allMoves.ToList().FindAll(m => canStartList.Contains(m.ExternalMoveId));
-            WorkOrderList.Clear();
-            WorkOrderList.AddRange(eligibleMoves);
-            OnPropertyChanged(nameof(WorkOrderList));
+            global::Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+            {
+                WorkOrderList.Clear();
+                WorkOrderList.AddRange(eligibleMoves);
+                OnPropertyChanged(nameof(WorkOrderList));
 
-            // The extra 10 is padding on top of the rows; for example 3 eligible moves give 3 * 60
-            // + 10 = 190. With no eligible moves the list is 10 high.
-            LstWOHeight = (WorkOrderList.Count * WO_LIST_VIEW_CELL_HEIGHT) +10;
+                // The extra 10 is padding on top of the rows; for example 3 eligible moves give 3 * 60
+                // + 10 = 190. With no eligible moves the list is 10 high.
+                LstWOHeight = (WorkOrderList.Count * WO_LIST_VIEW_CELL_HEIGHT) +10;
+            });
         }
 
         void PromptStartSnoozeAction()
