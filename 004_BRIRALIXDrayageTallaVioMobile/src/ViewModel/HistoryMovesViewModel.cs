@@ -250,8 +250,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
         }
 
         /// <summary>
-        /// Runs on a worker thread from CleanupHistory, yet it clears and refills HistoryList,
-        /// which is bound to the UI. Files are deleted before each move record so the record's id
+        /// Runs on a worker thread from CleanupHistory; the refill of HistoryList, which is bound
+        /// to the UI, is posted to the main thread. Files are deleted before each move record so the record's id
         /// is still available to find its documents.
         /// </summary>
         private void CleanupHistoryInternal()
@@ -285,9 +285,19 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     _logger.LogInfo("Move delete from History:" + moveItem.ExternalMoveId);
                 }
 
-                HistoryList.Clear();
-                HistoryList.AddRange(_readMove.GetMoveList("C"));
-                HandleAppointmentDateInHistory();
+                Device.BeginInvokeOnMainThread(() =>
+                {
+                    try
+                    {
+                        HistoryList.Clear();
+                        HistoryList.AddRange(_readMove.GetMoveList("C"));
+                        HandleAppointmentDateInHistory();
+                    }
+                    catch (Exception uiEx)
+                    {
+                        _logger.LogError(uiEx.ToString());
+                    }
+                });
             }
             catch (Exception ex)
             {
@@ -337,7 +347,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 var cancellationToken = _cancellationTokenSource.Token;
                 using (StartLoading(AppResources.LoadingMessage))
                 {
-                    Task.Run(() => UpdateDocStatusTasksAsync(cancellationToken), cancellationToken).ContinueWith(t => IsLoading = false);
+                    Task.Run(() => UpdateDocStatusTasksAsync(cancellationToken), cancellationToken).ContinueWith(t => IsLoading = false, TaskContinuationOptions.OnlyOnCanceled);
                 }
             }
             catch (Exception ex)
@@ -348,8 +358,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
 
         /// <summary>
         /// Works on a snapshot so the loop is not broken by HistoryList being refilled meanwhile,
-        /// but writes back by position: if the list was rebuilt in between, index - 1 may point at
-        /// a different move or past the end, which lands in the general catch.
+        /// and writes back on the main thread to the slot that still holds the same move, skipping
+        /// moves no longer in the list.
         /// </summary>
         private async void UpdateDocStatusTasksAsync(CancellationToken cancellationToken)
         {
@@ -365,10 +375,17 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     cancellationToken.ThrowIfCancellationRequested();
                     index++;
                     ViewConstants.DocRequirementStatus docStatus = await FetchRequiredDocumentsAsync(move.ExternalMoveId);
-                    move.DocStatus = docStatus;
-                    // Reassigning the slot raises a collection Replace notification so the row
-                    // redraws with the new status.
-                    HistoryList[index - 1] = move;
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        move.DocStatus = docStatus;
+                        // Reassigning the slot raises a collection Replace notification so the row
+                        // redraws with the new status.
+                        var position = HistoryList.IndexOf(move);
+                        if (position >= 0)
+                        {
+                            HistoryList[position] = move;
+                        }
+                    });
                 }
             }
             catch (OperationCanceledException ex)
@@ -378,6 +395,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             catch (Exception ex)
             {
                 _logger.LogError($"Exception in UpdateDocStatusTasksAsync:: {ex}");
+            }
+            finally
+            {
+                IsLoading = false;
             }
         }
 
