@@ -149,13 +149,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             _webServiceCallingInfomationProvider.FillTaskDefinition<AddEmailAddressTask>(ref sendFacilityEmailTask);
             var sendFacilityEmailTaskResult =
                 await TaskManager.Current.TryExecuteOnline<BEResult>(sendFacilityEmailTask);
-            // When the session has expired, auto-login is triggered and the local status is still
-            // written before returning.
+            // When the session has expired, auto-login is triggered and nothing is marked as sent
+            // before returning.
             if (SessionHelper.SessionExpiryValidator(sendFacilityEmailTaskResult))
             {
                 Logger.Current.LogInfo("Autologin from SendNewFacilityEmails");
                 HandleSessionExpiry(true);
-                SaveAddStatusInRepo(emailList);
                 return;
             }
             // On failure only a log entry is written, so pendingEmails is kept and the cache is
@@ -233,7 +232,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             {
                 Logger.Current.LogInfo("Autologin from SendDeleteFacilityEmails");
                 HandleSessionExpiry(true);
-                SaveDeletionStatusInRepo(facilityEmailIds);
                 return;
             }
             HandleResult(sendDeleteEmailTaskResult, () =>
@@ -305,7 +303,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
         /// Merges the server list into the locally cached record for the destination facility. The
         /// server's spelling and id win for every cached entry with the same normalised address,
         /// and those entries are undeleted. Addresses only the server knows are appended. With no
-        /// cached entries, the server list is stored as a new record, even when it is empty.
+        /// cached entries, the server list is stored in the existing record or a new one, even when
+        /// it is empty.
         /// </summary>
         private void CleanupCustomerEmails(List<CustomerEmail> customerEmailsWS)
         {
@@ -337,6 +336,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     // as the loop runs.
                     _addEmailRepository.Update(facilityEmails);
                 }
+            }
+            else if (facilityEmails != null)
+            {
+                facilityEmails.FacilityEmails = customerEmailsWS;
+                _addEmailRepository.Update(facilityEmails);
             }
             else // First time downloading this info
             {
