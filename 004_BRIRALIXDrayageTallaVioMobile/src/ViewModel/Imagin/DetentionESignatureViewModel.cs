@@ -535,7 +535,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                         // invariant MM/dd/yyyy HH:mm. This drops the seconds, so arrival falls
                         // back to the current minute. If the culture writes the date differently,
                         // the parse gives MinValue.
-                        DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out localTime);
+                        DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out localTime);
                         ArrivalTimeInHours = localTime;
                         ArrivalTimeInHoursRequest = localTime;
                         TimeArrival = string.Empty;
@@ -565,7 +565,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     else
                     {
                         DateTime localTime;
-                        DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out localTime);
+                        DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out localTime);
                         ArrivalTimeInHours = localTime;
                         ArrivalTimeInHoursRequest = localTime;
                         TimeArrival = string.Empty;
@@ -577,7 +577,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             DateTime timeZoneToday;
             // Depart defaults to now, with seconds dropped by the format round trip. For example,
             // 14:07:42 becomes 14:07:00.
-            DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out timeZoneToday);
+            DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out timeZoneToday);
             if (timeZoneToday != DateTime.MinValue)
             {
                 OriginalDepartTime = timeZoneToday;
@@ -591,7 +591,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             else
             {
                 DateTime depart;
-                DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out depart);
+                DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), formats, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out depart);
                 OriginalDepartTime = depart;
                 DepartTime = string.Empty;
                 DepartSelectedTime = depart.TimeOfDay;
@@ -804,9 +804,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                 request.DetentionSignatureDto.RefusedToSign = IsRefuseToSign;
                 request.DetentionSignatureDto.RefusalReason = string.IsNullOrEmpty(RefusalReason) ? string.Empty: RefusalReason;
 
-                // The whole request is logged as JSON. Newtonsoft writes the signature byte array
-                // into it as a base64 string.
-                String serializedContent = JsonConvert.SerializeObject(request);
+                // The request is logged as JSON without the detention signature part, which holds
+                // the signee name and the signature image.
+                String serializedContent = JsonConvert.SerializeObject(new { request.ActivityCode, request.ExternalMoveId, request.ArriveUpdateDto, request.DepartUpdateDto });
                 Logger.Current.LogInfo(serializedContent);
 
                 var responseResult = await TaskManager.Current.TryExecuteOnline<BEResult>(request);
