@@ -72,8 +72,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             if (previewDocumentModel != null)
             {
                 var networkService = DependencyService.Get<IDeviceSettingsService>();
-                // Without a network the document is not loaded; the web view is blanked and the
-                // times are not copied from the preview model.
+                // Times are copied from the preview model whether or not the network is reachable,
+                // so SendSignature relies on these values being set here.
+                ArrivalSelectedTime = previewDocumentModel.ArrivalSelectedTime;
+                ArrivalTimeInHours = previewDocumentModel.ArrivalTimeInHours;
+                ArrivalTimeInHoursRequest = previewDocumentModel.ArrivalTimeInHoursRequest;
+
+                OriginalDepartTime = previewDocumentModel.OriginalDepartTime;
+                DepartSelectedTime = previewDocumentModel.DepartSelectedTime;
+                // Without a network the document is not loaded; the web view is blanked.
                 if (!networkService.isNetworkReachable())
                 {
                     _logger.LogInfo("Not connected to internet. Adding to Not Sent queue.");
@@ -82,25 +89,25 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                 }
                 else
                 {
-                    // A reachable network but unreachable test host throws here; because OnPushed
-                    // is async void, the exception is not returned to a caller.
+                    // A reachable network but unreachable test host throws here; the exception is
+                    // caught below, so it does not escape the async void OnPushed.
+                    try
+                    {
                     var isRemoteReachable = await CrossConnectivity.Current.IsRemoteReachable(Constants.TestHost, Constants.TestPort, Constants.TestTimeout);
                     if (!isRemoteReachable)
                     {
                         throw new InvalidOperationException("Connectivity Error");
                     }
 
-                    // Times are copied from the preview model only when the host answers, so
-                    // SendSignature relies on these values being set here.
-                    ArrivalSelectedTime = previewDocumentModel.ArrivalSelectedTime;
-                    ArrivalTimeInHours = previewDocumentModel.ArrivalTimeInHours;
-                    ArrivalTimeInHoursRequest = previewDocumentModel.ArrivalTimeInHoursRequest;
-
-                    OriginalDepartTime = previewDocumentModel.OriginalDepartTime;
-                    DepartSelectedTime = previewDocumentModel.DepartSelectedTime;
-
 
                     WebViewSource = previewDocumentModel.DocumentUrl;
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.LogError(ex);
+                        await ShowOkAlert(AppResources.error, AppResources.noConnectionServer);
+                        WebViewSource = String.Empty;
+                    }
                 }
             }
             base.OnPushed();
