@@ -748,7 +748,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     // If no stored arrival can be parsed, the current time is used. Formatting to
                     // "MM/dd/yyyy HH:mm" and parsing back drops the seconds, so 14:05:37 becomes
                     // 14:05:00. TimeArrival is left empty here.
-                    DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out outOrigin);
+                    DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out outOrigin);
                     ArrivalTimeInHours = outOrigin;
                     ArrivalTimeInHoursRequest = outOrigin;
                     TimeArrival = string.Empty;
@@ -771,7 +771,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                 }
                 else
                 {
-                    DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out inDest);
+                    DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out inDest);
                     ArrivalTimeInHours = inDest;
                     ArrivalTimeInHoursRequest = inDest;
                     TimeArrival = string.Empty;
@@ -781,7 +781,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 
             // The departure always starts at the current minute, truncated the same way, so the
             // time picker and the stored value agree to the minute.
-            DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out originalDepartTime);
+            DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out originalDepartTime);
             if (originalDepartTime != DateTime.MinValue)
             {
                 OriginalDepartTime = originalDepartTime;
@@ -794,7 +794,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
             }
             else
             {
-                DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.CurrentCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out originalDepartTime);
+                DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out originalDepartTime);
                 OriginalDepartTime = originalDepartTime;
                 DepartTime = string.Empty;
                 DepartSelectedTime = (TimeSpan)originalDepartTime.TimeOfDay;
@@ -926,6 +926,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                 {
                     // Android shows the file through an online viewer. Only spaces in the content
                     // key are encoded; other characters are put into the address as they are.
+                    if (string.IsNullOrEmpty(DetailGeneral.OriginBillOfLadingContentManagerId))
+                    {
+                        await ShowOkAlert(AppResources.warning, AppResources.bolContentKeyNotAvailable);
+                        return;
+                    }
                     docLocation = $"https://docs.google.com/viewerng/viewer?embedded=true&url={_configurationManager.GetString("Service.Url")}/api/Imaging/GetDocumentAsAttachment?contentKey={DetailGeneral.OriginBillOfLadingContentManagerId.Replace(" ", "%20")}";
                     previewDocumentModel.DocumentUrl = docLocation;
                 }
