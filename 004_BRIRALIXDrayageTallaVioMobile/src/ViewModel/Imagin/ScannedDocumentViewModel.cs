@@ -89,6 +89,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                 {
                     // The device can report a network while the service host is unreachable, so
                     // the test host is probed before the URL is handed to the web view.
+                    try
+                    {
                     bool returnvalue = await CrossConnectivity.Current.IsRemoteReachable(Constants.TestHost, Constants.TestPort, Constants.TestTimeout);
                     if (!returnvalue)
                     {
@@ -99,6 +101,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     // Set only after both checks pass, so the web view never starts loading a URL
                     // the service cannot answer.
                     WebViewSource = previewDocumentModel.DocumentUrl;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        _logger.LogInfo("Service not reachable");
+                        await ShowOkAlert(AppResources.error, AppResources.noConnectionServer);
+                        WebViewSource = string.Empty;
+                    }
                 }
             }
             
@@ -232,7 +241,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     }
                     // Runs even when nothing was printed, such as after a failed download, so the
                     // back office receives a "print" record for every tap.
-                    await SendToKeyStonePrint(DetailGeneral, previewDocumentModel.DocumentType, "print");
+                    await SendToKeyStonePrint(DetailGeneral, previewDocumentModel?.DocumentType, "print");
 
 
 
@@ -288,9 +297,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
         public async Task<PermissionStatus> CheckPermission()
         {
 
-            // ConfigureAwait(false) means the rest of this method may resume off the UI thread,
-            // including the rationale alert below.
-            var status = await CrossPermissions.Current.CheckPermissionStatusAsync<StoragePermission>().ConfigureAwait(false);
+            // Awaited on the captured context so the rest of this method, including the rationale
+            // alert below, resumes on the UI thread.
+            var status = await CrossPermissions.Current.CheckPermissionStatusAsync<StoragePermission>();
 
             if (status != PermissionStatus.Granted)
             {
