@@ -264,6 +264,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                             }
                         }
                     }
+                    catch (Exception exc)
+                    {
+                        await ShowOkAlert(AppResources.error, AppResources.scannedDocError);
+                        _logger.LogInfo("Preview Document Error: " + exc.StackTrace);
+                    }
                     finally
                     {
                         dismissLoading?.Dispose();
@@ -410,7 +415,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 
                     workOrderDocumentTask.workOrderNo = DetailGeneral.ExternalMoveId;
                     _webServiceCallingInfomationProvider.FillTaskDefinition<GetWorkOrderDocumentTask>(ref workOrderDocumentTask);
-                    returnModel = await TaskManager.Current.ExecuteTaskAsync<BEWorkOrderDocumentList>(workOrderDocumentTask);
+                    returnModel = await TaskManager.Current.ExecuteTaskAsync<BEWorkOrderDocumentList>(workOrderDocumentTask) ?? returnModel;
                     if (returnModel.Result == 0)
                     {
                         return returnModel;
