@@ -1,10 +1,13 @@
 using System;
 using BRIRALIX.Drayage.TallaVio.Mobile.CustomControls;
+using BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure;
 using BRIRALIX.Drayage.TallaVio.Mobile.Helpers;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Persistence.NoSQL;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages;
 using BRIRALIX.Drayage.TallaVio.Mobile.Pages.Dialog;
 using BRIRALIX.Drayage.TallaVio.Mobile.Resources.Strings;
+using Xamarin.Forms;
 using Xunit;
 
 namespace TallaVio.Tests
@@ -92,13 +95,17 @@ namespace TallaVio.Tests
 
         /// <summary>
         /// J2: started again with an unexpired session the app opens the main menu; once the
-        /// session's expiration has passed it opens Login.
+        /// session's expiration has passed it opens Login, with the password of a driver who
+        /// chose "remember me" on the device's first log-in filled in.
         /// </summary>
         [Fact]
         public void RestartWithAValidSessionOpensTheMainMenu()
         {
+            new UserRepository(new AndroidPlatformFactory()).Delete("UserName");
             using (var session = AppSession.Start(_server))
             {
+                session.WaitFor<Login>();
+                session.Tap("RememberMeButton");
                 session.LogIn();
 
                 session.Restart();
@@ -108,6 +115,7 @@ namespace TallaVio.Tests
                 AppSession.ExpireSession();
                 session.Restart();
                 session.WaitFor<Login>();
+                Assert.Equal(session.Driver.Password, AppSession.OnMain(() => ((Entry)session.Find("LoginEntryPassword")).Text));
             }
         }
 

@@ -474,6 +474,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     driverId = Crypto.Encrypt(Username),
                     Password = Crypto.Encrypt(Passwordtxt),
                     IsROUser = isROUser.Value,
+                    RememberUser = Equals(RememberMeImageSource, CHECK_ICON),
                     IsLogEnabled = true
                 };
                 _userRepository.Add(user, true);
