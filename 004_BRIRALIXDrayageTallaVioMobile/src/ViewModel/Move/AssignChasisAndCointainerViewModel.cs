@@ -408,7 +408,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 return false;
             }
 
-            if (DetailGeneral.Container_Size == "20" || DetailGeneral.Container_Size == "40" || DetailGeneral.Container_Size == "45" || (DetailGeneral.Container_Type.Equals("110") && DetailGeneral.Container_Size.Equals("53")))
+            if (DetailGeneral.Container_Size == "20" || DetailGeneral.Container_Size == "40" || DetailGeneral.Container_Size == "45" || (DetailGeneral.Container_Type == "110" && DetailGeneral.Container_Size == "53"))
             {
                 int checkDigit = CodeUtils.CalculateCheckDigit(Container.Substring(0, 10));
                 Container = string.Format("{0}{1}", Container, checkDigit);
