@@ -121,6 +121,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 }
             }
 
+            var storedGps = _gpsRepository.FindByKey(ViewConstants.GPS_NAME);
+            if (storedGps != null)
+            {
+                CurrentPosition = new Position(storedGps.LatitudeGps, storedGps.LongitudeGps);
+            }
+
             // Centres the visible region on the geofence with a 0.4 km radius.
             UserRegion = MapSpan.FromCenterAndRadius(GeofencePosition, Xamarin.Forms.Maps.Distance.FromKilometers(0.4));
             Geofences = new ObservableCollection<Polygon>();
