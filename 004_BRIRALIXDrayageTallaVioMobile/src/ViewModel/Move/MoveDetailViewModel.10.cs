@@ -45,6 +45,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                         if (IsBusy)
                         {
+                            MoveHelper.IsEventBusy = false;
                             return;
                         }
                         IsBusy = true;
@@ -284,8 +285,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
             if (!getFromRepository_RetailESignature)
             {
-                // Each required document is stored under DetailGeneral's move id, while the lookup
-                // below uses the passed move's id. A document already marked scanned counts as
+                // Each required document is stored under the passed move's id, which the lookup
+                // below also uses. A document already marked scanned counts as
                 // sent.
                 foreach (DocumentScanStatus required in CurrentMoveRequiredDocList.ScanStatusList)
                 {
@@ -301,7 +302,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                     beSendDocument = new BeSendDocument
                     {
-                        Id = DetailGeneral.ExternalMoveId,
+                        Id = bEMoveDetail.ExternalMoveId,
                         MoveDocuments = moveDocuments,
                         TypeSelector = SendDocumentTypeSelector.WorkOrder
                     };
@@ -405,7 +406,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                     else if (resp.Result == 101)
                     {
                         await ShowOkAlert(AppResources.warning, !string.IsNullOrEmpty(resp.ResultMessage) ? resp.ResultMessage : string.Empty);
-                        Container = string.Empty;
+                        ContainerNumber = string.Empty;
                         PepValidationFailed = true;
                         _persistentStorageManager.AddValue("PreviousEnteredConatinerNumber", string.Empty);
                         SaveDetailGeneral(nameof(ContainerNumber), ContainerNumber, PeelPileValidation);
