@@ -62,10 +62,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 string sendingActivityDate = string.Empty;
                 string sendingActivityTime = string.Empty;
                 // The server gets date and time as separate strings, for example 20240305 and
-                // 14:07:09. These use the current culture, while the dwell-time string below uses
-                // the invariant culture.
-                sendingActivityDate = newConfirmationDate.ToString("yyyyMMdd");
-                sendingActivityTime = newConfirmationDate.ToString("HH:mm:ss");
+                // 14:07:09. These use the invariant culture, as does the dwell-time string below.
+                sendingActivityDate = newConfirmationDate.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+                sendingActivityTime = newConfirmationDate.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
                 BEOrder order = new BEOrder();
 
