@@ -124,6 +124,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 userData = _userRepository.FindByKey("UserName") as BEUser;
 
                 var moveDetailTRK = _readMove.GetOnGoingMove();
+                if (moveDetailTRK == null)
+                    return;
 
                 // The state decides how many stops remain: at origin arrival all four are sent
                 // (4), at destination departure only one (1). Any other state leaves the count at
