@@ -43,9 +43,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 var validationTask = new EquipmentValidationTask();
 
                 _webServiceCallingInfomationProvider.FillTaskDefinition(ref validationTask);
-                // The value comes from the ContainerNumber property, not from the containerNumber
-                // parameter.
-                validationTask.EquipmentNo = ContainerNumber;
+                // The value comes from the containerNumber parameter.
+                validationTask.EquipmentNo = containerNumber;
 
 
                 validationTask.CustomerOrderId = DetailGeneral.CustomerOrderId;
@@ -96,9 +95,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
             if (res == TemperatureResult.ValidTemperature)
             {
-                // The value saved is the TemperatureValue property, not the temperature argument
-                // that was validated.
-                DetailGeneral.LocalTemperature = TemperatureValue;
+                // The value saved is the temperature argument that was validated.
+                DetailGeneral.LocalTemperature = temperature;
                 DetailGeneral.LocalTemperatureUnit = selPckrTemperature;
                 _readMove.UpdateMove(DetailGeneral);
             }
