@@ -96,11 +96,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             }
 
             // Retail 53-foot PST moves are checked by equipment prefix instead. The first four
-            // characters pick market or prefix validation, so ContainerNumber needs at least four
-            // characters or Substring throws.
+            // characters pick market or prefix validation; a ContainerNumber shorter than four
+            // characters goes to prefix validation.
             if (DetailGeneral.IsRetailMove && DetailGeneral.EqpValidationFlag && DetailGeneral.Container_Size == "53" && DetailGeneral.EquipmentPricingProgram == "PST" && !string.IsNullOrEmpty(ContainerNumber))
             {
-                if (ContainerNumber.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
+                if (ContainerNumber.Length >= 4 && ContainerNumber.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
                 {
                     await MarketValidation();
                 }
