@@ -313,8 +313,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             _beDetentionSignatureRepository = beDetentionSignatureRepository;
             _peelPileRepository = peelPileRepository;
             userData = _userRepository.FindByKey("UserName");
-            // The handler is attached to a static event and is not detached in OnDisappearing.
-            // Background UI updates keep reaching this instance after it leaves the screen.
+            // The handler is attached to a static event. It is detached in OnDisappearing and
+            // attached again in OnAppearing.
             App.UIUpdateFromBackground += Current_UIUpdate;
         }
 
@@ -400,10 +400,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             // User data is reread on every appearance so changes made on other screens are picked
             // up.
             userData = _userRepository.FindByKey("UserName");
-            // Both event handlers are detached in OnDisappearing. Adding one here without removing
+            // The event handlers are detached in OnDisappearing. Adding one here without removing
             // it there would stack duplicate handlers on each return to the screen.
             TaskManager.Current.RefreshMove += Current_RefreshMove;
             GeofenceTallaVio.ScreenRefresh += Current_ScreenRefresh;
+            App.UIUpdateFromBackground -= Current_UIUpdate;
+            App.UIUpdateFromBackground += Current_UIUpdate;
             CheckForBobtailMoveAndManageCompleteButton();
             CheckForUIUpdateAfterRestailESignature();
             // With no container assigned, peel-pile validation and selection are reset so stale
@@ -530,6 +532,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
         {
             GeofenceTallaVio.ScreenRefresh -= Current_ScreenRefresh;
             TaskManager.Current.RefreshMove -= Current_RefreshMove;
+            App.UIUpdateFromBackground -= Current_UIUpdate;
             MessagingCenter.Unsubscribe<TickedMessage, IList<ToolItems>>(this, "Send");
             MessagingCenter.Unsubscribe<RouteHeaderMessaging>(this, "RouteHeader");
             MessagingCenter.Unsubscribe<GeofencingMessage>(this, "UIUpdate");
