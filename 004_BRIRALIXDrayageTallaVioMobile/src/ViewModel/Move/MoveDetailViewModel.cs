@@ -359,10 +359,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                         // This reefer list has only four types, unlike the six checked above. An
                         // RFR or R96 container falls into the else branch and is sent without
                         // local temperature data.
-                        if (detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_DH) ||
+                        if (!string.IsNullOrEmpty(detailLocalConTypeNom) && (detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_DH) ||
                                                             detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_DR) ||
                                                             detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_HR) ||
-                                                            detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_RE))
+                                                            detailLocalConTypeNom.Equals(ViewConstants.CONTAINER_TYPE_RE)))
                         {
                             // Both local temperature and unit must be set before the update is
                             // sent. If either is missing, the driver is sent to the equipment
