@@ -12,6 +12,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
     {
         public readonly INavigator _navigator;
         private BERoute _beRouteItem;
+        private bool _routeAccepted;
         
         public SummaryRouteViewModel(INavigator navigator)
         {
@@ -20,10 +21,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
 
         /// <summary>
         /// Accepting runs the accept callback and then drops this page, and leaving the page also
-        /// fires OnDisappearing, so both callbacks run on accept.
+        /// fires OnDisappearing, which skips the deny callback once the route is accepted.
         /// </summary>
         public ICommand SetRouteItem => CreateCommand(() =>
         {
+            _routeAccepted = true;
             RouteAcceptedAction.Invoke();
 	        _navigator.RemoveLastPageFromStack();
         });
@@ -41,12 +43,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Obsalia
         }
 
         /// <summary>
-        /// Leaving the page by any route counts as a rejection. RouteDeniedAction must be set
+        /// Leaving the page without accepting the route counts as a rejection. RouteDeniedAction must be set
         /// before the page closes or Invoke throws.
         /// </summary>
         public override void OnDisappearing()
         {
-            RouteDeniedAction.Invoke();
+            if (!_routeAccepted)
+                RouteDeniedAction.Invoke();
             base.OnDisappearing();
         }
 
