@@ -112,7 +112,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 definition.FormattedDate = DateTime.Now.ToString("yyyyMMdd HH:mm:ss"); ;
                 definition.CurrentEvent = DetailGeneral.CurrentEvent;
 
-                var result = await TaskManager.Current.ExecuteTaskAsync<BEPayoutResult>(definition).ConfigureAwait(false);
+                var result = await TaskManager.Current.ExecuteTaskAsync<BEPayoutResult>(definition);
 
                 // A missing result or a null list counts as a failed lookup, which is a different
                 // alert from a lookup that simply found no rates.
