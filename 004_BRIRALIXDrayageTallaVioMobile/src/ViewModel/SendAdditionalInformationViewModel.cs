@@ -633,11 +633,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                             }
                         }
 
-                        // bEPieceTypeCommodityData is dereferenced here even when the lookup above
-                        // returned no match.
-                        var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
-                        this.CommodityList.Add(commodityType);
-                        this.CommodityParentList.Add(commodityType);
+                        // The commodity is added to the lists only when the lookup above found a
+                        // match.
+                        if (bEPieceTypeCommodityData is not null)
+                        {
+                            var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
+                            this.CommodityList.Add(commodityType);
+                            this.CommodityParentList.Add(commodityType);
+                        }
 
                         // The list height is 20 per row, capped at 200 once there are more than 8
                         // rows; for example, 3 rows give 60.
@@ -650,7 +653,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     if (bEPieceTypeCommodityData is not null)
                     {
                         this.CommoditySearchName = bEPieceTypeCommodityData.Description;
-                        if (DetailGeneral.CommodityCode.Equals("4611111"))
+                        if (DetailGeneral.CommodityCode == "4611111")
                         {
                             this.Description = DetailGeneral.CommodityDescription;
                             this.ActiveDescription = 1;
@@ -662,9 +665,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
 
                         this.EnableDescription = 0;
                     }
-                    var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
-                    this.CommodityList.Add(commodityType);
-                    this.CommodityParentList.Add(commodityType);
+                    if (bEPieceTypeCommodityData is not null)
+                    {
+                        var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
+                        this.CommodityList.Add(commodityType);
+                        this.CommodityParentList.Add(commodityType);
+                    }
 
                     this.DynamicHeight = this.CommodityList.Count > 8 ? 200 : this.CommodityList.Count * 20;
                 }
@@ -673,16 +679,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     // With neither a code nor a description on the move, the lookup falls back to
                     // the "Select Commodity" entry.
                     bEPieceTypeCommodityData = GetCommodityDetailsByCodeOrDescription(DetailGeneral.CommodityCode, DetailGeneral.CommodityDescription, "Select Commodity");
-                    if (bECommodities is not null)
+                    if (bEPieceTypeCommodityData is not null)
                     {
                         this.CommoditySearchName = bEPieceTypeCommodityData.Description;
                         this.ActiveDescription = 0;
                         this.EnableDescription = 0;
-                    }
 
-                    var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
-                    this.CommodityList.Add(commodityType);
-                    this.CommodityParentList.Add(commodityType);
+                        var commodityType = new CommodityType() { CommodityName = bEPieceTypeCommodityData.Description, CommodityCode = bEPieceTypeCommodityData.Code };
+                        this.CommodityList.Add(commodityType);
+                        this.CommodityParentList.Add(commodityType);
+                    }
 
 
                     this.DynamicHeight = this.CommodityList.Count > 8 ? 200 : this.CommodityList.Count * 20;
@@ -1156,7 +1162,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                 }
                 // A piece count of zero or below is rejected with the same mandatory-field message
                 // as an empty one.
-                if (int.Parse(this.Quantity) <= 0)
+                if (!int.TryParse(this.Quantity, out var pieceCount) || pieceCount <= 0)
                 {
                     message = string.Format(AppResources.mandatory_field, AppResources.pieces);
                     await ShowOkAlert(AppResources.error, message);
@@ -1239,7 +1245,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             // && binds tighter than ||, so this reads as size 20, 40 or 45, or else type 110
             // together with size 53. Only then is a check digit computed from the 10 characters
             // and appended, e.g. a 10-character number becomes 11 characters.
-            if (DetailGeneral.Container_Size == "20" || DetailGeneral.Container_Size == "40" || DetailGeneral.Container_Size == "45" || DetailGeneral.Container_Type.Equals("110") && DetailGeneral.Container_Size.Equals("53"))
+            if (DetailGeneral.Container_Size == "20" || DetailGeneral.Container_Size == "40" || DetailGeneral.Container_Size == "45" || DetailGeneral.Container_Type == "110" && DetailGeneral.Container_Size == "53")
             {
                 var vResult = CodeUtils.CalculateCheckDigit(Container.Substring(0, 10));
                 Container = $@"{Container}{vResult}";
@@ -1388,7 +1394,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     {
                         this.IsCommodityListViewVisible = false;
                     }
-                    if (this.CommoditySearchName.Length >= 1)
+                    if (!string.IsNullOrEmpty(this.CommoditySearchName))
                     {
                         this.IsCommoditySearchBarFocus = true;
                         GetTheFilteredCommodityList(15);
@@ -1456,7 +1462,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
                     {
                         // A prefix that differs from the stored equipment prefix is rejected and
                         // the container cleared, without any server call.
-                        if (!Container.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
+                        if (Container.Length < 4 || !Container.Substring(0, 4).Equals(_persistentStorageManager.ReadValue<string>(ViewConstants.BriralixEquipmentPrefix)))
                         {
                             await ShowOkAlert(AppResources.warning, AppResources.eqpPricingValidationErrorMessage);
                             Container = string.Empty;
