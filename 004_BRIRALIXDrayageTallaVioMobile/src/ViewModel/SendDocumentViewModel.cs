@@ -58,6 +58,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
             // subscription is tied to this instance.
             Xamarin.Forms.MessagingCenter.Subscribe<CameraActivityResult>(this, "CAMERA_RESULT", (sender) =>
             {
+                // Only the instance that last started the scanner handles the result.
+                if (_scanningInstance != this)
+                    return;
                 imageBytes = sender.Data;
                 imageBitMap = sender.bitMap;
                 // Navigation has to run on the UI thread, and the message may arrive on another
@@ -93,6 +96,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
         private readonly IFolderProvider _folderProvider;
         public IScanbotSdkFeatureService ScanbotSdkFeatureService;
         private BeSendDocument beSendDoc;
+        private static SendDocumentViewModel _scanningInstance;
         public byte[] imageBytes = null;
         public object imageBitMap = null;
         public Action ActionCompleted { get; set; }        
@@ -703,6 +707,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel
 
             var result = await CrossMedia.Current.Initialize();
             beSendDoc = document;
+            _scanningInstance = this;
 
             ScanbotSdkFeatureService = DependencyService.Get<IScanbotSdkFeatureService>();
             // An invalid scanner license stops the capture with a message, and no fallback capture
