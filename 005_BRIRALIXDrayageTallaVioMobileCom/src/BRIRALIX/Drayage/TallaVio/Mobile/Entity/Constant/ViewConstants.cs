@@ -902,7 +902,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.Constant
         public const string pdfMimeType = "application/pdf";
         public const string pptMimeType = "application/vnd.ms-powerpoint";
         public const string xlsMimeType = "application/vnd.ms-excel";
-        public const string zipMimeType = "application/x-wav";
+        public const string zipMimeType = "application/zip";
         public const string rtfMimeType = "application/rtf";
         public const string jpgMimeType = "image/jpeg";
         public const string txtMimeType = "text/plain";
