@@ -13,7 +13,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
         public static readonly string DEFAULT_CHECKDIGIT_VALUE = "X";
 
         public static bool ValidFormatContainer(String Container) {
-            if (Container.Length > CONTAINER_MAX_LENGTH)
+            if (Container.Length > CONTAINER_MAX_LENGTH || Container.Length < 4)
                 return false;
             if ((Container.Substring(0, 4).ToCharArray().All(char.IsLetter)) && (Container.Substring(4).ToCharArray().All(char.IsNumber)))
                 return true;
@@ -21,7 +21,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
         }
 
         public static bool ValidFormatChassis(String Chassis) {
-            if (Chassis.Length > CHASSIS_MAX_LENGTH)
+            if (Chassis.Length > CHASSIS_MAX_LENGTH || Chassis.Length < 4)
                 return false;
 
             if ((Chassis.Substring(0, 3).ToCharArray().All(char.IsLetter)) && (Chassis.Substring(4).ToCharArray().All(char.IsNumber)))
