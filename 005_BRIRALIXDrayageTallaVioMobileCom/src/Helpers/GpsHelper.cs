@@ -7,7 +7,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Helpers
     {
 
         public static bool IsTruckMovingWithSpeed(double speed, DateTimeOffset timeStamp) {
-            if (IsGpsRecent(timeStamp.DateTime) && (speed * 2.237) > GpsConstants.TRACTOR_MOVEMENT_DETECT_SPEED_MPH_IOS) {
+            if (IsGpsRecent(timeStamp.UtcDateTime) && (speed * 2.237) > GpsConstants.TRACTOR_MOVEMENT_DETECT_SPEED_MPH_IOS) {
                     return true;
             }
             return false;
