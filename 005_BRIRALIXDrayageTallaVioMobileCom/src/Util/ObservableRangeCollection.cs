@@ -67,6 +67,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Common.Util
                 foreach (var i in collection)
                     Items.Remove(i);
 
+                OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+                OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
                 OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
                 return;
