@@ -22,9 +22,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Services
             }
             catch (Exception)
             {
-                // Any exception becomes a result code of 99. The cast yields null when T is a type
-                // derived from BEResult, so callers then get null rather than an error result.
-                return new BEResult {Result = 99} as T;
+                // Any exception becomes a result code of 99, returned as an instance of T so that
+                // callers always get an error result.
+                var errorResult = (T) Activator.CreateInstance(typeof(T), true);
+                errorResult.Result = 99;
+                return errorResult;
             }
         }
     }
