@@ -59,10 +59,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
                     // A null reply from the service throws here before any cache change.
                     if (result.Result == 0)
                     {
-                     // GetPeelPileDetails is async void and is not awaited, so Execute returns
-                     // before the peel pile data is stored and its errors do not reach this
-                     // method.
-                     GetPeelPileDetails(data);
+                     // The peel pile data is stored before Execute returns. A failed fetch
+                     // leaves the cache as it was and does not change the start result.
+                     try
+                     {
+                         await GetPeelPileDetailsAsync(data);
+                     }
+                     catch
+                     {
+                     }
                     }
                     break;
                 case "STOPBM":
@@ -110,6 +115,17 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
         /// leaves the cache as it was.
         /// </summary>
         public async void GetPeelPileDetails(ChangeMoveTask data)
+        {
+            try
+            {
+                await GetPeelPileDetailsAsync(data);
+            }
+            catch
+            {
+            }
+        }
+
+        private async Task GetPeelPileDetailsAsync(ChangeMoveTask data)
         {
             var currentMove = _readMove.GetMoveById(data.ExternalMoveId);
             if (currentMove != null && data.ExternalMoveId == currentMove.ExternalMoveId)
