@@ -240,6 +240,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
         /// </summary>
         public async void GetPeelPileDetails(List<BEMoveDetail> moveList)
         {
+            try
+            {
             BEMoveDetail ongoingMove = _readMove.GetOnGoingMove();
             BEPeelPileList existPeelPileList = _peelPileRepository.GetPeelPileVesselDetails();
             if (moveList != null && moveList.Count > 0 && ongoingMove != null)
@@ -281,6 +283,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
 
                 }
 
+            }
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("GetPeelPileDetails: " + ex.Message + ". " + ex.StackTrace + " ");
             }
         }
 
