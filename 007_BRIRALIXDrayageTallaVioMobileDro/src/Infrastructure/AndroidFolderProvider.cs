@@ -17,7 +17,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid.Infrastructure
         Android.Content.Context mContext = Application.Context; 
         public string GetFolderForShare()
         {
-            return Path.Combine(mContext.GetExternalFilesDir(Environment.DirectoryDocuments).ToString());
+            return System.IO.Path.Combine(mContext.GetExternalFilesDir(Environment.DirectoryDocuments).ToString());
         }
 
         /// <summary>
