@@ -40,6 +40,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid.Renderer
         /// </summary>
         void UpdateFont()
         {
+            if (Element == null || Control == null)
+            {
+                return;
+            }
             Control.Typeface = Element.Font.ToExtendedTypeface(Context);
         }
 
