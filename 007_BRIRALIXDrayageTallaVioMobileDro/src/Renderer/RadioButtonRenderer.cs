@@ -25,6 +25,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Droid.Renderer
                 radButton.CheckedChange += radButton_CheckedChange;
                 SetNativeControl(radButton);
             }
+            if (e.NewElement == null)
+                return;
             Control.Text = e.NewElement.Text;
             Control.Checked = e.NewElement.Checked;
             Element.PropertyChanged += ElementOnPropertyChanged;
