@@ -119,8 +119,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 				}
 				else
 				{
-					UnitPrefix = _containerNumber?.Substring(0, 4);
-					UnitNumber = _containerNumber?.Substring(4, 6);
+					UnitPrefix = _containerNumber?.Substring(0, System.Math.Min(4, _containerNumber.Length));
+					UnitNumber = _containerNumber.Length > 4 ? _containerNumber.Substring(4, System.Math.Min(6, _containerNumber.Length - 4)) : "";
 
 					if (_containerNumber?.Length == 11)
 					{
@@ -129,7 +129,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 					}
 					else
 					{
-						UnitNumber = _containerNumber?.Substring(4, 6);
+						UnitNumber = _containerNumber.Length > 4 ? _containerNumber.Substring(4, System.Math.Min(6, _containerNumber.Length - 4)) : "";
 						CheckDigit = "";
 					}
 				}
