@@ -117,7 +117,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 		}
 
 		/// <remarks/>
-		[XmlElementAttribute(Order=3)]
+		[XmlElementAttribute(Order=4)]
 		public bool ViewRates {
 			get {
 				return this.viewRatesField;
@@ -129,7 +129,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 		}
 
         /// <remarks/>
-        [XmlElementAttribute(Order= 4)]
+        [XmlElementAttribute(Order= 5)]
 		public bool ManualAcceptReject
 		{
 			get
@@ -144,7 +144,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 		}
 
         /// <remarks/>
-        [XmlElementAttribute(Order=5)]
+        [XmlElementAttribute(Order=6)]
 		public bool ExecuteInOrder {
 			get {
 				return this.executeInOrder;
@@ -156,7 +156,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
 		}
 
 		/// <remarks/>
-		[XmlElementAttribute(Order=6)]
+		[XmlElementAttribute(Order=7)]
 		public System.Nullable<bool> IsROUser {
 			get {
 				return this.isROUser;
