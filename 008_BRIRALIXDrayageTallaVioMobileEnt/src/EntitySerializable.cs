@@ -140,6 +140,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://BRIRALIX.Drayage.MobileService/")]
     public class BEWorkOrderDocument : INotifyPropertyChanged
     {
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public Nullable<int> _documentId;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 0)]
@@ -153,6 +154,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public Nullable<int> _fileRepositoryId;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 1)]
@@ -166,6 +168,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string _documentType;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 2)]
@@ -179,6 +182,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string _internalDocId;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 3)]
@@ -192,6 +196,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string _indexedDate;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 4)]
@@ -205,6 +210,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public string _pegasusDate;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 5)]
@@ -218,6 +224,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool _isMandatory;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 6)]
@@ -231,6 +238,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool _isScanned;
 
         [System.Xml.Serialization.XmlElementAttribute(Order = 7)]
@@ -310,6 +318,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public int DetentionSignatureId
         {
             get { return 1; }
@@ -474,7 +483,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity
             }
         }
 
-        [System.Xml.Serialization.XmlElementAttribute(Order = 7)]
+        [System.Xml.Serialization.XmlElementAttribute(Order = 11)]
         public string LateReasonDescription
         {
             get { return this.lateReasonDescriptionField; }
