@@ -137,6 +137,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity.MoveDetail
             // Going through the properties raises PropertyChanged during construction, when only
             // the empty default handler is attached.
             this.OnGoingStartColor = color;
+            this.OnGoingStartColorText = colorText;
             // Every Work flag starts true while every running flag such as OnGoingStart stays
             // false, so each step begins workable but not in progress.
             this.OnGoingStartWork = true;
