@@ -207,7 +207,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity {
             }
         }
         
-        [System.Xml.Serialization.XmlArrayAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public int EquipmentSizeTypesId {
             get {
                 return this.equipmentSizeTypesIdField;
@@ -218,7 +218,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Entity {
             }
         }
         
-        [System.Xml.Serialization.XmlArrayAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public string LastUpdatedDate
         {
             get
