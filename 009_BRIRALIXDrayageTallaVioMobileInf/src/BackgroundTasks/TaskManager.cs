@@ -116,9 +116,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
                 catch (Exception ex)
                 {
                     errorMessage = $"InitTaskQueue Exception: - {ex}";
-                    // Only this stack-trace text is taken as a corrupt repository file. Other
+                    // Only this exception text is taken as a corrupt repository file. Other
                     // exceptions just leave the queue empty for now.
-                    if (ex.StackTrace.Contains("Read past end of current container context"))
+                    if ($"{ex}".Contains("Read past end of current container context"))
                     {
                         DeleteTaskRepoFileCorrupted(errorMessage);
                     }                    
@@ -381,12 +381,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
 				}
                 var runner = _runnerFactory.GetRunnerByType(task.TaskType);
 				var result = await runner.Execute(task);
-                if (result.IsCorrect && task.TaskType == TaskType.GeoPingRecord)
-                {
-                    // The counter of GeoPings in the queue is lowered on success even though this
-                    // path may never have queued the task, so the stored count can drift.
-                    NumberOfGeoPingRequestInQueue--;
-                }
                 if (!result.IsCorrect)
                 {
                     if (result.Result == 101 || result.Result == 102)
@@ -519,6 +513,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
 							// which the handler below turns into a break. The task stays at the
 							// head of the queue.
 							await Task.Delay(TimeSpan.FromMinutes(ViewConstants.StoreAndFRetryIntervals[arrayPosition]), cancellationToken);
+							while (_isExecutingTask)
+							{
+								await Task.Delay(300);
+							}
+							_isExecutingTask = true;
+							// Another pass may have handled the head task during the wait.
+							if (!ReferenceEquals(_pendentTasks.FirstOrDefault(), taskdef))
+							{
+								continue;
+							}
 						}
 						else if (taskdef.ExecutionTimes > ViewConstants.StoreAndF_MAX_RETRY_TIMES)
 						{
@@ -640,7 +644,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
 							// tried with the last login task seen.
 							await AutoLoginCheckForInProgress();
 						}
-						else if (ex.StackTrace.Contains("Stream has been closed") || ex.StackTrace.Contains("Cannot read 0 as Byte"))
+						else if ($"{ex}".Contains("Stream has been closed") || $"{ex}".Contains("Cannot read 0 as Byte"))
 						{
 							// The in-memory queue loses this task here, but the stored record is
 							// not deleted. It can therefore come back the next time InitTaskQueue
@@ -678,6 +682,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks
 				// Throttles the calls to the server between tasks. Cancelling the token here
 				// throws out of ExecuteTasks instead of breaking the loop.
 				await Task.Delay(Parameters.SFDelayBetweenTasks, cancellationToken);
+				while (_isExecutingTask)
+				{
+					await Task.Delay(300);
+				}
+				_isExecutingTask = true;
 			}
 
 			_logger.LogInfo("TaskManager: Finished executing tasks.");
