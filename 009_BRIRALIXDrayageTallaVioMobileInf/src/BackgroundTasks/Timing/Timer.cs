@@ -30,7 +30,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.BackgroundTasks.Timing
                                 Token.ThrowIfCancellationRequested();
                                 // The callback runs on the thread pool, and the next wait starts
                                 // only after it finishes, so runs never overlap.
-                                await Task.Run(callback);
+                                try
+                                {
+                                    await Task.Run(callback);
+                                }
+                                catch (Exception ex) when (!(ex is OperationCanceledException))
+                                {
+                                    System.Diagnostics.Debug.WriteLine(ex);
+                                }
                                 // Cancellation during the wait ends the loop through
                                 // OperationCanceledException.
                                 await Task.Delay(millisecondsPeriod, Token).ConfigureAwait(false);
