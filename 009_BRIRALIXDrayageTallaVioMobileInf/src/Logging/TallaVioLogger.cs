@@ -24,6 +24,11 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
         public static volatile Mutex LogWriteMutex = new Mutex(true);
 
         /// <summary>
+        /// Serialises disk writes across threads and awaits
+        /// </summary>
+        private static readonly SemaphoreSlim WriteLock = new SemaphoreSlim(1, 1);
+
+        /// <summary>
         /// Indicates if we should save the log to disk
         /// </summary>
         private bool _shouldSave;
@@ -91,11 +96,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
         /// </summary>
         private async System.Threading.Tasks.Task WriteToDisk(string line)
         {
+            // Waits asynchronously for any earlier write to finish, so writes to the file never overlap.
+            await WriteLock.WaitAsync().ConfigureAwait(false);
             try
             {
-                // The wait and the release are both queued to the main thread, so this method does
-                // not block on the mutex itself.
-                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => LogWriteMutex.WaitOne());
 
                 var timestamp = await FileSystem.Current.GetFolderFromPathAsync(_folderProvider.GetFolderForShare()).ConfigureAwait(false);
 
@@ -122,12 +126,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
                     }
                 }
 
-                // Not reached when an exception is thrown above.
-                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => LogWriteMutex.ReleaseMutex());
             }
             catch (Exception e)
             {
                 _logWriter.WriteLog(Error, e.ToString());
+            }
+            finally
+            {
+                WriteLock.Release();
             }
         }
 
