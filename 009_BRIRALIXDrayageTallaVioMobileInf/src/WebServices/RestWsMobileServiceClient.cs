@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -33,10 +34,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         public async Task<BEResult> VerifyTheDriversAuthenticationAsync(string username, string password, string IMEI, string dateTime, string timeZone, double latitude, double longitude, string version, string vAccuracy, string vProvider)
         {
-            // Values go into the query string without URL encoding, and the POST has no body.
-            // Doubles are formatted with the current culture, so a decimal comma shows up where
-            // the locale uses one.
-            string url = $"moves/VerifyTheDriversAuthenticationAsync?IMEI={IMEI}&dateTime={dateTime}&timeZone={timeZone}&latitude={latitude}&longitude={longitude}&version={version}&vAccuracy={vAccuracy}&vProvider={vProvider}";
+            // Values go into the query string URL encoded, and the POST has no body.
+            // Doubles are formatted with the invariant culture.
+            string url = $"moves/VerifyTheDriversAuthenticationAsync?IMEI={Uri.EscapeDataString(IMEI ?? string.Empty)}&dateTime={Uri.EscapeDataString(dateTime ?? string.Empty)}&timeZone={Uri.EscapeDataString(timeZone ?? string.Empty)}&latitude={latitude.ToString(CultureInfo.InvariantCulture)}&longitude={longitude.ToString(CultureInfo.InvariantCulture)}&version={Uri.EscapeDataString(version ?? string.Empty)}&vAccuracy={Uri.EscapeDataString(vAccuracy ?? string.Empty)}&vProvider={Uri.EscapeDataString(vProvider ?? string.Empty)}";
             return await PostAsync<BEResult>(url);
         }
         
@@ -44,11 +44,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
 
         /// <summary>
         /// A 304 Not Modified reply yields a fresh T with Result 0 and no data, so callers must
-        /// treat that as "keep what you have". A 401 or 403 reply triggers a call to itself with no
-        /// retry limit, so a request that keeps being refused recurses until an exception or the
-        /// timeout ends it.
+        /// treat that as "keep what you have". A 401 or 403 reply triggers one more attempt; a
+        /// second refusal yields an incorrect response.
         /// </summary>
         public async Task<T> GetAsync<T>(string url) where T : BEResult, new()
+        {
+            return await GetAsync<T>(url, false);
+        }
+
+        private async Task<T> GetAsync<T>(string url, bool isRetry) where T : BEResult, new()
         {
             try
             {
@@ -86,7 +90,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
                         {
                             case System.Net.HttpStatusCode.Unauthorized:
                             case System.Net.HttpStatusCode.Forbidden:
-                                return await GetAsync<T>(url);
+                                if (!isRetry) return await GetAsync<T>(url, true);
+                                break;
                         }
                         return CreateIncorrectResponse<T>(response.ReasonPhrase);
                     }
@@ -215,12 +220,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
         }
 
         /// <summary>
-        /// Always builds a plain BEResult with Result 99. If T is a subclass, the "as" cast gives
-        /// null, so callers using a derived type get null on any exception.
+        /// Always builds a new T with Result 99.
         /// </summary>
         protected T HandleError<T>(Exception ex) where T : BEResult
         {
-            return new BEResult { Result = 99 } as T;
+            var result = (T)Activator.CreateInstance(typeof(T));
+            result.Result = 99;
+            return result;
         }
 
         /// <summary>
