@@ -722,7 +722,10 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices
             // All four binding timeouts use the same SecondsTimeOut, so opening, sending,
             // receiving and closing each get up to 15 seconds. A single slow call can therefore
             // take longer than 15 seconds in total.
-            var basicHttpBinding = new BasicHttpBinding
+            var basicHttpBinding = new BasicHttpBinding(
+                serviceURL != null && serviceURL.StartsWith("https:", StringComparison.OrdinalIgnoreCase)
+                    ? BasicHttpSecurityMode.Transport
+                    : BasicHttpSecurityMode.None)
             {
                 ReceiveTimeout = TimeSpan.FromSeconds(SecondsTimeOut),
                 CloseTimeout = TimeSpan.FromSeconds(SecondsTimeOut),                
