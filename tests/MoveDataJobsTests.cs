@@ -223,6 +223,9 @@ namespace TallaVio.Tests
                 var detail = StartMove(session);
                 session.Tap("btnAddEquipment");
                 session.WaitFor<EquipmentUpdatePopup>();
+                // Closed once it has loaded, so that its auto-close timer is stopped with it
+                var popup = session.ViewModel<EquipmentUpdatePopupViewModel>();
+                WaitUntilOnMain(() => popup.Title != null, "the popup to load");
                 AppSession.OnMain(() => Rg.Plugins.Popup.Services.PopupNavigation.PopAsync());
                 session.WaitFor<MoveDetails>();
 
