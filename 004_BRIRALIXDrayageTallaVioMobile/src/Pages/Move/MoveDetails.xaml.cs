@@ -57,7 +57,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
                                };
 
             InitializeComponent();
-            DocumentStatusList.ItemTemplate = new DataTemplate(new ty { parentValues = new object[] { this } }.LoadDataTemplate);
+            DocumentStatusList.ItemTemplate = new DataTemplate(new DocumentStatusItemTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
 
             ScreenName = "MOVEDETAILS_PAGE";
 

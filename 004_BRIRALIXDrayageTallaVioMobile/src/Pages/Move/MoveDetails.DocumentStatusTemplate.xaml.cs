@@ -8,7 +8,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
 {
     public partial class MoveDetails : NavigatingPage, IPersistentView
     {
-        private sealed partial class ty
+        private sealed partial class DocumentStatusItemTemplate
         {
             internal object[] parentValues;
 
