@@ -13,7 +13,7 @@ using Xunit;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J1–J4: the app started as stubs/Droid starts it, against the back end's stand-in,
+    /// The app started as stubs/Droid starts it, against the back end's stand-in,
     /// worked through its pages.
     /// </summary>
     public class AppJobsTests : IClassFixture<ServerFixture>
@@ -27,7 +27,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J1 and J3: the first driver logs in, accepts the terms (and the permissions, if asked)
+        /// The first driver logs in, accepts the terms (and the permissions, if asked)
         /// and reaches the main menu.
         /// </summary>
         [Fact]
@@ -45,7 +45,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J1: a wrong password shows the error alert and stays on Login, with no session stored.
+        /// A wrong password shows the error alert and stays on Login, with no session stored.
         /// </summary>
         [Fact]
         public void AWrongPasswordShowsTheErrorAndStaysOnLogin()
@@ -68,7 +68,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J1: an empty or too short user name is refused by the page's own checks, before any call.
+        /// An empty or too short user name is refused by the page's own checks, before any call.
         /// </summary>
         [Fact]
         public void AnEmptyOrShortUserNameIsRefused()
@@ -94,7 +94,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J2: started again with an unexpired session the app opens the main menu; once the
+        /// Started again with an unexpired session the app opens the main menu; once the
         /// session's expiration has passed it opens Login, with the password of a driver who
         /// chose "remember me" on the device's first log-in filled in.
         /// </summary>
@@ -120,7 +120,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J4: the language tab on Login switches the texts to Spanish and back to English.
+        /// The language tab on Login switches the texts to Spanish and back to English.
         /// </summary>
         [Fact]
         public void TheLanguageTabShowsTheSpanishTexts()

@@ -25,7 +25,7 @@ using static TallaVio.Tests.AppSession;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J10, J11, J15, J16 and J28: the background work the main menu starts, with the GPS
+    /// The background work the main menu starts, with the GPS
     /// stand-in's position file as the input. Each test has a server and a device of its own, as
     /// the moves change there; a start of the app runs each background service's first round at
     /// once, which is how a test gets a round without waiting the service's interval.
@@ -125,7 +125,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J28: the services send the driver's position, and the server keeps the last one.
+        /// The services send the driver's position, and the server keeps the last one.
         /// </summary>
         [Fact]
         public void TheDriversPositionReachesTheServer()
@@ -147,7 +147,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J10: with a move started, the truck inside the origin's geofence sends the automatic
+        /// With a move started, the truck inside the origin's geofence sends the automatic
         /// arrival and, the origin being a port with detention, the automatic port-detention
         /// arrival; out of the geofence again it sends the departure.
         /// </summary>
@@ -181,7 +181,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J11: on a started move at a port with detention, the manual port-detention screen sends
+        /// On a started move at a port with detention, the manual port-detention screen sends
         /// the arrival, which the server records, and closes; asked again, it says it is done.
         /// </summary>
         [Fact]
@@ -213,7 +213,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J15: the rail-bill confirmation is read from the move detail (none yet, then the
+        /// The rail-bill confirmation is read from the move detail (none yet, then the
         /// number once the railroad has confirmed) and by the waybill service for the ongoing move.
         /// </summary>
         [Fact]
@@ -246,7 +246,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J16: starting a route move opens the route selection, which lists the routes between its
+        /// Starting a route move opens the route selection, which lists the routes between its
         /// facilities; one chosen is shown in its summary, set on the server, and its stops are
         /// shown on the route-detail screen. On the route no deviation is reported; off the route,
         /// it is.

@@ -30,7 +30,7 @@ using static TallaVio.Tests.AppSession;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J17–J23: documents and signatures of a started move, from the program's start, logged
+    /// Documents and signatures of a started move, from the program's start, logged
     /// in as the first driver, or for documents sent as the second one, who scans them.
     /// </summary>
     public class DocumentJobsTests : IAsyncLifetime
@@ -80,7 +80,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J17: on the send-document screen of the scanner driver's started move, reached from the
+        /// On the send-document screen of the scanner driver's started move, reached from the
         /// move's menu, the camera stops at the scanner's licence check; a page picked from the
         /// gallery is stored, shown in the document's viewer, still there when the screen is opened
         /// again, and sent as a page and then merged into the document's PDF, which the screen then
@@ -135,7 +135,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J18: the required-documents screen shows the status the server holds for each of the
+        /// The required-documents screen shows the status the server holds for each of the
         /// move's documents; once a document's PDF is in the content manager it shows as met.
         /// </summary>
         [Fact]
@@ -160,7 +160,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J23: a document sent from the app is listed among the move's uploaded documents; opened,
+        /// A document sent from the app is listed among the move's uploaded documents; opened,
         /// it is saved with the PDF the server holds; printed, the print is reported.
         /// </summary>
         [Fact]
@@ -193,7 +193,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J19: the signature screen refuses an empty pad; a signature drawn on the pad is sent as
+        /// The signature screen refuses an empty pad; a signature drawn on the pad is sent as
         /// the PNG the pad renders, with the signer's name, and the screen closes.
         /// </summary>
         [Fact]
@@ -220,7 +220,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J22: from the signature screen, the facility's e-mail popup lists the destination's
+        /// From the signature screen, the facility's e-mail popup lists the destination's
         /// addresses, refuses an invalid one, adds one and deletes one on the server; the notes
         /// popup keeps the driver's note; the signature then carries the note and its copies go
         /// to the addresses chosen.
@@ -263,7 +263,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J20: at the destination of a retail delivery, the retail e-signature screens show the
+        /// At the destination of a retail delivery, the retail e-signature screens show the
         /// origin's bill of lading from the server and send the signer's name and signature with
         /// the departure as the consolidated retail signature.
         /// </summary>
@@ -303,7 +303,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J21: at the destination, the move's detention e-signature opens the detention screen,
+        /// At the destination, the move's detention e-signature opens the detention screen,
         /// which sends the dwell-time summary with the signer's name and signature and the
         /// departure.
         /// </summary>

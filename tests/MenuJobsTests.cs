@@ -30,7 +30,7 @@ using static TallaVio.Tests.AppSession;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J24, J25 and J29–J32: the rest of the main menu, from the program's start, logged in
+    /// The rest of the main menu, from the program's start, logged in
     /// as the first driver.
     /// </summary>
     public class MenuJobsTests : IAsyncLifetime
@@ -72,7 +72,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J24: the move's rates screen lists the server's rates for the driver; a refresh reads
+        /// The move's rates screen lists the server's rates for the driver; a refresh reads
         /// them again and shows each once.
         /// </summary>
         [Fact]
@@ -98,7 +98,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J25: delete-history empties the completed list; a move number searched is found on the
+        /// Delete-history empties the completed list; a move number searched is found on the
         /// server and, added, is listed (and still listed when the list is opened again) until it
         /// is older than the history days.
         /// </summary>
@@ -143,7 +143,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J31: the history days and the log flag saved are shown again after a restart; "send
+        /// The history days and the log flag saved are shown again after a restart; "send
         /// log" hands a zip holding today's log to the share manager; refresh master data reads
         /// the commodities and equipment sizes the server has now.
         /// </summary>
@@ -195,7 +195,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J29: after log-in the server holds the push stand-in's device token; log-out stops the
+        /// After log-in the server holds the push stand-in's device token; log-out stops the
         /// background services (their GPS listening ends), clears the session, unsubscribes and
         /// shows Login, and a restart shows Login too.
         /// </summary>
@@ -220,7 +220,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J30: a notification tapped while another screen is shown returns to the main menu, and
+        /// A notification tapped while another screen is shown returns to the main menu, and
         /// the refresh that follows brings in the move the server added.
         /// </summary>
         [Fact]
@@ -250,7 +250,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J32: the move-events screen shows the times of the move's events the server recorded,
+        /// The move-events screen shows the times of the move's events the server recorded,
         /// and none for those still to come; the map screens pin the move's origin and destination.
         /// </summary>
         [Fact]

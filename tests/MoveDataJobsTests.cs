@@ -25,7 +25,7 @@ using static TallaVio.Tests.AppSession;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J12–J14: from the program's start, logged in as the first driver, WO-700001 started
+    /// From the program's start, logged in as the first driver, WO-700001 started
     /// from the assigned moves list, its data sent from its detail screen. Each test has a server
     /// and a device of its own, as the move changes on both; the truck stands at the move's
     /// origin.
@@ -111,7 +111,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J12: on a retail 53' move under the PST program the container typed on the
+        /// On a retail 53' move under the PST program the container typed on the
         /// additional-information screen is first checked with the service; commodity and piece
         /// type come from the master data; a weight out of range is refused with the screen's
         /// message; an RO driver's rail billing is kept until the origin departure, which sends it.
@@ -167,7 +167,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J13: a move planned without equipment asks for it at the origin departure, in the
+        /// A move planned without equipment asks for it at the origin departure, in the
         /// equipment-update popup: a container whose check digit is wrong is refused by the code's
         /// check; one on the terminal's stored peel-pile list passes the peel-pile check (reported
         /// to KeyStone) and is assigned with the chassis before the departure is sent.
@@ -208,7 +208,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J13: on the move screen of a move planned without equipment, a container typed in the
+        /// On the move screen of a move planned without equipment, a container typed in the
         /// Equipment section is checked (a wrong check digit is refused) and kept; its buttons
         /// open the equipment popup and the chassis and container assignment screen.
         /// </summary>
@@ -242,7 +242,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J14: the empty container reported from its screen is recorded on the move.
+        /// The empty container reported from its screen is recorded on the move.
         /// </summary>
         [Fact]
         public void AnEmptyContainerReportIsRecorded()

@@ -27,7 +27,7 @@ using static TallaVio.Tests.AppSession;
 namespace TallaVio.Tests
 {
     /// <summary>
-    /// Jobs J5–J9, J26 and J27: the driver's moves, from the program's start, logged in as the
+    /// The driver's moves, from the program's start, logged in as the
     /// first driver, against the back end's stand-in.
     /// </summary>
     public class MovesJobsTests : IAsyncLifetime
@@ -154,7 +154,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J5: the main menu's refresh downloads the plan and shows the seed data's counts; a move
+        /// The main menu's refresh downloads the plan and shows the seed data's counts; a move
         /// the server adds shows after the next refresh.
         /// </summary>
         [Fact]
@@ -181,7 +181,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J6: starting an assigned move from the assigned list sends the start; the server holds
+        /// Starting an assigned move from the assigned list sends the start; the server holds
         /// the move started and the detail screen shows it in progress.
         /// </summary>
         [Fact]
@@ -198,7 +198,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J7: accepting the planned move sends the acceptance; on the next refresh it is an
+        /// Accepting the planned move sends the acceptance; on the next refresh it is an
         /// assigned move, on the server and in the menu's counts.
         /// </summary>
         [Fact]
@@ -221,7 +221,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J8 and J25: once the started move's last event is sent the app finishes it; the server
+        /// Once the started move's last event is sent the app finishes it; the server
         /// holds it completed, and it leaves the assigned moves for the completed ones, where it is
         /// listed.
         /// </summary>
@@ -251,7 +251,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J8: a started move stopped from the detail screen's menu is held stopped, on the server
+        /// A started move stopped from the detail screen's menu is held stopped, on the server
         /// and in the app, and no longer ongoing, so another assigned move shows its Start button.
         /// </summary>
         [Fact]
@@ -276,7 +276,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J8: a started bobtail move is completed from its button on the move screen: its four
+        /// A started bobtail move is completed from its button on the move screen: its four
         /// events are sent and the server holds it completed.
         /// </summary>
         [Fact]
@@ -298,7 +298,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J5: the move screen's refresh downloads the move again and shows what the server changed.
+        /// The move screen's refresh downloads the move again and shows what the server changed.
         /// </summary>
         [Fact]
         public void TheMoveScreensRefreshShowsTheServersChange()
@@ -317,7 +317,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J9: an arrival at the origin tapped too far from it is refused with its message; tapped
+        /// An arrival at the origin tapped too far from it is refused with its message; tapped
         /// at the origin, the server holds it with its time and position.
         /// </summary>
         [Fact]
@@ -346,7 +346,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J27: an arrival made with the network down is queued and listed on the store-and-forward
+        /// An arrival made with the network down is queued and listed on the store-and-forward
         /// screen; once the network is back, sync-now sends it and the list empties.
         /// </summary>
         [Fact]
@@ -371,7 +371,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J27: a queued task that fails (its move was given to another driver meanwhile, which the
+        /// A queued task that fails (its move was given to another driver meanwhile, which the
         /// server answers with an error the app retries) is kept and its try counted, which the
         /// retry back-off and the discard after too many tries read.
         /// </summary>
@@ -395,7 +395,7 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
-        /// J26: a queued arrival the server refuses for good (the move was closed meanwhile) is
+        /// A queued arrival the server refuses for good (the move was closed meanwhile) is
         /// discarded, and its move shows on the error-moves screen.
         /// </summary>
         [Fact]
