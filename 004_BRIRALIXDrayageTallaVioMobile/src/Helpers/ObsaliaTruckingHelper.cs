@@ -241,7 +241,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
             distance = R * c;
             int decimals = 3;
             // For example 1234.56789 m becomes 1234.568 m.
-            distance = ((double)Math.Round(distance * Math.Pow(10, decimals)) / Math.Pow(10, decimals));
+            distance = Math.Round(distance * Math.Pow(10, decimals)) / Math.Pow(10, decimals);
 
             return distance;
         }
@@ -295,7 +295,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Helpers
             double c = 2 * Math.Atan2(Math.Sqrt(val), Math.Sqrt(1 - val));
             double distance = R * c;
             int decimals = 3;
-            distance = ((double)Math.Round(distance * Math.Pow(10, decimals)) / Math.Pow(10, decimals));
+            distance = Math.Round(distance * Math.Pow(10, decimals)) / Math.Pow(10, decimals);
 
             return distance;
         }

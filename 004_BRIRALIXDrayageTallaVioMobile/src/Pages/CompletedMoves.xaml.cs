@@ -29,7 +29,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
             // The toolbar is rebuilt only when a "Send2" message arrives; until then _lstTools is
             // null and the iOS options menu would throw.
             MessagingCenter.Subscribe<TickedMessage, IList<ToolItems>>(this, "Send2", (sender, arg) => {
-                _lstTools = new List<ToolItems>();
                 _lstTools = arg;
                 BuildToolbar();
             });

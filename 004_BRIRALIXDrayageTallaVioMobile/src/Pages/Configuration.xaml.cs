@@ -41,7 +41,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
             // last message sent wins.
             MessagingCenter.Subscribe<TickedMessage, IList<ToolItems>>(this, "CMenu", (sender, arg) =>
             {
-                _lstTools = new List<ToolItems>();
                 _lstTools = arg;
                 BuildToolbar();
             }, null);

@@ -14,7 +14,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
         /// </summary>
         private void OnToolsUpdated(TickedMessage sender, IList<ToolItems> arg)
         {
-            _lstTools = new List<ToolItems>();
             _lstTools = arg;
             // Runs after the list is stored, so the toolbar is built from the new tools.
             BuildToolbar();

@@ -42,7 +42,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
             // Each "MMenu" message replaces the whole tool list and rebuilds the toolbar.
             MessagingCenter.Subscribe(this, "MMenu", (TickedMessage sender, IList<ToolItems> arg) =>
             {
-                _lstTools = new List<ToolItems>();
                 _lstTools = arg;
                 this.BuildToolbar();
             });                      

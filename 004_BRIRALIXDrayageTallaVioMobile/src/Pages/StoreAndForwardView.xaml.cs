@@ -35,7 +35,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages
             // reflects the last list sent.
             MessagingCenter.Subscribe<TickedMessage, IList<ToolItems>>(this, "SFMenu", (sender, arg) =>
             {
-                _lstTools = new List<ToolItems>();
                 _lstTools = arg;
 
                 BuildToolbar();

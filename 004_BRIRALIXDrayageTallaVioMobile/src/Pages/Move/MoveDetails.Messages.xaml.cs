@@ -25,7 +25,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
     {
       // The assignment below replaces this list, so the toolbar is built from the caller's list
       // itself; later changes the sender makes to that list show up here.
-      _lstTools = new List<ToolItems>();
       _lstTools = arg;
       BuildToolbar();
     }
@@ -33,7 +32,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
     private void OnReferencesReceived(TickedMessage sender, List<ReferenceDetail> arg)
     {
       // Same pattern: the grid reads the received list, not a copy.
-      referenceList = new List<ReferenceDetail>();
       referenceList = arg;
       BuildReferenceGrid();
     }

@@ -65,14 +65,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
             // before.
             MessagingCenter.Subscribe<TickedMessage, IList<ToolItems>>(this, "Send", (sender, arg) =>
             {
-                _lstTools = new List<ToolItems>();
                 _lstTools = arg;
                 BuildToolbar();
             }, null);
 
             MessagingCenter.Subscribe<TickedMessage, List<ReferenceDetail>>(this, "OtherReferences", (sender, arg) =>
             {
-                referenceList = new List<ReferenceDetail>();
                 referenceList = arg;
                 BuildReferenceGrid();
             }, null);

@@ -22,7 +22,6 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Pages.Move
             // null and the iOS options button is not yet shown.
             MessagingCenter.Subscribe<Message.TickedMessage, IList<Entity.ToolItems>>(this, "Send3", (sender, arg) =>
             {
-                _lstTools = new List<Entity.ToolItems>();
                 _lstTools = arg;
                 BuildToolbar();
             });

@@ -741,7 +741,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     // TimeOfDay.ToString() gives "HH:mm:ss" text such as "14:05:00", which is
                     // re-parsed only to format it as "02:05 PM" plus the local zone name.
                     TimeArrival = $"{DateTime.ParseExact(timeInStringFormat, "HH:mm:ss", null).ToString("hh:mm tt", CultureInfo.CurrentCulture)} {TimezoneName}";
-                    ArrivalSelectedTime = (TimeSpan)outOrigin.TimeOfDay;
+                    ArrivalSelectedTime = outOrigin.TimeOfDay;
                 }
                 else
                 {
@@ -752,7 +752,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     ArrivalTimeInHours = outOrigin;
                     ArrivalTimeInHoursRequest = outOrigin;
                     TimeArrival = string.Empty;
-                    ArrivalSelectedTime = (TimeSpan)outOrigin.TimeOfDay;
+                    ArrivalSelectedTime = outOrigin.TimeOfDay;
                 }
             }
             else if (DetailGeneral.CurrentState() == 1003 && !string.IsNullOrEmpty(DetailGeneral.TimeArrivalDest))
@@ -767,7 +767,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                           ? TimeZoneInfo.Local.DaylightName
                           : TimeZoneInfo.Local.StandardName;
                     TimeArrival = $"{DateTime.ParseExact(timeInStringFormat, "HH:mm:ss", null).ToString("hh:mm tt", CultureInfo.CurrentCulture)} {TimezoneName}";
-                    ArrivalSelectedTime = (TimeSpan)inDest.TimeOfDay;
+                    ArrivalSelectedTime = inDest.TimeOfDay;
                 }
                 else
                 {
@@ -775,7 +775,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                     ArrivalTimeInHours = inDest;
                     ArrivalTimeInHoursRequest = inDest;
                     TimeArrival = string.Empty;
-                    ArrivalSelectedTime = (TimeSpan)inDest.TimeOfDay;
+                    ArrivalSelectedTime = inDest.TimeOfDay;
                 }
             }
 
@@ -790,14 +790,14 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
                       ? TimeZoneInfo.Local.DaylightName
                       : TimeZoneInfo.Local.StandardName;
                 DepartTime = $"{DateTime.ParseExact(originalDepartTime.TimeOfDay.ToString(), "HH:mm:ss", null).ToString("hh:mm tt", CultureInfo.CurrentCulture)} {TimezoneName}";
-                DepartSelectedTime = (TimeSpan)originalDepartTime.TimeOfDay;
+                DepartSelectedTime = originalDepartTime.TimeOfDay;
             }
             else
             {
                 DateTime.TryParseExact(DateTime.Now.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), period, CultureInfo.InvariantCulture, DateTimeStyles.None, out originalDepartTime);
                 OriginalDepartTime = originalDepartTime;
                 DepartTime = string.Empty;
-                DepartSelectedTime = (TimeSpan)originalDepartTime.TimeOfDay;
+                DepartSelectedTime = originalDepartTime.TimeOfDay;
             }
             // The dwell time is recalculated here so the summary is filled as soon as the page
             // loads.

@@ -121,7 +121,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                 var newPlacingDateDestination = newConfirmationDate.AddMinutes(3);
                 var newConnectionDateDestination = newConfirmationDate.AddMinutes(4);                
-                userData = _userRepository.FindByKey("UserName") as BEUser;
+                userData = _userRepository.FindByKey("UserName");
 
                 var moveDetailTRK = _readMove.GetOnGoingMove();
                 if (moveDetailTRK == null)
