@@ -37,13 +37,13 @@ namespace TELDEVIA.Xamarin.Forms.Logging
         /// </summary>
         public void Init(bool shouldSave = false)
         {
-            MessagingCenter.Subscribe<PersistLogMessage>(this, PersistLogMessage.Name, LoginTurOnOrOff);
+            MessagingCenter.Subscribe<PersistLogMessage>(this, PersistLogMessage.Name, TurnSavingOnOrOff);
 
             _shouldSave = shouldSave;
         }
 
 
-        void LoginTurOnOrOff(PersistLogMessage persistLogMessage)
+        void TurnSavingOnOrOff(PersistLogMessage persistLogMessage)
         {
             _shouldSave = persistLogMessage.PersistLog;
         }

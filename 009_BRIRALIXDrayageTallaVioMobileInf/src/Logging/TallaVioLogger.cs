@@ -40,7 +40,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
             Xamarin.Forms.MessagingCenter.Subscribe<PersistLogMessage>(
                 this,
                 "PersistLogMessage",
-                LoginTurOnOrOff);
+                TurnSavingOnOrOff);
             _shouldSave = true;
         }
 
@@ -84,7 +84,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
         /// Runs on each PersistLogMessage: stores the new setting and starts cleanup without
         /// awaiting it, whether logging was turned on or off.
         /// </summary>
-        private void LoginTurOnOrOff(PersistLogMessage persistLogMessage)
+        private void TurnSavingOnOrOff(PersistLogMessage persistLogMessage)
         {
             _shouldSave = persistLogMessage.PersistLog;
             CleanUpLogsOlderThanNdaysAsync();
@@ -101,16 +101,16 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Logging
             try
             {
 
-                var timestamp = await FileSystem.Current.GetFolderFromPathAsync(_folderProvider.GetFolderForShare()).ConfigureAwait(false);
+                var shareFolder = await FileSystem.Current.GetFolderFromPathAsync(_folderProvider.GetFolderForShare()).ConfigureAwait(false);
 
-                var log = await timestamp.CreateFolderAsync(LogsFolderName,
+                var logsFolder = await shareFolder.CreateFolderAsync(LogsFolderName,
                                                     CreationCollisionOption.OpenIfExists).ConfigureAwait(false);
 
                 // One file per calendar day, named like "2024-05-01.log"; cleanup parses this
                 // exact name back into a date.
                 var logFilename = $"{DateTime.Today:yyyy-MM-dd}.log";
 
-                using (var stream = await (await log.CreateFileAsync(logFilename,
+                using (var stream = await (await logsFolder.CreateFileAsync(logFilename,
                                                CreationCollisionOption.OpenIfExists).ConfigureAwait(false))
                                            .OpenAsync(FileAccess.ReadAndWrite).ConfigureAwait(false))
                 {
