@@ -1,6 +1,6 @@
 // Stand-in for the back end the TallaVio app calls: the identity server's OAuth2 token endpoint
 // (/connect/token) and the REST services under api/<Service>/<Operation> that the clients in
-// 009_…/src/WebServices/REST/Clients call, answering with the project's own request and entity
+// BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure/src/WebServices/REST/Clients call, answering with the project's own request and entity
 // classes through Newtonsoft.Json as the clients do (Endpoints.cs maps them). Drivers, moves,
 // documents and master data are held in memory from seed.json beside this file, and what the app
 // sends is kept there (Store.Received and the state each operation changes). Listens on

@@ -1,4 +1,4 @@
-// Stand-in for the Android head's print service (007_BRIRALIXDrayageTallaVioMobileDro/src/DependencyServices/AndroidPrintService.cs):
+// Stand-in for the Android head's print service (BRIRALIX.Drayage.TallaVio.Mobile.Droid/src/DependencyServices/AndroidPrintService.cs):
 // the document is copied under its name to the app's own folder, as on Android, and that file is
 // handed to the printer, which here prints its path.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Android head's document service (007_BRIRALIXDrayageTallaVioMobileDro/src/DependencyServices/DocumentService.cs):
+// Stand-in for the Android head's document service (BRIRALIX.Drayage.TallaVio.Mobile.Droid/src/DependencyServices/DocumentService.cs):
 // a document is written under its file name to the app's documents folder (the folder the folder
 // provider's stand-in shares from) and handed to the device to open, which here prints its path.
 // As on Android, WriteDataToCache returns an empty string.
