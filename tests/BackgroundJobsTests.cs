@@ -275,15 +275,15 @@ namespace TallaVio.Tests
                 WaitUntil(() => session.ViewModel<RouteMoveDetailsViewModel>().PolyLine?.FirstOrDefault()?.Geopath.Count == points, "the route's stops");
                 Assert.Equal(points, session.ViewModel<RouteMoveDetailsViewModel>().BERouteItem.BeRouteDetailsList.Length);
 
-                // At the origin, then away from it on the route: more than six rounds on the route
-                // (the service's five seconds each) report no deviation.
+                // At the origin, then away from it on the route, just before a bend: more than six
+                // rounds on the route (the service's five seconds each) report no deviation.
                 MoveTo(34.0469, -117.5933);
                 WaitForFix(34.0469, -117.5933);
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 1, "the arrival");
                 WaitForTheDeviceToHold(BEMoveDetail.ORIGIN_DEPARTURE);
-                MoveTo(34.042225, -117.698725);
-                WaitForFix(34.042225, -117.698725);
+                MoveTo(34.033725, -117.890415);
+                WaitForFix(34.033725, -117.890415);
                 AMinutePasses();
                 Reopen(session);
                 WaitUntil(() => Events("Auto").Length == 2, "the departure");
