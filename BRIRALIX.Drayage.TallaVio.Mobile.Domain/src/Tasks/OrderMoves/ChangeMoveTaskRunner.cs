@@ -63,7 +63,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
                      // leaves the cache as it was and does not change the start result.
                      try
                      {
-                         await GetPeelPileDetailsAsync(data);
+                         await GetPeelPileDetails(data);
                      }
                      catch
                      {
@@ -114,18 +114,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Domain.Tasks.OrderMoves
         /// CheckPeelPile set and non-null terminal and sales customer ids. A null or empty reply
         /// leaves the cache as it was.
         /// </summary>
-        public async void GetPeelPileDetails(ChangeMoveTask data)
-        {
-            try
-            {
-                await GetPeelPileDetailsAsync(data);
-            }
-            catch
-            {
-            }
-        }
-
-        private async Task GetPeelPileDetailsAsync(ChangeMoveTask data)
+        public async Task GetPeelPileDetails(ChangeMoveTask data)
         {
             var currentMove = _readMove.GetMoveById(data.ExternalMoveId);
             if (currentMove != null && data.ExternalMoveId == currentMove.ExternalMoveId)
