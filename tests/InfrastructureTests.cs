@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -18,6 +19,8 @@ using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.PersistentStorage;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.Settings;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST;
 using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Clients;
+using BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Requests;
+using Newtonsoft.Json;
 using TELDEVIA.Xamarin.Forms.Logging.Abstract;
 using Xunit;
 
@@ -124,6 +127,29 @@ namespace TallaVio.Tests
                 context.Response.Close();
 
                 Assert.True((await call).IsCorrect);
+            }
+        }
+
+        /// <summary>
+        /// Each request read back from its own JSON is that request again, with all its fields.
+        /// </summary>
+        [Fact]
+        public void RequestsReadBackFromTheirJsonAreTheSameRequests()
+        {
+            foreach (var (request, fromJson) in new (object, Func<string, object>)[]
+            {
+                (new AcceptRejectRequest { BEAcceptReject = new List<BEAcceptReject> { new BEAcceptReject { MoveId = 70001, Index = 1, UnitNumber = "T-1" } }, Operation = 1 }, AcceptRejectRequest.FromJson),
+                (new BEAcceptReject { MoveId = 70001, Index = 1, UnitNumber = "T-1" }, BEAcceptReject.FromJson),
+                (new CustomerDetentionESignatureRequest { ExternalMoveId = "WO-700001", ChassisNo = "BRXZ100234", ArriveTime = "06/15/2026 12:00:00" }, CustomerDetentionESignatureRequest.FromJson),
+                (new EmptyContainerRequest { MoveId = 70001, EmptyContainerPrefix = "CSQU", EmptyContainerNumber = "305438" }, EmptyContainerRequest.FromJson),
+                (new RetailBOLESignatureRequest { ExternalMoveId = "WO-700001", ChassisNo = "BRXZ100234", SigneeFullName = "Ana Reyes" }, RetailBOLESignatureRequest.FromJson),
+                (new SendToKeyStonePeelPileRequest { TerminalId = 12, UnitNo = "TGHU482193", WorkOrderNo = "WO-700001" }, SendToKeyStonePeelPileRequest.FromJson),
+            })
+            {
+                var json = JsonConvert.SerializeObject(request);
+                var readBack = fromJson(json);
+                Assert.IsType(request.GetType(), readBack);
+                Assert.Equal(json, JsonConvert.SerializeObject(readBack));
             }
         }
 

@@ -204,9 +204,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
             return Newtonsoft.Json.JsonConvert.SerializeObject(this);
         }
 
-        public static SendEmptyContainer FromJson(string data)
+        public static AcceptRejectRequest FromJson(string data)
         {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<SendEmptyContainer>(data);
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<AcceptRejectRequest>(data);
         }
 
         /// <summary>

@@ -69,9 +69,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
             return JsonConvert.SerializeObject(this);
         }
 
-        public static SendEmptyContainer FromJson(string data)
+        public static BEAcceptReject FromJson(string data)
         {
-            return JsonConvert.DeserializeObject<SendEmptyContainer>(data);
+            return JsonConvert.DeserializeObject<BEAcceptReject>(data);
         }
 
         /// <summary>

@@ -350,7 +350,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
         /// Default serializer settings, so only the per-property attributes shape the output.
         /// </summary>
         public string ToJson() { return JsonConvert.SerializeObject(this); }
-        public static CaptureCustomerESignatureRequest FromJson(string data) { return JsonConvert.DeserializeObject<CaptureCustomerESignatureRequest>(data); }
+        public static CustomerDetentionESignatureRequest FromJson(string data) { return JsonConvert.DeserializeObject<CustomerDetentionESignatureRequest>(data); }
         /// <summary>
         /// The compiler fills propertyName with the calling setter's name through CallerMemberName.
         /// </summary>

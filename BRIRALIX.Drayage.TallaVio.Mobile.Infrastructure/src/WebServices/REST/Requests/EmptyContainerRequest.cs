@@ -101,9 +101,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
             return JsonConvert.SerializeObject(this);
         }
 
-        public static SendEmptyContainer FromJson(string data)
+        public static EmptyContainerRequest FromJson(string data)
         {
-            return JsonConvert.DeserializeObject<SendEmptyContainer>(data);
+            return JsonConvert.DeserializeObject<EmptyContainerRequest>(data);
         }
 
         /// <summary>

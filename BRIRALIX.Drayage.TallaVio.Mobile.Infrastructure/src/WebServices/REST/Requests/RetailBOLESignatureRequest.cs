@@ -367,7 +367,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
         /// output.
         /// </summary>
         public string ToJson() { return JsonConvert.SerializeObject(this); }
-        public static CaptureCustomerESignatureRequest FromJson(string data) { return JsonConvert.DeserializeObject<CaptureCustomerESignatureRequest>(data); }
+        public static RetailBOLESignatureRequest FromJson(string data) { return JsonConvert.DeserializeObject<RetailBOLESignatureRequest>(data); }
         /// <summary>
         /// CallerMemberName supplies the calling property's name, so setters pass nothing. The
         /// method is virtual so a subclass can intercept notifications.

@@ -156,9 +156,9 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Infrastructure.WebServices.REST.Reque
             return JsonConvert.SerializeObject(this);
         }
 
-        public static SendToKeyStonePrintRequest FromJson(string data)
+        public static SendToKeyStonePeelPileRequest FromJson(string data)
         {
-            return JsonConvert.DeserializeObject<SendToKeyStonePrintRequest>(data);
+            return JsonConvert.DeserializeObject<SendToKeyStonePeelPileRequest>(data);
         }
 
         protected virtual void RaisePropertyChanged([CallerMemberName] string propertyName = null)
