@@ -298,6 +298,29 @@ namespace TallaVio.Tests
         }
 
         /// <summary>
+        /// A bobtail move carries no equipment, so its events at a container yard, where the
+        /// equipment's damage must be reported, are sent without asking for that report.
+        /// </summary>
+        [Fact]
+        public void ABobtailMovesEventsNeedNoEquipmentReport()
+        {
+            var move = _server.Move(MoveId);
+            move.LoadType = "B";
+            move.DelFacilityUseTypeID = BEMoveDetail.CY_FACILITY_ID;
+            using (var session = AppSession.Start(_server))
+            {
+                session.LogIn();
+                var detail = StartMove(session, MoveId);
+                SendEvent(detail, detail.ToManualOA, move.OriginLatitude.Value, move.OriginLongitude.Value);
+                SendEvent(detail, detail.ToManualOD, move.OriginLatitude.Value, move.OriginLongitude.Value);
+                SendEvent(detail, detail.ToManualDA, move.DestinationLatitude.Value, move.DestinationLongitude.Value);
+                SendEvent(detail, detail.ToManualDD, move.DestinationLatitude.Value, move.DestinationLongitude.Value);
+
+                WaitUntil(() => move.MoveStatus == BEMoveDetail.STATUS_COMPLETED, "the server to hold the move completed");
+            }
+        }
+
+        /// <summary>
         /// The move screen's refresh downloads the move again and shows what the server changed.
         /// </summary>
         [Fact]

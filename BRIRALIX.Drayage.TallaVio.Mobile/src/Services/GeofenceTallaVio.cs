@@ -1161,7 +1161,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Services
                 var containerType = _moveDetailGeneral.GetLocalContainerType();
 
 
-                if (!string.Equals(_moveDetailGeneral.LoadType, "B") || !string.Equals(_moveDetailGeneral.LoadType, "BT"))
+                if (!string.Equals(_moveDetailGeneral.LoadType, "B") && !string.Equals(_moveDetailGeneral.LoadType, "BT"))
                 {
                     var containerNumber = _moveDetailGeneral.GetContainerNumber();
                     var chassisNumber = _moveDetailGeneral.GetChassisNumber();

@@ -101,7 +101,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                 return;
             }
 
-            if (DetailGeneral.LoadType != "B" || DetailGeneral.LoadType != "BT")
+            if (DetailGeneral.LoadType != "B" && DetailGeneral.LoadType != "BT")
             {
                 string containerNumber = DetailGeneral.GetContainerNumber();
                 string chassisNumber = DetailGeneral.GetChassisNumber();
