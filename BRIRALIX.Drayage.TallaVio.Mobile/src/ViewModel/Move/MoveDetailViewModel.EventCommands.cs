@@ -344,7 +344,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
             {
                 // The next-move candidate applies only while the ongoing move is the day's first
                 // contiguous move. Otherwise only that first move may be started.
-                var nextMoveInGoingMove = OnGoingMove != null && OnGoingMove.ExternalMoveId == FirstMoveOfDayContiguous.ExternalMoveId ? NextMoveOfOnGoingMove : null;
+                var nextMoveInGoingMove = OnGoingMove != null && OnGoingMove.ExternalMoveId == FirstMoveOfDayContiguous?.ExternalMoveId ? NextMoveOfOnGoingMove : null;
 
                 statusOfStartButton = (FirstMoveOfDayContiguous != null && DetailGeneral.ExternalMoveId == FirstMoveOfDayContiguous.ExternalMoveId) || (nextMoveInGoingMove != null && DetailGeneral.ExternalMoveId == nextMoveInGoingMove.ExternalMoveId);
             }
@@ -431,6 +431,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                     // confirmation is in progress.
                     if (IsBusy)
                     {
+                        MoveHelper.IsEventBusy = false;
                         return;
                     }
                     IsBusy = true;
@@ -463,6 +464,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                     if (IsBusy)
                     {
+                        MoveHelper.IsEventBusy = false;
                         return;
                     }
                     IsBusy = true;
@@ -495,6 +497,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                     if (IsBusy)
                     {
+                        MoveHelper.IsEventBusy = false;
                         return;
                     }
                     IsBusy = true;
@@ -527,6 +530,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                     if (IsBusy)
                     {
+                        MoveHelper.IsEventBusy = false;
                         return;
                     }
                     IsBusy = true;
@@ -565,6 +569,7 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
                     if (IsBusy)
                     {
+                        MoveHelper.IsEventBusy = false;
                         return;
                     }
                     IsBusy = true;
