@@ -822,15 +822,15 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Imagin
 
                 switch (responseResult.Result)
                 {
-                    // Only Failure shows the server message and keeps the page open. The four
-                    // cases below all take the success path and mark the detention as signed
-                    // locally.
+                    // A refusal shows the server message and keeps the page open. Success, and
+                    // a task queued for later (SystemFailure), take the success path and mark the
+                    // detention as signed locally.
                     case TaskResultType.Failure:
+                    case TaskResultType.Invalid:
+                    case TaskResultType.BusinessFailure:
                         await ShowOkAlert(AppResources.error, responseResult.ResultMessage);
                         break;
                     case TaskResultType.Success:
-                    case TaskResultType.Invalid:
-                    case TaskResultType.BusinessFailure:
                     case TaskResultType.SystemFailure:
                         _logger.LogInfo(string.Format("CreateDwellSummaryConsolidated :: {0} :: {1} :: {2}", DetailGeneral.GetMoveOriginDestinationIndicator() + DetailGeneral.GetMoveArrivalDepartureIndicator(), responseResult.Result, responseResult.ResultMessage));
                         #region Success case
