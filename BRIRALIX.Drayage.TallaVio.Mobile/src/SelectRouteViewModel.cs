@@ -310,6 +310,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
                     else if (ActionRouteSelectionADAuto != null)
                     {
                         ActionRouteSelectionADAuto();
+                        // Cleared so that OnDisappearing does not run it again as the page goes.
+                        ActionRouteSelectionADAuto = null;
                     }
                     _navigator.RemoveLastPageFromStack();
                 }
@@ -404,6 +406,8 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile
                             else if (ActionRouteSelectionADAuto != null)
                             {
                                 ActionRouteSelectionADAuto();
+                                // Cleared so that OnDisappearing does not run it again as the page goes.
+                                ActionRouteSelectionADAuto = null;
                             }
                             _navigator.RemoveLastPageFromStack();
                         }

@@ -266,12 +266,12 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
 
 						_readMove.UpdateMove(DetailGeneral);
 
+						ActionADAutoDenied = null;
 						if (!isSessionExpired)
 						{
 							_navigator.RemoveLastPageFromStack();
 						}
 
-						ActionADAutoDenied = null;
                         if (ActionADAuto != null)
                         {
                             ActionADAuto();

@@ -160,13 +160,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.ViewModel.Move
                         _readMove.UpdateMove(DetailGeneral);
 
                         await ShowOkAlert(AppResources.titleInfo, AppResources.emptyContainerConfirmation);
+                        // Cleared before the page goes so OnDisappearing does not also fire the
+                        // denied callback after a success.
+                        ActionADAutoDenied = null;
                         if (!isSessionExpired)
                         {
                             _navigator.RemoveLastPageFromStack();
                         }
-                        // Cleared before the page goes so OnDisappearing does not also fire the
-                        // denied callback after a success.
-                        ActionADAutoDenied = null;
 
                         // Only one follow-up runs: ActionADAuto wins over Action when both are
                         // set.
