@@ -284,11 +284,13 @@ namespace BRIRALIX.Drayage.TallaVio.Mobile.Navigation
             where TViewModel : class, IViewModel
         {
             TViewModel viewModel;
-            // This path applies no state action and makes no OnPushed call.
+            // This path applies no state action: no view model member takes the parameter.
             var view = _viewFactory.Resolve(out viewModel);
             if (view.Parent != null)
                 return;
             await Navigation.PushAsync(view);
+            if (viewModel != null)
+                viewModel.OnPushed();
         }
 
         public async Task<TViewModel> PushPopUpAsync<TViewModel>(Action<TViewModel> setStateAction = null) where TViewModel : class, IViewModel
